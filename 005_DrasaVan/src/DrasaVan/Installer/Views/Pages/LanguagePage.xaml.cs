@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace DrasaVan.Installer.Views.Pages;
+
+public partial class LanguagePage : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML; the page's behaviour lives in its view model.
+    /// </summary>
+    public LanguagePage() => InitializeComponent();
+}
