@@ -12,7 +12,7 @@ namespace ZLinq.DropIn.License
     /// comparers, second and inner sequences) are passed through as they are, so any check on them
     /// is left to ZLinq.
     /// </summary>
-    internal static class ValueEnumerableQueryExtensions
+    internal static partial class ValueEnumerableQueryExtensions
     {
         /// <summary>
         /// ExceptBy keeps source elements whose selected key does not appear in keys. The keys

@@ -7,7 +7,7 @@ namespace ZLinq.DropIn.License;
 /// Adapters that let a Span feed ZLinq's Zip directly, so callers write span.ZipSpan(list) without
 /// converting the span first.
 /// </summary>
-internal static class ValueEnumerableQueryExtensions
+internal static partial class ValueEnumerableQueryExtensions
 {
     /// <summary>
     /// Pairs elements by position; the result ends when the shorter of the two sources ends, so

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ZLinq.DropIn.Providers.Mail.Mime
 {
-    internal static class ArrayEnumerableExtensions
+    internal static partial class ArrayEnumerableExtensions
     {
         /// <summary>
         /// The null check runs before AsValueEnumerable, so a null array throws
