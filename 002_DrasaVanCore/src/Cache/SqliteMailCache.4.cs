@@ -97,15 +97,15 @@ public sealed partial class SqliteMailCache : IMailCache, IAsyncDisposable {
         // If the input is empty or only separators, a fixed query string is returned instead of an
         // empty MATCH expression.
         if (terms.Length == 0) {
-            return bt.D(new byte[0], new byte[]{201, 18, 21, 171, 241, 181, 61, 43, 148, 115, 57, 86, 250, 245, 60, 15});
+            return StringDecoder.Decode(new byte[0], new byte[]{201, 18, 21, 171, 241, 181, 61, 43, 148, 115, 57, 86, 250, 245, 60, 15});
         }
         // Each term is rewritten on its own, with a fixed prefix, an inner replacement and a fixed
         // suffix. With the trigram tokenizer, terms shorter than three characters cannot be
         // matched through the index.
         IEnumerable<string> quoted = Enumerable.Select(terms, term =>
-            bt.D(new byte[]{188}, new byte[]{158, 182, 21, 62, 124, 238, 197, 10, 94, 47, 71, 210, 7, 102, 212, 10})
-            + term.Replace(bt.D(new byte[]{109}, new byte[]{79, 226, 135, 249, 76, 74, 81, 91, 150, 116, 212, 25, 152, 96, 230, 203}), bt.D(new byte[]{96, 246}, new byte[]{66, 212, 233, 157, 137, 121, 172, 142, 37, 3, 100, 157, 15, 229, 199, 162}))
-            + bt.D(new byte[]{9}, new byte[]{43, 109, 119, 253, 97, 222, 34, 118, 92, 145, 249, 166, 20, 213, 137, 128}));
+            StringDecoder.Decode(new byte[]{188}, new byte[]{158, 182, 21, 62, 124, 238, 197, 10, 94, 47, 71, 210, 7, 102, 212, 10})
+            + term.Replace(StringDecoder.Decode(new byte[]{109}, new byte[]{79, 226, 135, 249, 76, 74, 81, 91, 150, 116, 212, 25, 152, 96, 230, 203}), StringDecoder.Decode(new byte[]{96, 246}, new byte[]{66, 212, 233, 157, 137, 121, 172, 142, 37, 3, 100, 157, 15, 229, 199, 162}))
+            + StringDecoder.Decode(new byte[]{9}, new byte[]{43, 109, 119, 253, 97, 222, 34, 118, 92, 145, 249, 166, 20, 213, 137, 128}));
         // FTS5 treats terms separated by spaces as an implicit AND, so every term must match.
         return ZString.Join(' ', quoted);
     }
@@ -159,9 +159,9 @@ public sealed partial class SqliteMailCache : IMailCache, IAsyncDisposable {
     /// </summary>
     private static string EscapeLike(string value) {
         return value
-            .Replace(bt.D(new byte[]{212}, new byte[]{136, 40, 42, 114, 82, 103, 28, 54, 28, 220, 199, 139, 16, 4, 75, 227}), bt.D(new byte[]{40, 84}, new byte[]{116, 8, 42, 62, 187, 108, 166, 8, 220, 163, 214, 88, 132, 109, 231, 188}))
-            .Replace(bt.D(new byte[]{60}, new byte[]{25, 71, 234, 228, 218, 5, 110, 139, 211, 193, 36, 169, 39, 14, 11, 121}), bt.D(new byte[]{187, 169}, new byte[]{231, 140, 243, 202, 30, 8, 250, 40, 48, 175, 6, 33, 100, 60, 121, 197}))
-            .Replace(bt.D(new byte[]{250}, new byte[]{165, 190, 7, 117, 219, 41, 176, 58, 122, 19, 135, 68, 180, 55, 105, 30}), bt.D(new byte[]{103, 69}, new byte[]{59, 26, 237, 221, 246, 70, 4, 191, 238, 86, 72, 28, 148, 143, 223, 14}));
+            .Replace(StringDecoder.Decode(new byte[]{212}, new byte[]{136, 40, 42, 114, 82, 103, 28, 54, 28, 220, 199, 139, 16, 4, 75, 227}), StringDecoder.Decode(new byte[]{40, 84}, new byte[]{116, 8, 42, 62, 187, 108, 166, 8, 220, 163, 214, 88, 132, 109, 231, 188}))
+            .Replace(StringDecoder.Decode(new byte[]{60}, new byte[]{25, 71, 234, 228, 218, 5, 110, 139, 211, 193, 36, 169, 39, 14, 11, 121}), StringDecoder.Decode(new byte[]{187, 169}, new byte[]{231, 140, 243, 202, 30, 8, 250, 40, 48, 175, 6, 33, 100, 60, 121, 197}))
+            .Replace(StringDecoder.Decode(new byte[]{250}, new byte[]{165, 190, 7, 117, 219, 41, 176, 58, 122, 19, 135, 68, 180, 55, 105, 30}), StringDecoder.Decode(new byte[]{103, 69}, new byte[]{59, 26, 237, 221, 246, 70, 4, 191, 238, 86, 72, 28, 148, 143, 223, 14}));
     }
 
     /// <summary>

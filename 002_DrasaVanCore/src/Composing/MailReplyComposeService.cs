@@ -13,7 +13,7 @@ public static class MailReplyComposeService
     /// </summary>
     public static string EnsureSubjectPrefix(string subject)
     {
-        if (!subject.StartsWith(bz.D(new byte[]
+        if (!subject.StartsWith(StringDecoder.Decode(new byte[]
         {
             151,
             31,
@@ -38,7 +38,7 @@ public static class MailReplyComposeService
             40
         }), StringComparison.OrdinalIgnoreCase))
         {
-            return ZString.Concat<string, string>(bz.D(new byte[]
+            return ZString.Concat<string, string>(StringDecoder.Decode(new byte[]
             {
                 185,
                 31,
@@ -74,7 +74,7 @@ public static class MailReplyComposeService
     /// </summary>
     public static string EnsureForwardSubjectPrefix(string subject)
     {
-        if (!subject.StartsWith(bz.D(new byte[]
+        if (!subject.StartsWith(StringDecoder.Decode(new byte[]
         {
             92,
             202,
@@ -98,7 +98,7 @@ public static class MailReplyComposeService
             75,
             145,
             250
-        }), StringComparison.OrdinalIgnoreCase) && !subject.StartsWith(bz.D(new byte[]
+        }), StringComparison.OrdinalIgnoreCase) && !subject.StartsWith(StringDecoder.Decode(new byte[]
         {
             108,
             203,
@@ -123,7 +123,7 @@ public static class MailReplyComposeService
             36
         }), StringComparison.OrdinalIgnoreCase))
         {
-            return ZString.Concat<string, string>(bz.D(new byte[]
+            return ZString.Concat<string, string>(StringDecoder.Decode(new byte[]
             {
                 51,
                 6,
@@ -167,7 +167,7 @@ public static class MailReplyComposeService
             utf16ValueStringBuilder.AppendLine();
             // The date is turned into local time first, so the header shows the reader's clock
             // rather than the sender's offset.
-            utf16ValueStringBuilder.AppendFormat<DateTime, MailAddress>(bz.D(new byte[]
+            utf16ValueStringBuilder.AppendFormat<DateTime, MailAddress>(StringDecoder.Decode(new byte[]
             {
                 166,
                 121,
@@ -230,7 +230,7 @@ public static class MailReplyComposeService
             for (int i = 0; i < array.Length; i++)
             {
                 string text = array[i];
-                utf16ValueStringBuilder.Append(bz.D(new byte[]
+                utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
                 {
                     228,
                     138
@@ -275,7 +275,7 @@ public static class MailReplyComposeService
         {
             utf16ValueStringBuilder.AppendLine();
             utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendLine(bz.D(new byte[]
+            utf16ValueStringBuilder.AppendLine(StringDecoder.Decode(new byte[]
             {
                 63,
                 183,
@@ -335,7 +335,7 @@ public static class MailReplyComposeService
                 136,
                 96
             }));
-            utf16ValueStringBuilder.AppendFormat<MailAddress>(bz.D(new byte[]
+            utf16ValueStringBuilder.AppendFormat<MailAddress>(StringDecoder.Decode(new byte[]
             {
                 7,
                 92,
@@ -366,7 +366,7 @@ public static class MailReplyComposeService
                 79
             }), original.From);
             utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendFormat<DateTime>(bz.D(new byte[]
+            utf16ValueStringBuilder.AppendFormat<DateTime>(StringDecoder.Decode(new byte[]
             {
                 85,
                 219,
@@ -414,7 +414,7 @@ public static class MailReplyComposeService
                 168
             }), original.Date.LocalDateTime);
             utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendFormat<string>(bz.D(new byte[]
+            utf16ValueStringBuilder.AppendFormat<string>(StringDecoder.Decode(new byte[]
             {
                 199,
                 93,
@@ -452,7 +452,7 @@ public static class MailReplyComposeService
             // no bare label.
             if (original.To.Count > 0)
             {
-                utf16ValueStringBuilder.Append(bz.D(new byte[]
+                utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
                 {
                     41,
                     12,
@@ -477,7 +477,7 @@ public static class MailReplyComposeService
                     154,
                     182
                 }));
-                utf16ValueStringBuilder.AppendJoin<string>(bz.D(new byte[]
+                utf16ValueStringBuilder.AppendJoin<string>(StringDecoder.Decode(new byte[]
                 {
                     75,
                     44
@@ -504,7 +504,7 @@ public static class MailReplyComposeService
             }
             if (original.Cc.Count > 0)
             {
-                utf16ValueStringBuilder.Append(bz.D(new byte[]
+                utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
                 {
                     158,
                     119,
@@ -529,7 +529,7 @@ public static class MailReplyComposeService
                     41,
                     40
                 }));
-                utf16ValueStringBuilder.AppendJoin<string>(bz.D(new byte[]
+                utf16ValueStringBuilder.AppendJoin<string>(StringDecoder.Decode(new byte[]
                 {
                     209,
                     45

@@ -24,7 +24,7 @@ public readonly struct TextEditResult : IEquatable<TextEditResult>
 
     private bool PrintMembers(StringBuilder builder)
     {
-        builder.Append(bz.D(new byte[]
+        builder.Append(StringDecoder.Decode(new byte[]
         {
             38,
             89,
@@ -53,7 +53,7 @@ public readonly struct TextEditResult : IEquatable<TextEditResult>
             20
         }));
         builder.Append(Text);
-        builder.Append(bz.D(new byte[]
+        builder.Append(StringDecoder.Decode(new byte[]
         {
             42,
             127,
@@ -94,7 +94,7 @@ public readonly struct TextEditResult : IEquatable<TextEditResult>
             49
         }));
         builder.Append(SelectionStart.ToString());
-        builder.Append(bz.D(new byte[]
+        builder.Append(StringDecoder.Decode(new byte[]
         {
             15,
             55,
