@@ -1,6 +1,7 @@
 using System.Text;
 using Google.Apis.Gmail.v1.Data;
 using MimeKit;
+using MessagePart = Google.Apis.Gmail.v1.Data.MessagePart;
 
 namespace DrasaVan.Providers.Mail.Gmail;
 
@@ -23,7 +24,7 @@ public static class GmailMessageConverter
         MimeMessage mimeMessage = new MimeMessage(headers.Select((header) => new Header(header.Name, header.Value)));
         // Whatever body the headers imply is replaced by one multipart, and every kept part is
         // added to it.
-        Multipart multipart = (Multipart)(mimeMessage.Body = new Multipart(XorStringDecoder.Decode(new byte[] { 159, 83, 239, 249, 92 }, new byte[]
+        Multipart multipart = (Multipart)(mimeMessage.Body = new Multipart(StringDecoder.Decode(new byte[] { 159, 83, 239, 249, 92 }, new byte[]
         {
             242, 58, 151, 156, 56, 215, 166, 253, 145, 40,
             78, 169, 227, 220, 22, 95
@@ -33,19 +34,19 @@ public static class GmailMessageConverter
             // Nested containers are flattened first, so the picks below see only leaf parts, in
             // depth-first order.
             List<MessagePart> parts = EnumerateLeafParts(payload).ToList();
-            List<MessagePart> textParts = parts.Where((part) => (part.MimeType?.StartsWith(XorStringDecoder.Decode(new byte[] { 29, 59, 156, 68, 115 }, new byte[]
+            List<MessagePart> textParts = parts.Where((part) => (part.MimeType?.StartsWith(StringDecoder.Decode(new byte[] { 29, 59, 156, 68, 115 }, new byte[]
             {
                 105, 94, 228, 48, 92, 166, 229, 175, 16, 253,
                 163, 115, 9, 34, 22, 149
             }), StringComparison.OrdinalIgnoreCase) ?? false) && !IsAttachment(part)).ToList();
             // If no part has the exact type, the first text part is used. plain and html can end
             // up as the same part.
-            MessagePart plain = textParts.FirstOrDefault((part) => string.Equals(part.MimeType, XorStringDecoder.Decode(new byte[] { 208, 73, 10, 22, 250, 82, 250, 235, 109, 169 }, new byte[]
+            MessagePart plain = textParts.FirstOrDefault((part) => string.Equals(part.MimeType, StringDecoder.Decode(new byte[] { 208, 73, 10, 22, 250, 82, 250, 235, 109, 169 }, new byte[]
             {
                 164, 44, 114, 98, 213, 34, 150, 138, 4, 199,
                 19, 139, 75, 116, 150, 5
             }), StringComparison.OrdinalIgnoreCase)) ?? textParts.FirstOrDefault();
-            MessagePart html = textParts.FirstOrDefault((part) => string.Equals(part.MimeType, XorStringDecoder.Decode(new byte[] { 140, 108, 122, 69, 12, 158, 41, 240, 37 }, new byte[]
+            MessagePart html = textParts.FirstOrDefault((part) => string.Equals(part.MimeType, StringDecoder.Decode(new byte[] { 140, 108, 122, 69, 12, 158, 41, 240, 37 }, new byte[]
             {
                 248, 9, 2, 49, 35, 246, 93, 157, 73, 76,
                 85, 124, 139, 111, 224, 42
@@ -71,22 +72,22 @@ public static class GmailMessageConverter
 
                 // Rebuilds the part's header block as text. One header is left out, because the
                 // block gets its own header line below and the body is re-encoded as base64.
-                string headerText = string.Join(XorStringDecoder.Decode(new byte[] { 157, 232 }, new byte[]
+                string headerText = string.Join(StringDecoder.Decode(new byte[] { 157, 232 }, new byte[]
                 {
                     144, 226, 121, 44, 105, 87, 15, 129, 65, 27,
                     113, 218, 50, 84, 104, 42
-                }), (bodyPart.Headers ?? Array.Empty<MessagePartHeader>()).Where((header) => !header.Name.Equals(XorStringDecoder.Decode(new byte[] { 237, 2, 55, 92, 165, 246, 200, 68, 188, 126, 100, 199, 20, 23, 217, 212, 131, 40, 55, 75, 175, 252, 213, 7, 143 }, new byte[]
+                }), (bodyPart.Headers ?? Array.Empty<MessagePartHeader>()).Where((header) => !header.Name.Equals(StringDecoder.Decode(new byte[] { 237, 2, 55, 92, 165, 246, 200, 68, 188, 126, 100, 199, 20, 23, 217, 212, 131, 40, 55, 75, 175, 252, 213, 7, 143 }, new byte[]
                 {
                     174, 109, 89, 40, 192, 152, 188, 105, 232, 12,
                     5, 169, 103, 113, 188, 166
-                }), StringComparison.OrdinalIgnoreCase)).Select((header) => header.Name + XorStringDecoder.Decode(new byte[] { 181, 0 }, new byte[]
+                }), StringComparison.OrdinalIgnoreCase)).Select((header) => header.Name + StringDecoder.Decode(new byte[] { 181, 0 }, new byte[]
                 {
                     143, 32, 70, 44, 77, 121, 182, 68, 119, 80,
                     167, 179, 215, 55, 237, 2
                 }) + header.Value));
 
                 IList<MessagePartHeader> partHeaders = bodyPart.Headers;
-                bool hasContentType = partHeaders != null && partHeaders.Any((header) => header.Name.Equals(XorStringDecoder.Decode(new byte[] { 192, 228, 254, 178, 199, 203, 30, 137, 219, 197, 21, 195 }, new byte[]
+                bool hasContentType = partHeaders != null && partHeaders.Any((header) => header.Name.Equals(StringDecoder.Decode(new byte[] { 192, 228, 254, 178, 199, 203, 30, 137, 219, 197, 21, 195 }, new byte[]
                 {
                     131, 139, 144, 198, 162, 165, 106, 164, 143, 188,
                     101, 166, 205, 22, 127, 253
@@ -95,7 +96,7 @@ public static class GmailMessageConverter
                 // is built from MimeType.
                 if (!hasContentType)
                 {
-                    headerText = headerText + XorStringDecoder.Decode(new byte[] { 163, 32, 174, 51, 207, 188, 97, 239, 88, 238, 114, 56, 166, 29, 199, 68 }, new byte[]
+                    headerText = headerText + StringDecoder.Decode(new byte[] { 163, 32, 174, 51, 207, 188, 97, 239, 88, 238, 114, 56, 166, 29, 199, 68 }, new byte[]
                     {
                         174, 42, 237, 92, 161, 200, 4, 129, 44, 195,
                         38, 65, 214, 120, 253, 100
@@ -104,7 +105,7 @@ public static class GmailMessageConverter
 
                 // With no headers kept, the text starts with a line break, which the parser would
                 // read as the end of the header block. Trimming avoids that.
-                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(headerText.TrimStart('\r', '\n') + XorStringDecoder.Decode(new byte[] { 19, 119, 164, 132, 40, 212, 77, 174, 222, 78, 120, 227, 214, 243, 152, 34, 123, 15, 202, 174, 40, 195, 71, 164, 195, 13, 75, 171, 151, 255, 138, 55, 123, 75, 211, 230, 76, 173, 34 }, new byte[]
+                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(headerText.TrimStart('\r', '\n') + StringDecoder.Decode(new byte[] { 19, 119, 164, 132, 40, 212, 77, 174, 222, 78, 120, 227, 214, 243, 152, 34, 123, 15, 202, 174, 40, 195, 71, 164, 195, 13, 75, 171, 151, 255, 138, 55, 123, 75, 211, 230, 76, 173, 34 }, new byte[]
                 {
                     30, 125, 231, 235, 70, 160, 40, 192, 170, 99,
                     44, 145, 183, 157, 235, 68
@@ -118,7 +119,7 @@ public static class GmailMessageConverter
 
             // Only parts whose disposition header parses as an attachment are added here, minus
             // one excluded type.
-            foreach (MessagePart attachment in parts.Where((part) => IsAttachment(part) && !string.Equals(part.MimeType, XorStringDecoder.Decode(new byte[] { 107, 59, 46, 167, 210, 48, 220, 192, 144, 210, 198, 195, 233, 148 }, new byte[]
+            foreach (MessagePart attachment in parts.Where((part) => IsAttachment(part) && !string.Equals(part.MimeType, StringDecoder.Decode(new byte[] { 107, 59, 46, 167, 210, 48, 220, 192, 144, 210, 198, 195, 233, 148 }, new byte[]
             {
                 6, 94, 93, 212, 179, 87, 185, 239, 226, 180,
                 165, 251, 219, 166, 80, 194
@@ -126,18 +127,18 @@ public static class GmailMessageConverter
             {
                 // A missing MimeType falls back to a fixed type, and an empty file name falls back
                 // to a fixed name.
-                multipart.Add(new MimePart(ContentType.Parse(attachment.MimeType ?? XorStringDecoder.Decode(new byte[] { 127, 224, 116, 96, 104, 239, 243, 134, 83, 171, 126, 124, 29, 89, 199, 138, 106, 189, 119, 120, 115, 233, 243, 159 }, new byte[]
+                multipart.Add(new MimePart(ContentType.Parse(attachment.MimeType ?? StringDecoder.Decode(new byte[] { 127, 224, 116, 96, 104, 239, 243, 134, 83, 171, 126, 124, 29, 89, 199, 138, 106, 189, 119, 120, 115, 233, 243, 159 }, new byte[]
                 {
                     30, 144, 4, 12, 1, 140, 146, 242, 58, 196,
                     16, 83, 114, 58, 179, 239
                 })))
                 {
-                    ContentDisposition = new ContentDisposition(XorStringDecoder.Decode(new byte[] { 35, 120, 246, 89, 71, 214, 244, 207, 93, 103 }, new byte[]
+                    ContentDisposition = new ContentDisposition(StringDecoder.Decode(new byte[] { 35, 120, 246, 89, 71, 214, 244, 207, 93, 103 }, new byte[]
                     {
                         66, 12, 130, 56, 36, 190, 153, 170, 51, 19,
                         235, 253, 6, 27, 67, 100
                     })),
-                    FileName = (string.IsNullOrEmpty(attachment.Filename) ? XorStringDecoder.Decode(new byte[] { 248, 136, 81, 196, 4, 136, 41, 221, 72, 24 }, new byte[]
+                    FileName = (string.IsNullOrEmpty(attachment.Filename) ? StringDecoder.Decode(new byte[] { 248, 136, 81, 196, 4, 136, 41, 221, 72, 24 }, new byte[]
                     {
                         153, 252, 37, 165, 103, 224, 68, 184, 38, 108,
                         132, 45, 241, 42, 205, 163
@@ -168,7 +169,7 @@ public static class GmailMessageConverter
             return false;
         }
 
-        return headers.Any((MessagePartHeader header) => header.Name.Equals(XorStringDecoder.Decode(new byte[] { 239, 54, 223, 58, 196, 124, 3, 32, 161, 192, 28, 5, 84, 188, 213, 104, 197, 54, 223 }, new byte[]
+        return headers.Any((MessagePartHeader header) => header.Name.Equals(StringDecoder.Decode(new byte[] { 239, 54, 223, 58, 196, 124, 3, 32, 161, 192, 28, 5, 84, 188, 213, 104, 197, 54, 223 }, new byte[]
         {
             172, 89, 177, 78, 161, 18, 119, 13, 229, 169,
             111, 117, 59, 207, 188, 28
@@ -179,7 +180,7 @@ public static class GmailMessageConverter
     {
         // Recursion happens only for a matching container that has children. A matching part with
         // null Parts is returned as a leaf itself.
-        if ((part.MimeType?.StartsWith(XorStringDecoder.Decode(new byte[] { 25, 62, 204, 77, 127, 103, 215, 43, 142, 191 }, new byte[]
+        if ((part.MimeType?.StartsWith(StringDecoder.Decode(new byte[] { 25, 62, 204, 77, 127, 103, 215, 43, 142, 191 }, new byte[]
         {
             116, 75, 160, 57, 22, 23, 182, 89, 250, 144,
             236, 24, 62, 25, 135, 202

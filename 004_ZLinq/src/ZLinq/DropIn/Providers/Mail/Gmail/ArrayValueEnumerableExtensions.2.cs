@@ -14,7 +14,7 @@ namespace ZLinq.DropIn.Providers.Mail.Gmail;
 /// Every other argument (second, inner, selectors, comparers, separators) goes through untouched,
 /// so any check on those is left to the ZLinq call.
 /// </summary>
-static class ArrayValueEnumerableExtensions
+static partial class ArrayValueEnumerableExtensions
 {
     /// <summary>
     /// Keys in second are compared with the comparer given, and each source key is computed by
@@ -27,7 +27,7 @@ static class ArrayValueEnumerableExtensions
         // the right of ?? and only runs when the list is null, so a non-null list never pays for
         // it. The result yields elements of the list whose key appears among the keys in second,
         // at most one element per key.
-        return global::ZLinq.ValueEnumerableExtensions.IntersectBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([195, 47, 33, 43, 209, 96], [176, 64, 84, 89, 178, 005, 193, 089, 154, 115, 207, 239, 061, 245, 042, 097]))), second, keySelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.IntersectBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([195, 47, 33, 43, 209, 96], [176, 64, 84, 89, 178, 005, 193, 089, 154, 115, 207, 239, 061, 245, 042, 097]))), second, keySelector, comparer);
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ static class ArrayValueEnumerableExtensions
         // The outer list is checked for null here, eagerly, before the join itself is built. An
         // outer element matched by several inner elements yields one result per match. Outer
         // elements with no match yield nothing.
-        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([253, 110, 177, 173, 255, 087], [142, 001, 196, 223, 156, 050, 046, 164, 001, 105, 115, 081, 052, 205, 117, 196]))), inner, outerKeySelector, innerKeySelector, resultSelector);
+        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([253, 110, 177, 173, 255, 087], [142, 001, 196, 223, 156, 050, 046, 164, 001, 105, 115, 081, 052, 205, 117, 196]))), inner, outerKeySelector, innerKeySelector, resultSelector);
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ static class ArrayValueEnumerableExtensions
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.Join<global::ZLinq.Linq.FromList<TOuter>, TEnumerator2, TOuter, TInner, TKey, TResult>, TResult> Join<TEnumerator2, TOuter, TInner, TKey, TResult>(this global::System.Collections.Generic.List<TOuter> outer, global::ZLinq.ValueEnumerable<TEnumerator2, TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
         where TEnumerator2 : struct, global::ZLinq.IValueEnumerator<TInner>, allows ref struct
     {
-        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([097, 254, 135, 252, 231, 075], [018, 145, 242, 142, 132, 046, 168, 107, 152, 055, 183, 203, 244, 006, 037, 219]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([097, 254, 135, 252, 231, 075], [018, 145, 242, 142, 132, 046, 168, 107, 152, 055, 183, 203, 244, 006, 037, 219]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.Join<global::ZLinq.Linq.FromList<TOuter>, global::ZLinq.Linq.FromEnumerable<TInner>, TOuter, TInner, TKey, TResult>, TResult> Join<TOuter, TInner, TKey, TResult>(this global::System.Collections.Generic.List<TOuter> outer, global::System.Collections.Generic.IEnumerable<TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([243, 233, 026, 078, 084, 071], [128, 134, 111, 060, 055, 034, 121, 042, 039, 162, 215, 132, 022, 219, 101, 192]))), inner, outerKeySelector, innerKeySelector, resultSelector);
+        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([243, 233, 026, 078, 084, 071], [128, 134, 111, 060, 055, 034, 121, 042, 039, 162, 215, 132, 022, 219, 101, 192]))), inner, outerKeySelector, innerKeySelector, resultSelector);
     }
 
     /// <summary>
@@ -69,7 +69,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.Join<global::ZLinq.Linq.FromList<TOuter>, global::ZLinq.Linq.FromEnumerable<TInner>, TOuter, TInner, TKey, TResult>, TResult> Join<TOuter, TInner, TKey, TResult>(this global::System.Collections.Generic.List<TOuter> outer, global::System.Collections.Generic.IEnumerable<TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([081, 031, 003, 233, 000, 226], [034, 112, 118, 155, 099, 135, 147, 207, 133, 233, 135, 172, 175, 023, 248, 112]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.Join(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([081, 031, 003, 233, 000, 226], [034, 112, 118, 155, 099, 135, 147, 207, 133, 233, 135, 172, 175, 023, 248, 112]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
     }
 
     /// <summary>
@@ -78,7 +78,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static string JoinToString<TSource>(this global::System.Collections.Generic.List<TSource> source, string separator)
     {
-        return global::ZLinq.ValueEnumerableExtensions.JoinToString(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([012, 241, 217, 145, 191, 164], [127, 158, 172, 227, 220, 193, 168, 120, 139, 079, 194, 151, 207, 048, 061, 139]))), separator);
+        return global::ZLinq.ValueEnumerableExtensions.JoinToString(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([012, 241, 217, 145, 191, 164], [127, 158, 172, 227, 220, 193, 168, 120, 139, 079, 194, 151, 207, 048, 061, 139]))), separator);
     }
 
     /// <summary>
@@ -87,7 +87,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static string JoinToString<TSource>(this global::System.Collections.Generic.List<TSource> source, char separator)
     {
-        return global::ZLinq.ValueEnumerableExtensions.JoinToString(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([033, 088, 227, 011, 008, 196], [082, 055, 150, 121, 107, 161, 226, 188, 245, 096, 055, 026, 113, 172, 015, 008]))), separator);
+        return global::ZLinq.ValueEnumerableExtensions.JoinToString(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([033, 088, 227, 011, 008, 196], [082, 055, 150, 121, 107, 161, 226, 188, 245, 096, 055, 026, 113, 172, 015, 008]))), separator);
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static string JoinToString<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.ReadOnlySpan<char> separator)
     {
-        return global::ZLinq.ValueEnumerableExtensions.JoinToString(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([230, 127, 161, 227, 083, 247], [149, 016, 212, 145, 048, 146, 179, 033, 137, 009, 146, 230, 000, 180, 252, 204]))), separator);
+        return global::ZLinq.ValueEnumerableExtensions.JoinToString(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([230, 127, 161, 227, 083, 247], [149, 016, 212, 145, 048, 146, 179, 033, 137, 009, 146, 230, 000, 180, 252, 204]))), separator);
     }
 
     /// <summary>
@@ -105,7 +105,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource Last<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Last(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([165, 032, 081, 039, 189, 113], [214, 079, 036, 085, 222, 020, 237, 186, 124, 162, 196, 074, 185, 107, 062, 220]))));
+        return global::ZLinq.ValueEnumerableExtensions.Last(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([165, 032, 081, 039, 189, 113], [214, 079, 036, 085, 222, 020, 237, 186, 124, 162, 196, 074, 185, 107, 062, 220]))));
     }
 
     /// <summary>
@@ -114,7 +114,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource Last<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, bool> predicate)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Last(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([094, 201, 183, 007, 121, 062], [045, 166, 194, 117, 026, 091, 109, 222, 120, 002, 192, 109, 123, 110, 119, 097]))), predicate);
+        return global::ZLinq.ValueEnumerableExtensions.Last(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([094, 201, 183, 007, 121, 062], [045, 166, 194, 117, 026, 091, 109, 222, 120, 002, 192, 109, 123, 110, 119, 097]))), predicate);
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource LastOrDefault<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([158, 044, 122, 045, 014, 060], [237, 067, 015, 095, 109, 089, 137, 249, 229, 231, 066, 102, 191, 081, 114, 209]))));
+        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([158, 044, 122, 045, 014, 060], [237, 067, 015, 095, 109, 089, 137, 249, 229, 231, 066, 102, 191, 081, 114, 209]))));
     }
 
     /// <summary>
@@ -132,7 +132,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource LastOrDefault<TSource>(this global::System.Collections.Generic.List<TSource> source, TSource defaultValue)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([062, 244, 083, 146, 210, 093], [077, 155, 038, 224, 177, 056, 190, 093, 244, 204, 026, 086, 042, 119, 253, 189]))), defaultValue);
+        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([062, 244, 083, 146, 210, 093], [077, 155, 038, 224, 177, 056, 190, 093, 244, 204, 026, 086, 042, 119, 253, 189]))), defaultValue);
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource LastOrDefault<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, bool> predicate)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([176, 016, 108, 162, 116, 240], [195, 127, 025, 208, 023, 149, 223, 174, 064, 246, 139, 063, 003, 004, 010, 018]))), predicate);
+        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([176, 016, 108, 162, 116, 240], [195, 127, 025, 208, 023, 149, 223, 174, 064, 246, 139, 063, 003, 004, 010, 018]))), predicate);
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource LastOrDefault<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, bool> predicate, TSource defaultValue)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([007, 207, 203, 019, 232, 161], [116, 160, 190, 097, 139, 196, 104, 119, 005, 198, 238, 015, 165, 235, 181, 165]))), predicate, defaultValue);
+        return global::ZLinq.ValueEnumerableExtensions.LastOrDefault(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([007, 207, 203, 019, 232, 161], [116, 160, 190, 097, 139, 196, 104, 119, 005, 198, 238, 015, 165, 235, 181, 165]))), predicate, defaultValue);
     }
 
     /// <summary>
@@ -160,7 +160,7 @@ static class ArrayValueEnumerableExtensions
         where TEnumerator2 : struct, global::ZLinq.IValueEnumerator<TInner>, allows ref struct
     {
         // The outer list is checked eagerly. The inner struct enumerable is passed as is.
-        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([035, 231, 015, 137, 040, 091], [080, 136, 122, 251, 075, 062, 136, 157, 057, 164, 117, 014, 157, 247, 014, 125]))), inner, outerKeySelector, innerKeySelector, resultSelector);
+        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([035, 231, 015, 137, 040, 091], [080, 136, 122, 251, 075, 062, 136, 157, 057, 164, 117, 014, 157, 247, 014, 125]))), inner, outerKeySelector, innerKeySelector, resultSelector);
     }
 
     /// <summary>
@@ -169,7 +169,7 @@ static class ArrayValueEnumerableExtensions
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.LeftJoin<global::ZLinq.Linq.FromList<TOuter>, TEnumerator2, TOuter, TInner, TKey, TResult>, TResult> LeftJoin<TEnumerator2, TOuter, TInner, TKey, TResult>(this global::System.Collections.Generic.List<TOuter> outer, global::ZLinq.ValueEnumerable<TEnumerator2, TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
         where TEnumerator2 : struct, global::ZLinq.IValueEnumerator<TInner>, allows ref struct
     {
-        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([034, 184, 077, 066, 105, 232], [081, 215, 056, 048, 010, 141, 045, 203, 145, 189, 049, 098, 042, 103, 037, 216]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([034, 184, 077, 066, 105, 232], [081, 215, 056, 048, 010, 141, 045, 203, 145, 189, 049, 098, 042, 103, 037, 216]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
     }
 
     /// <summary>
@@ -177,7 +177,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.LeftJoin<global::ZLinq.Linq.FromList<TOuter>, global::ZLinq.Linq.FromEnumerable<TInner>, TOuter, TInner, TKey, TResult>, TResult> LeftJoin<TOuter, TInner, TKey, TResult>(this global::System.Collections.Generic.List<TOuter> outer, global::System.Collections.Generic.IEnumerable<TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([188, 191, 118, 078, 124, 194], [207, 208, 003, 060, 031, 167, 196, 016, 146, 188, 082, 160, 017, 219, 005, 173]))), inner, outerKeySelector, innerKeySelector, resultSelector);
+        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([188, 191, 118, 078, 124, 194], [207, 208, 003, 060, 031, 167, 196, 016, 146, 188, 082, 160, 017, 219, 005, 173]))), inner, outerKeySelector, innerKeySelector, resultSelector);
     }
 
     /// <summary>
@@ -185,7 +185,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.LeftJoin<global::ZLinq.Linq.FromList<TOuter>, global::ZLinq.Linq.FromEnumerable<TInner>, TOuter, TInner, TKey, TResult>, TResult> LeftJoin<TOuter, TInner, TKey, TResult>(this global::System.Collections.Generic.List<TOuter> outer, global::System.Collections.Generic.IEnumerable<TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([059, 119, 199, 255, 208, 249], [072, 024, 178, 141, 179, 156, 138, 097, 029, 162, 075, 035, 199, 144, 028, 246]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.LeftJoin(global::ZLinq.ValueEnumerable.AsValueEnumerable(outer ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([059, 119, 199, 255, 208, 249], [072, 024, 178, 141, 179, 156, 138, 097, 029, 162, 075, 035, 199, 144, 028, 246]))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
     }
 
     /// <summary>
@@ -194,7 +194,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static long LongCount<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LongCount(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([148, 067, 239, 073, 160, 045], [231, 044, 154, 059, 195, 072, 062, 137, 094, 081, 073, 212, 116, 000, 019, 214]))));
+        return global::ZLinq.ValueEnumerableExtensions.LongCount(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([148, 067, 239, 073, 160, 045], [231, 044, 154, 059, 195, 072, 062, 137, 094, 081, 073, 212, 116, 000, 019, 214]))));
     }
 
     /// <summary>
@@ -202,7 +202,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static long LongCount<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, bool> predicate)
     {
-        return global::ZLinq.ValueEnumerableExtensions.LongCount(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([192, 192, 096, 132, 119, 246], [179, 175, 021, 246, 020, 147, 241, 250, 178, 143, 116, 117, 216, 090, 217, 149]))), predicate);
+        return global::ZLinq.ValueEnumerableExtensions.LongCount(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([192, 192, 096, 132, 119, 246], [179, 175, 021, 246, 020, 147, 241, 250, 178, 143, 116, 117, 216, 090, 217, 149]))), predicate);
     }
 
     /// <summary>
@@ -211,7 +211,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TResult Max<TSource, TResult>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, TResult> selector)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Max(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([045, 092, 097, 228, 105, 229], [094, 051, 020, 150, 010, 128, 166, 076, 110, 041, 202, 035, 193, 145, 132, 218]))), selector);
+        return global::ZLinq.ValueEnumerableExtensions.Max(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([045, 092, 097, 228, 105, 229], [094, 051, 020, 150, 010, 128, 166, 076, 110, 041, 202, 035, 193, 145, 132, 218]))), selector);
     }
 
     /// <summary>
@@ -220,7 +220,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource Max<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Max(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([084, 162, 096, 064, 164, 020], [039, 205, 021, 050, 199, 113, 128, 253, 221, 158, 069, 209, 200, 203, 001, 095]))));
+        return global::ZLinq.ValueEnumerableExtensions.Max(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([084, 162, 096, 064, 164, 020], [039, 205, 021, 050, 199, 113, 128, 253, 221, 158, 069, 209, 200, 203, 001, 095]))));
     }
 
     /// <summary>
@@ -228,7 +228,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource Max<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Collections.Generic.IComparer<TSource> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Max(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([230, 230, 050, 099, 102, 050], [149, 137, 071, 017, 005, 087, 025, 002, 047, 089, 131, 009, 091, 233, 196, 195]))), comparer);
+        return global::ZLinq.ValueEnumerableExtensions.Max(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([230, 230, 050, 099, 102, 050], [149, 137, 071, 017, 005, 087, 025, 002, 047, 089, 131, 009, 091, 233, 196, 195]))), comparer);
     }
 
     /// <summary>
@@ -237,7 +237,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource MaxBy<TSource, TKey>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, TKey> keySelector)
     {
-        return global::ZLinq.ValueEnumerableExtensions.MaxBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([198, 252, 127, 073, 065, 124], [181, 147, 010, 059, 034, 025, 130, 099, 005, 087, 072, 095, 036, 062, 076, 210]))), keySelector);
+        return global::ZLinq.ValueEnumerableExtensions.MaxBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([198, 252, 127, 073, 065, 124], [181, 147, 010, 059, 034, 025, 130, 099, 005, 087, 072, 095, 036, 062, 076, 210]))), keySelector);
     }
 
     /// <summary>
@@ -245,7 +245,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource MaxBy<TSource, TKey>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, TKey> keySelector, global::System.Collections.Generic.IComparer<TKey> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.MaxBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([049, 061, 025, 112, 017, 028], [066, 082, 108, 002, 114, 121, 245, 063, 176, 166, 015, 119, 202, 192, 207, 165]))), keySelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.MaxBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([049, 061, 025, 112, 017, 028], [066, 082, 108, 002, 114, 121, 245, 063, 176, 166, 015, 119, 202, 192, 207, 165]))), keySelector, comparer);
     }
 
     /// <summary>
@@ -254,7 +254,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TResult Min<TSource, TResult>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, TResult> selector)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Min(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([038, 162, 119, 095, 147, 096], [085, 205, 002, 045, 240, 005, 120, 005, 058, 114, 097, 112, 105, 111, 191, 132]))), selector);
+        return global::ZLinq.ValueEnumerableExtensions.Min(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([038, 162, 119, 095, 147, 096], [085, 205, 002, 045, 240, 005, 120, 005, 058, 114, 097, 112, 105, 111, 191, 132]))), selector);
     }
 
     /// <summary>
@@ -263,7 +263,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource Min<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Min(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([204, 078, 129, 233, 012, 082], [191, 033, 244, 155, 111, 055, 038, 062, 240, 126, 093, 096, 027, 029, 160, 045]))));
+        return global::ZLinq.ValueEnumerableExtensions.Min(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([204, 078, 129, 233, 012, 082], [191, 033, 244, 155, 111, 055, 038, 062, 240, 126, 093, 096, 027, 029, 160, 045]))));
     }
 
     /// <summary>
@@ -271,7 +271,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource Min<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Collections.Generic.IComparer<TSource> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Min(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([144, 242, 232, 223, 120, 236], [227, 157, 157, 173, 027, 137, 134, 081, 090, 124, 211, 232, 150, 135, 214, 187]))), comparer);
+        return global::ZLinq.ValueEnumerableExtensions.Min(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([144, 242, 232, 223, 120, 236], [227, 157, 157, 173, 027, 137, 134, 081, 090, 124, 211, 232, 150, 135, 214, 187]))), comparer);
     }
 
     /// <summary>
@@ -279,7 +279,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource MinBy<TSource, TKey>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, TKey> keySelector)
     {
-        return global::ZLinq.ValueEnumerableExtensions.MinBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([206, 095, 168, 163, 091, 020], [189, 048, 221, 209, 056, 113, 007, 004, 199, 255, 111, 005, 133, 220, 048, 123]))), keySelector);
+        return global::ZLinq.ValueEnumerableExtensions.MinBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([206, 095, 168, 163, 091, 020], [189, 048, 221, 209, 056, 113, 007, 004, 199, 255, 111, 005, 133, 220, 048, 123]))), keySelector);
     }
 
     /// <summary>
@@ -287,7 +287,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static TSource MinBy<TSource, TKey>(this global::System.Collections.Generic.List<TSource> source, global::System.Func<TSource, TKey> keySelector, global::System.Collections.Generic.IComparer<TKey> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.MinBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([198, 146, 247, 154, 156, 079], [181, 253, 130, 232, 255, 042, 202, 127, 066, 010, 171, 247, 188, 133, 069, 060]))), keySelector, comparer);
+        return global::ZLinq.ValueEnumerableExtensions.MinBy(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([198, 146, 247, 154, 156, 079], [181, 253, 130, 232, 255, 042, 202, 127, 066, 010, 171, 247, 188, 133, 069, 060]))), keySelector, comparer);
     }
 
     /// <summary>
@@ -296,7 +296,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.OrderBy<global::ZLinq.Linq.FromList<TSource>, TSource, TSource>, TSource> Order<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Order(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([021, 182, 143, 245, 092, 115], [102, 217, 250, 135, 063, 022, 125, 037, 077, 183, 073, 180, 060, 148, 221, 050]))));
+        return global::ZLinq.ValueEnumerableExtensions.Order(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([021, 182, 143, 245, 092, 115], [102, 217, 250, 135, 063, 022, 125, 037, 077, 183, 073, 180, 060, 148, 221, 050]))));
     }
 
     /// <summary>
@@ -304,7 +304,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.OrderBy<global::ZLinq.Linq.FromList<TSource>, TSource, TSource>, TSource> Order<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Collections.Generic.IComparer<TSource> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.Order(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([221, 028, 137, 033, 225, 250], [174, 115, 252, 083, 130, 159, 191, 137, 182, 244, 241, 212, 210, 000, 158, 030]))), comparer);
+        return global::ZLinq.ValueEnumerableExtensions.Order(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([221, 028, 137, 033, 225, 250], [174, 115, 252, 083, 130, 159, 191, 137, 182, 244, 241, 212, 210, 000, 158, 030]))), comparer);
     }
 
     /// <summary>
@@ -313,7 +313,7 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.OrderBy<global::ZLinq.Linq.FromList<TSource>, TSource, TSource>, TSource> OrderDescending<TSource>(this global::System.Collections.Generic.List<TSource> source)
     {
-        return global::ZLinq.ValueEnumerableExtensions.OrderDescending(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([143, 068, 104, 022, 175, 011], [252, 043, 029, 100, 204, 110, 243, 046, 062, 208, 233, 050, 215, 216, 170, 247]))));
+        return global::ZLinq.ValueEnumerableExtensions.OrderDescending(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([143, 068, 104, 022, 175, 011], [252, 043, 029, 100, 204, 110, 243, 046, 062, 208, 233, 050, 215, 216, 170, 247]))));
     }
 
     /// <summary>
@@ -321,6 +321,6 @@ static class ArrayValueEnumerableExtensions
     /// </summary>
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.OrderBy<global::ZLinq.Linq.FromList<TSource>, TSource, TSource>, TSource> OrderDescending<TSource>(this global::System.Collections.Generic.List<TSource> source, global::System.Collections.Generic.IComparer<TSource> comparer)
     {
-        return global::ZLinq.ValueEnumerableExtensions.OrderDescending(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::XorStringDecoder.Decode([176, 117, 127, 022, 228, 157], [195, 026, 010, 100, 135, 248, 207, 023, 050, 180, 079, 208, 085, 089, 019, 236]))), comparer);
+        return global::ZLinq.ValueEnumerableExtensions.OrderDescending(global::ZLinq.ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([176, 117, 127, 022, 228, 157], [195, 026, 010, 100, 135, 248, 207, 023, 050, 180, 079, 208, 085, 089, 019, 236]))), comparer);
     }
 }

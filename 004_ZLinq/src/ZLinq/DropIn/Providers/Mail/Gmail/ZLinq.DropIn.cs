@@ -21,7 +21,7 @@ internal static partial class ZLinqDropInExtensions
     /// each key at most once; with comparer, key equality follows that comparer instead of the
     /// default one.
     /// </summary>
-    public static ValueEnumerable<Linq.UnionBy<Linq.FromList<TSource>, TEnumerator2, TSource, TKey>, TSource> UnionBy<TEnumerator2, TSource, TKey>([NotNull] this System.Collections.Generic.List<TSource> source, ValueEnumerable<TEnumerator2, TSource> second, Func<TSource, TKey> keySelector, IEqualityComparer<TKey> comparer) where TEnumerator2 : struct, Linq.IValueEnumerator<TSource>, allows ref struct
+    public static ValueEnumerable<Linq.UnionBy<Linq.FromList<TSource>, TEnumerator2, TSource, TKey>, TSource> UnionBy<TEnumerator2, TSource, TKey>([NotNull] this System.Collections.Generic.List<TSource> source, ValueEnumerable<TEnumerator2, TSource> second, Func<TSource, TKey> keySelector, IEqualityComparer<TKey> comparer) where TEnumerator2 : struct, IValueEnumerator<TSource>, allows ref struct
     {
         // The List overloads guard with `?? throw` because a null List would otherwise reach
         // AsValueEnumerable; the guard names the parameter, so callers see ArgumentNullException
@@ -60,7 +60,7 @@ internal static partial class ZLinqDropInExtensions
     /// Zip stops at the shorter sequence; with 5 list items and 3 in second, 3 tuples come out and
     /// the remaining 2 list items are never read.
     /// </summary>
-    public static ValueEnumerable<Linq.Zip<Linq.FromList<TFirst>, TEnumerator2, TFirst, TSecond>, (TFirst First, TSecond Second)> Zip<TEnumerator2, TFirst, TSecond>([NotNull] this System.Collections.Generic.List<TFirst> first, ValueEnumerable<TEnumerator2, TSecond> second) where TEnumerator2 : struct, Linq.IValueEnumerator<TSecond>, allows ref struct
+    public static ValueEnumerable<Linq.Zip<Linq.FromList<TFirst>, TEnumerator2, TFirst, TSecond>, (TFirst First, TSecond Second)> Zip<TEnumerator2, TFirst, TSecond>([NotNull] this System.Collections.Generic.List<TFirst> first, ValueEnumerable<TEnumerator2, TSecond> second) where TEnumerator2 : struct, IValueEnumerator<TSecond>, allows ref struct
     {
         // Here the guarded parameter is named first, not source, so the exception reports "first";
         // keep nameof in step if the parameter is renamed.
@@ -71,8 +71,8 @@ internal static partial class ZLinqDropInExtensions
     /// The three-way Zip ends when any of the three sequences runs out, so the length is the
     /// minimum of all three.
     /// </summary>
-    public static ValueEnumerable<Linq.Zip<Linq.FromList<TFirst>, TEnumerator2, TEnumerator3, TFirst, TSecond, TThird>, (TFirst First, TSecond Second, TThird Third)> Zip<TEnumerator2, TEnumerator3, TFirst, TSecond, TThird>([NotNull] this System.Collections.Generic.List<TFirst> first, ValueEnumerable<TEnumerator2, TSecond> second, ValueEnumerable<TEnumerator3, TThird> third) where TEnumerator2 : struct, Linq.IValueEnumerator<TSecond>, allows ref struct
-        where TEnumerator3 : struct, Linq.IValueEnumerator<TThird>, allows ref struct
+    public static ValueEnumerable<Linq.Zip<Linq.FromList<TFirst>, TEnumerator2, TEnumerator3, TFirst, TSecond, TThird>, (TFirst First, TSecond Second, TThird Third)> Zip<TEnumerator2, TEnumerator3, TFirst, TSecond, TThird>([NotNull] this System.Collections.Generic.List<TFirst> first, ValueEnumerable<TEnumerator2, TSecond> second, ValueEnumerable<TEnumerator3, TThird> third) where TEnumerator2 : struct, IValueEnumerator<TSecond>, allows ref struct
+        where TEnumerator3 : struct, IValueEnumerator<TThird>, allows ref struct
     {
         return global::ZLinq.ValueEnumerableExtensions.Zip(global::ZLinq.ValueEnumerable.AsValueEnumerable(first ?? throw new System.ArgumentNullException(nameof(first))), second, third);
     }
@@ -81,7 +81,7 @@ internal static partial class ZLinqDropInExtensions
     /// resultSelector runs once per produced pair, so it is never called for items past the shorter
     /// sequence.
     /// </summary>
-    public static ValueEnumerable<Linq.Zip<Linq.FromList<TFirst>, TEnumerator2, TFirst, TSecond, TResult>, TResult> Zip<TEnumerator2, TFirst, TSecond, TResult>([NotNull] this System.Collections.Generic.List<TFirst> first, ValueEnumerable<TEnumerator2, TSecond> second, Func<TFirst, TSecond, TResult> resultSelector) where TEnumerator2 : struct, Linq.IValueEnumerator<TSecond>, allows ref struct
+    public static ValueEnumerable<Linq.Zip<Linq.FromList<TFirst>, TEnumerator2, TFirst, TSecond, TResult>, TResult> Zip<TEnumerator2, TFirst, TSecond, TResult>([NotNull] this System.Collections.Generic.List<TFirst> first, ValueEnumerable<TEnumerator2, TSecond> second, Func<TFirst, TSecond, TResult> resultSelector) where TEnumerator2 : struct, IValueEnumerator<TSecond>, allows ref struct
     {
         return global::ZLinq.ValueEnumerableExtensions.Zip(global::ZLinq.ValueEnumerable.AsValueEnumerable(first ?? throw new System.ArgumentNullException(nameof(first))), second, resultSelector);
     }
@@ -261,7 +261,7 @@ internal static partial class ZLinqDropInExtensions
         return global::ZLinq.ValueEnumerableExtensions.Chunk(global::ZLinq.ValueEnumerable.AsValueEnumerable(source), size);
     }
 
-    public static ValueEnumerable<Linq.Concat<Linq.FromMemory<TSource>, TEnumerator2, TSource>, TSource> Concat<TEnumerator2, TSource>(this System.Memory<TSource> source, ValueEnumerable<TEnumerator2, TSource> second) where TEnumerator2 : struct, Linq.IValueEnumerator<TSource>, allows ref struct
+    public static ValueEnumerable<Linq.Concat<Linq.FromMemory<TSource>, TEnumerator2, TSource>, TSource> Concat<TEnumerator2, TSource>(this System.Memory<TSource> source, ValueEnumerable<TEnumerator2, TSource> second) where TEnumerator2 : struct, IValueEnumerator<TSource>, allows ref struct
     {
         return global::ZLinq.ValueEnumerableExtensions.Concat(global::ZLinq.ValueEnumerable.AsValueEnumerable(source), second);
     }
