@@ -19,7 +19,7 @@ using ZLinq;
 using ZLinq.Linq;
 using IndexRange = System.ValueTuple<int, int>;
 
-internal static class ZLinqDropInExtensions
+internal static partial class ZLinqDropInExtensions
 {
     public static TSource Aggregate<TSource>(this TSource[] source, Func<TSource, TSource, TSource> func)
     {

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace ZLinq.DropIn.Installer;
 
-internal static class ZLinqDropInExtensions
+internal static partial class ZLinqDropInExtensions
 {
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.Zip<global::ZLinq.Linq.FromArray<TFirst>, TEnumerator2, TFirst, TSecond, TResult>, TResult> Zip<TEnumerator2, TFirst, TSecond, TResult>(this TFirst[] source, global::ZLinq.ValueEnumerable<TEnumerator2, TSecond> second, Func<TFirst, TSecond, TResult> resultSelector) where TEnumerator2 : struct, global::ZLinq.IValueEnumerator<TSecond>, allows ref struct => (source ?? throw new global::System.ArgumentNullException(nameof(source))).AsValueEnumerable().Zip(second, resultSelector);
     public static global::ZLinq.ValueEnumerable<global::ZLinq.Linq.Zip<global::ZLinq.Linq.FromArray<TFirst>, global::ZLinq.Linq.FromEnumerable<TSecond>, TFirst, TSecond>, global::System.ValueTuple<TFirst, TSecond>> Zip<TFirst, TSecond>(this TFirst[] source, System.Collections.Generic.IEnumerable<TSecond> second) => (source ?? throw new global::System.ArgumentNullException(nameof(source))).AsValueEnumerable().Zip(second);

@@ -61,7 +61,7 @@ public sealed partial class MaintenancePageViewModel : PageViewModelBase
         // label and the action match.
         _context.MaintenanceMode = Relation != VersionRelation.Newer
             ? MaintenanceMode.Repair
-            : MaintenanceMode.Upgrade;
+            : MaintenanceMode.Update;
 
         if (_canProceedWithoutAsking)
             _nav.NavigateTo<InstallProgressPageViewModel>();

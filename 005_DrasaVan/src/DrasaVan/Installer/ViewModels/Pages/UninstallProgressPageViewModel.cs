@@ -41,8 +41,8 @@ public sealed partial class UninstallProgressPageViewModel : PageViewModelBase
         // on the UI thread lets the handler set bound properties directly.
         var progress = new Progress<InstallationProgress>(p => { Percent = p.Percent; Message = p.Message; });
         // The run cannot be cancelled from this page; the user-data choice made earlier in the
-        // wizard is read from the shared context at this point.
-        var result = await _uninstall.UninstallAsync(_context.RemoveUserDataOnUninstall, progress, CancellationToken.None);
+        // wizard is read from the shared context at this point and inverted, as the service takes "keep".
+        var result = await _uninstall.UninstallAsync(!_context.RemoveUserDataOnUninstall, progress, CancellationToken.None);
 
         if (result.Success)
         {
