@@ -83,6 +83,7 @@ internal sealed class InstallerOptions
         return args[++i];
     }
 
+    /// <summary>Checks the options against each other and settles the language code.</summary>
     private string? CheckCombinations()
     {
         // The help text offers --license, --license-file and --trial as alternatives.
