@@ -43,6 +43,7 @@ public interface IMailCache : IAsyncDisposable
     Task<IReadOnlyList<MailMessage>> GetMessagesSinceAsync(string accountId, IReadOnlyCollection<MailFolderKind> kinds, DateTimeOffset since, int limit, CancellationToken cancellationToken = default);
     Task<IReadOnlyList<MailMessage>> GetMessagesByParticipantAsync(string accountId, MailParticipantFilter filter, int limit, CancellationToken cancellationToken = default);
 
+    Task<IReadOnlyList<ThreadPin>> GetThreadPinsAsync(string accountId, CancellationToken cancellationToken = default);
     Task UpdateThreadStateAsync(string accountId, string threadRootId, bool replaceSettled, DateTimeOffset? newSettled, bool replaceSnoozed, DateTimeOffset? newSnoozed, CancellationToken cancellationToken = default);
     Task AddExcludedRuleAsync(string accountId, ExcludedRule rule, DateTimeOffset excludedAtUtc, CancellationToken cancellationToken = default);
     Task<IReadOnlyList<ExcludedRule>> GetExcludedRulesAsync(string accountId, CancellationToken cancellationToken = default);

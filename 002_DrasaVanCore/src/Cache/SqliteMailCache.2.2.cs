@@ -8,20 +8,20 @@ public sealed partial class SqliteMailCache : IMailCache, IAsyncDisposable
 {
     public async ValueTask DisposeAsync()
     {
-        // Taking the connection lock makes disposal wait for any in-flight query before the keeper
+        // Taking the connection lock makes disposal wait for any in-flight query before the connection
         // is released. Setting it to null makes a second dispose a no-op.
-        await _connectionLock.WaitAsync();
+        await _ioLock.WaitAsync();
         try
         {
-            if (_keeper is not null)
+            if (_connection is not null)
             {
-                await _keeper.DisposeAsync().ConfigureAwait(false);
-                _keeper = null;
+                await _connection.DisposeAsync().ConfigureAwait(false);
+                _connection = null;
             }
         }
         finally
         {
-            _connectionLock.Release();
+            _ioLock.Release();
         }
     }
 }

@@ -9,11 +9,11 @@ public sealed partial class SqliteMailCache : IMailCache, IAsyncDisposable
     /// Replaces either timestamp of one thread, then deletes the thread's row when neither remains
     /// or stores both otherwise, all in one transaction under the gate.
     /// </summary>
-    public async Task UpdateThreadStateAsync(string accountId, string threadRootId, bool replaceSettled, DateTimeOffset? newSettled, bool replaceSnoozed, DateTimeOffset? newSnoozed, CancellationToken cancellationToken)
+    public async Task UpdateThreadStateAsync(string accountId, string threadRootId, bool replaceSettled, DateTimeOffset? newSettled, bool replaceSnoozed, DateTimeOffset? newSnoozed, CancellationToken cancellationToken = default)
     {
         // The gate serializes every caller of this cache, so no other update can slip between this
         // method's read and its write on the shared connection.
-        await _gate.WaitAsync(cancellationToken);
+        await _ioLock.WaitAsync(cancellationToken);
         try
         {
             var conn_1 = Require();
@@ -82,6 +82,6 @@ public sealed partial class SqliteMailCache : IMailCache, IAsyncDisposable
             // they were.
             await tx_1.CommitAsync(cancellationToken);
         }
-        finally { _gate.Release(); }
+        finally { _ioLock.Release(); }
     }
 }

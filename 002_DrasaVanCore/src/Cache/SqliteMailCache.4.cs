@@ -3,7 +3,6 @@ using Markdig;
 using Microsoft.Data.Sqlite;
 
 using DrasaVan.Core.Abstractions;
-using DrasaVan.Core.BackendMail;
 using DrasaVan.Core.Models;
 using DrasaVan.Core.Screening;
 

@@ -9,9 +9,9 @@ namespace DrasaVan.Core.Cache;
 
 public sealed partial class SqliteMailCache : Abstractions.IMailCache, IAsyncDisposable
 {
-    public async Task SetFolderUnreadCountAsync(string accountId, string folderId, int unreadCount, CancellationToken cancellationToken = default)
+    public async partial Task SetFolderUnreadAsync(string accountId, string folderId, int unreadCount, CancellationToken cancellationToken)
     {
-        await this._gate.WaitAsync(cancellationToken);
+        await this._ioLock.WaitAsync(cancellationToken);
         try
         {
             var connection = this.Require();
@@ -35,18 +35,18 @@ public sealed partial class SqliteMailCache : Abstractions.IMailCache, IAsyncDis
         }
         finally
         {
-            this._gate.Release();
+            this._ioLock.Release();
         }
     }
 
-    public async Task UpsertFoldersAsync(string accountId, IReadOnlyList<MailFolder> folders, CancellationToken cancellationToken = default)
+    public async partial Task SetFoldersAsync(string accountId, IReadOnlyList<MailFolder> folders, CancellationToken cancellationToken)
     {
         if (folders.Count == 0)
         {
             return;
         }
 
-        await this._gate.WaitAsync(cancellationToken);
+        await this._ioLock.WaitAsync(cancellationToken);
         try
         {
             var connection = this.Require();
@@ -103,7 +103,7 @@ public sealed partial class SqliteMailCache : Abstractions.IMailCache, IAsyncDis
         }
         finally
         {
-            this._gate.Release();
+            this._ioLock.Release();
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace DrasaVan.Core.Cache;
-public sealed partial class _O__O______I______I_ : DrasaVan.Core.Abstractions.IMailCache, System.IAsyncDisposable
+public sealed partial class SqliteMailCache : DrasaVan.Core.Abstractions.IMailCache, System.IAsyncDisposable
 {
-  public async System.Threading.Tasks.Task AddExcludedRuleAsync(System.String accountId, DrasaVan.Core.Threading.ExcludedRule rule, System.DateTimeOffset excludedAtUtc, System.Threading.CancellationToken cancellationToken)
+  public async System.Threading.Tasks.Task AddExcludedRuleAsync(System.String accountId, DrasaVan.Core.Threading.ExcludedRule rule, System.DateTimeOffset excludedAtUtc, System.Threading.CancellationToken cancellationToken = default)
   {
     // A rule whose value is null, empty or only whitespace is dropped without a write, so callers
     // get no error and no row is stored for it.
@@ -9,7 +9,7 @@ public sealed partial class _O__O______I______I_ : DrasaVan.Core.Abstractions.IM
       return;
     // Wait before the try so that Release in the finally runs only after the lock was taken; if
     // cancellation stops the wait, nothing is released.
-    await ____I_____o_____0____o_.WaitAsync(cancellationToken);
+    await _ioLock.WaitAsync(cancellationToken);
     try
     {
       Microsoft.Data.Sqlite.SqliteConnection connection = Require();
@@ -28,16 +28,16 @@ public sealed partial class _O__O______I______I_ : DrasaVan.Core.Abstractions.IM
     {
       // Release on every path, including a failed or cancelled command, or later writers would
       // wait forever.
-      ____I_____o_____0____o_.Release();
+      _ioLock.Release();
     }
   }
 
-  public async System.Threading.Tasks.Task AdjustFolderCountAsync(System.String accountId, System.String folderId, int delta, System.Threading.CancellationToken cancellationToken)
+  public async partial System.Threading.Tasks.Task AdjustFolderUnreadAsync(System.String accountId, System.String folderId, int delta, System.Threading.CancellationToken cancellationToken)
   {
     // A zero change would leave the count as it is, so the command and the lock are skipped.
     if (delta == 0)
       return;
-    await ____I_____o_____0____o_.WaitAsync(cancellationToken);
+    await _ioLock.WaitAsync(cancellationToken);
     try
     {
       Microsoft.Data.Sqlite.SqliteConnection connection = Require();
@@ -54,7 +54,7 @@ public sealed partial class _O__O______I______I_ : DrasaVan.Core.Abstractions.IM
     finally
     {
       // Released in the finally so a failed update does not keep the lock held.
-      ____I_____o_____0____o_.Release();
+      _ioLock.Release();
     }
   }
 }
