@@ -10,4 +10,4 @@ public sealed record BallBoardCard(
     MailMessage LatestMessage,
     string CounterpartAddress,
     int MessageCount,
-    ThreadPin Pin);
+    ThreadPin? Pin);

@@ -93,11 +93,11 @@ public static class BallBoardSuppressor
             }
 
             // An unsettled pin that is snoozed at this moment hides the card.
-            if (pin is not null && !pin.IsSettled && pin.IsSnoozed(now)) continue;
+            if (pin is not null && !pin.IsSettled && pin.IsSnoozedAt(now)) continue;
 
             var column = NoReplyClassifier.SuppressedColumn(node, ourSenders, pin?.IsSettled ?? false);
             var counterparty = GetCounterparty(msg, ourSenders);
-            var card = new BallBoardCard(rawSubject, msg, counterparty, CountThreadMessages(node), pin);
+            var card = new BallBoardCard(rawSubject, msg, counterparty, CountThreadMessages(node.Root), pin);
 
             // A result outside these three cases drops the card from every column.
             switch (column)
@@ -115,12 +115,12 @@ public static class BallBoardSuppressor
         }
 
         // Sort each column so the page is stable across reloads.
-        actionCards.Sort(static (a, b) => a.Message.Date.CompareTo(b.Message.Date));
-        waitingCards.Sort(static (a, b) => a.Message.Date.CompareTo(b.Message.Date));
-        // Someday sorts newest pin update first; cards without a pin get MinValue and land at the
-        // end of the column.
-        somedayCards.Sort(static (a, b) => (b.Pin?.UpdatedAt ?? DateTimeOffset.MinValue)
-                                       .CompareTo(a.Pin?.UpdatedAt ?? DateTimeOffset.MinValue));
+        actionCards.Sort(static (a, b) => a.LatestMessage.Date.CompareTo(b.LatestMessage.Date));
+        waitingCards.Sort(static (a, b) => a.LatestMessage.Date.CompareTo(b.LatestMessage.Date));
+        // Someday sorts newest settle first; cards without a settle time get MinValue and land at
+        // the end of the column.
+        somedayCards.Sort(static (a, b) => (b.Pin?.SettledAtUtc ?? DateTimeOffset.MinValue)
+                                       .CompareTo(a.Pin?.SettledAtUtc ?? DateTimeOffset.MinValue));
 
         return new Dictionary<BallBoardColumn, IReadOnlyList<BallBoardCard>>
         {
