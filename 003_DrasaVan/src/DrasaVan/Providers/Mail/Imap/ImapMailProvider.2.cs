@@ -4,6 +4,7 @@ using MimeKit;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Models;
 using DrasaVan.Providers.Mail.Mime;
+using MailFolder = DrasaVan.Core.Models.MailFolder;
 
 namespace DrasaVan.Providers.Mail.Imap;
 
@@ -51,7 +52,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         return null;
     }
 
-    private async Task<IReadOnlyList<MailFolder>> GetFoldersAsync(CancellationToken cancellationToken = default)
+    public async Task<IReadOnlyList<MailFolder>> GetFoldersAsync(CancellationToken cancellationToken = default)
     {
         await EnsureConnectedAsync(cancellationToken);
         var folders = new List<MailFolder>();
@@ -97,7 +98,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         }
     }
 
-    private async Task DisconnectAsync(CancellationToken cancellationToken = default)
+    public async Task DisconnectAsync(CancellationToken cancellationToken = default)
     {
         if (disposed)
         {
@@ -106,7 +107,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         }
     }
 
-    public async Task<MailMessage> FetchAsync(string messageId, string folderId, bool loadAttachments,
+    public async Task<MailMessage?> GetMessageAsync(string folderId, string messageId, bool loadAttachments = false,
         CancellationToken cancellationToken = default)
     {
         await EnsureConnectedAsync(cancellationToken);
@@ -132,11 +133,9 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
                 attachments.Add(new MailAttachment
                 {
                     FileName = currentPart.FileName ?? "attachment",
-                    MimeType = currentPart.ContentType.MimeType,
+                    ContentType = currentPart.ContentType.MimeType,
                     Size = decodeStream.Length,
-                    ContentId = currentPart.ContentId,
-                    IsInline = currentPart.IsAttachment == false,
-                    Data = decodeStream.ToArray()
+                    Content = decodeStream.ToArray()
                 });
             }
 
@@ -145,21 +144,21 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
             Id = messageId,
             FolderId = folderId,
             Subject = message2.Subject,
-            Preview = MessagePreview.Create(body.PlainText ?? body.Html, 220),
             HtmlBody = body.Html,
             TextBody = body.PlainText,
-            ReceivedAt = message2.Date,
+            Date = message2.Date,
             IsRead = false,
-            From = new EmailAddress
+            From = new MailAddress
             {
                 Name = message2.From.FirstOrDefault()?.Name,
                 Address = message2.From.Mailboxes.FirstOrDefault()?.Address ?? string.Empty
             },
-            To = message2.To.Mailboxes.Select(m => new EmailAddress { Name = m.Name, Address = m.Address })
+            To = message2.To.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
                 .ToList(),
-            Cc = message2.Cc.Mailboxes.Select(m => new EmailAddress { Name = m.Name, Address = m.Address })
+            Cc = message2.Cc.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
                 .ToList(),
-            AttachmentCount = attachments.Count
+            BodyFormat = BodyFormatParser.Parse(message2.Headers[BodyFormatParser.HeaderName]),
+            Attachments = attachments
         };
     }
 

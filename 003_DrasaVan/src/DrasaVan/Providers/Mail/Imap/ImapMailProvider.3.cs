@@ -10,7 +10,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
     /// Returns the UIDs of the newest <paramref name="count"/> messages in a folder
     /// without fetching headers or bodies.
     /// </summary>
-    public async Task<IReadOnlyList<string>> FetchRecentTailIdsAsync(string folderId, int count, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<string>> GetRecentIdsAsync(string folderId, int count, CancellationToken cancellationToken)
     {
         if (count <= 0) return Array.Empty<string>();
         await EnsureConnectedAsync(cancellationToken);
@@ -36,12 +36,12 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         return uids.OrderByDescending(uid => uid.Id).Take(max).Select(uid => uid.ToString()).ToList();
     }
 
-    public async Task<IList<IMailFolder>> ListFoldersAsync(CancellationToken cancellationToken)
+    public async Task<IList<IMailFolder>> ListAllFoldersAsync(CancellationToken cancellationToken)
     {
         return await imapClient.GetFoldersAsync(imapClient.PersonalNamespaces[0], false, cancellationToken);
     }
 
-    public async Task<int> MarkMessagesReadAsync(string folderId, bool isRead, CancellationToken cancellationToken)
+    public async Task<int> MarkAllAsync(string folderId, bool isRead, CancellationToken cancellationToken)
     {
         await EnsureConnectedAsync(cancellationToken);
         var imapFolder = await imapClient.GetFolderAsync(folderId, cancellationToken);
@@ -55,7 +55,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
     }
 
     // -------- flags --------
-    public async Task SetFlagAsync(string folderId, string messageId, bool isRead, CancellationToken cancellationToken)
+    public async Task MarkAsReadAsync(string folderId, string messageId, bool isRead, CancellationToken cancellationToken)
     {
         await EnsureConnectedAsync(cancellationToken);
         if (!UniqueId.TryParse(messageId, out var uid)) return;
@@ -63,15 +63,5 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         await imapFolder.OpenAsync(FolderAccess.ReadWrite, cancellationToken);
         if (isRead) await imapFolder.AddFlagsAsync(uid, MessageFlags.Seen, true, cancellationToken);
         else await imapFolder.RemoveFlagsAsync(uid, MessageFlags.Seen, true, cancellationToken);
-    }
-
-    public async Task MoveMessageAsync(string folderId, string messageId, string destFolderId, CancellationToken cancellationToken)
-    {
-        await EnsureConnectedAsync(cancellationToken);
-        if (!UniqueId.TryParse(messageId, out var uid)) return;
-        var f = await imapClient.GetFolderAsync(folderId, cancellationToken);
-        await f.OpenAsync(FolderAccess.ReadWrite, cancellationToken);
-        var dest = await imapClient.GetFolderAsync(destFolderId, cancellationToken);
-        await f.MoveToAsync(uid, dest, cancellationToken);
     }
 }

@@ -14,7 +14,7 @@ namespace DrasaVan.Providers.Mail.Imap;
 /// </summary>
 public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
 {
-    public async Task<MailSendResult> SendMailAsync(MailDraft draft, CancellationToken cancellationToken = default)
+    public async Task<MailSendResult> SendAsync(MailDraft draft, CancellationToken cancellationToken = default)
     {
         MimeMessage message = BuildMimeMessage(draft);
         using SmtpClient client = new SmtpClient();
@@ -40,7 +40,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         {
             // An account with no stored password authenticates with an empty string rather than
             // calling Unprotect on nothing.
-            string? pw = string.IsNullOrEmpty(ImapSmtpSettingsOfAccount.EncryptedPassword) ? string.Empty : secretProtector.Unprotect(ImapSmtpSettingsOfAccount.EncryptedPassword);
+            string? pw = string.IsNullOrEmpty(ImapSmtpSettingsOfAccount.EncryptedPassword) ? string.Empty : _secretProtector.Unprotect(ImapSmtpSettingsOfAccount.EncryptedPassword);
             await client.AuthenticateAsync(ImapSmtpSettingsOfAccount.UserName, pw, cancellationToken);
         }
 
@@ -67,8 +67,8 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         string folderId,
         uint cachedUidValidity,
         uint cachedHighestUid,
-        int initialTake,
         IReadOnlyCollection<string>? cachedUnreadUids = null,
+        int initialTake = 100,
         CancellationToken cancellationToken = default)
     {
         await EnsureConnectedAsync(cancellationToken);

@@ -11,11 +11,31 @@ namespace DrasaVan.Providers.Mail.Imap;
 /// <summary>IMAP adapter implementing the provider-neutral mail surface.</summary>
 public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
 {
+    private readonly ImapClient imapClient = new();
+    private readonly ISecretProtector _secretProtector;
+    private readonly IOAuthTokenProvider? oauthTokenProvider;
+    /// <summary>Guards <see cref="trackedIds"/>, the Message-Ids whose Sent copy is being deduplicated.</summary>
+    private readonly object syncLock = new();
+    private readonly HashSet<string> trackedIds = new(StringComparer.Ordinal);
+    /// <summary>True while the client is connected and signed in, despite its name.</summary>
+    private bool disposed;
+
+    public ImapMailProvider(MailAccount account, ISecretProtector secretProtector, IOAuthTokenProvider? oauthTokenProvider = null)
+    {
+        Account = account;
+        _secretProtector = secretProtector;
+        this.oauthTokenProvider = oauthTokenProvider;
+    }
+
+    public MailAccount Account { get; }
+
+    private ImapSmtpSettings ImapSmtpSettingsOfAccount => Account.ImapSmtp;
+
     private async Task<OAuthTokenResult> AcquireOAuthTokenAsync(CancellationToken cancellationToken)
     {
         if (oauthTokenProvider is null)
         {
-            throw new InvalidOperationException(Localization.Resources.CurrentErrorStrings.OAuthBrokerNotConfigured);
+            throw new InvalidOperationException(Core.Localization.Resources.CurrentErrorStrings.OAuthBrokerNotConfigured);
         }
 
         return await oauthTokenProvider.AcquireAsync(Account, interactive: false, cancellationToken);
@@ -37,14 +57,11 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         await imapClient.AuthenticateAsync(ImapSmtpSettingsOfAccount.UserName, password, cancellationToken);
     }
 
-    public Task<int> MarkAllAsync(string folderId, bool isRead, CancellationToken cancellationToken = default)
-        => throw new NotSupportedException(Localization.Resources.CurrentErrorStrings.MarkAllInFolderNotSupportedImap);
-
     /// <summary>
     /// Reuses the session only when the flag set after a successful sign-in is true and the client
     /// is still connected and authenticated; otherwise it reconnects from scratch.
     /// </summary>
-    private async Task EnsureConnectedAsync(CancellationToken cancellationToken)
+    public async Task ConnectAsync(CancellationToken cancellationToken = default)
     {
         if (disposed && imapClient.IsConnected && imapClient.IsAuthenticated)
         {
@@ -75,14 +92,6 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         disposed = true;
     }
 
-    public async ValueTask DisposeAsync()
-    {
-        disposed = false;
-        if (imapClient.IsConnected)
-        {
-            try { await imapClient.DisconnectAsync(quit: true).ConfigureAwait(false); } catch { }
-        }
-    }
     public async Task MoveMessageAsync(string folderId, string messageId, string destFolderId, CancellationToken cancellationToken = default)
     {
         await EnsureConnectedAsync(cancellationToken).ConfigureAwait(false);
@@ -101,25 +110,30 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         await folder.OpenAsync(FolderAccess.ReadWrite, cancellationToken).ConfigureAwait(false);
         var uid = new UniqueId(uint.Parse(messageId));
         await folder.AddFlagsAsync(uid, MessageFlags.Deleted, silent: false, cancellationToken).ConfigureAwait(false);
-        // EXPUNGE removes every message in the folder flagged \Deleted, not only this UID.
-        await folder.ExpungeAsync(cancellationToken).ConfigureAwait(false);
+        // UID EXPUNGE removes only this UID; without UIDPLUS the plain EXPUNGE also removes any
+        // other message flagged \Deleted.
+        try { await folder.ExpungeAsync(new[] { uid }, cancellationToken).ConfigureAwait(false); }
+        catch (NotSupportedException) { await folder.ExpungeAsync(cancellationToken).ConfigureAwait(false); }
     }
 
-    public async Task<MailSendResult> SendAsync(MailDraft draft, CancellationToken cancellationToken = default)
-    {
-        var message = BuildMimeMessage(draft);
-        return
-            await SaveSentCopyAsync(message, cancellationToken).ConfigureAwait(false);
-    }
-
+    /// <summary>
+    /// Appends the sent message, marked read, to the Sent folder; a failure is reported in the
+    /// result rather than thrown, since the message has already gone out.
+    /// </summary>
     private async Task<MailSendResult> SaveSentCopyAsync(MimeMessage message, CancellationToken cancellationToken)
     {
-        return MailSendResult.Ok;
-    }
-
-    private async Task DeduplicateSentLaterAsync(string? messageId)
-    {
-        await Task.Yield();
+        try
+        {
+            await EnsureConnectedAsync(cancellationToken).ConfigureAwait(false);
+            var sent = await GetSentFolderAsync(cancellationToken).ConfigureAwait(false);
+            if (sent is null) return MailSendResult.CopyFailed(Core.Localization.Resources.CurrentErrorStrings.ImapSentFolderNotFound);
+            await sent.AppendAsync(message, MessageFlags.Seen, cancellationToken).ConfigureAwait(false);
+            return MailSendResult.Ok;
+        }
+        catch (Exception ex) when (ex is not OperationCanceledException)
+        {
+            return MailSendResult.CopyFailed(ex.Message);
+        }
     }
 
     /// <summary>
@@ -187,7 +201,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         {
             await drafts.OpenAsync(FolderAccess.ReadWrite, cancellationToken).ConfigureAwait(false);
             // The copy is stored with the \Draft flag so clients list it as a draft.
-            var result = await drafts.AppendAsync(message, MessageFlags.Draft, default, cancellationToken).ConfigureAwait(false);
+            var result = await drafts.AppendAsync(message, MessageFlags.Draft, message.Date, cancellationToken).ConfigureAwait(false);
             // The append result may not carry the UID on some servers; fall back to fetching the folder.
             string? uid = null;
             try
@@ -227,7 +241,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         }
         // Without a drafts folder nothing is stored, and the result carries the reason key in
         // place of a UID.
-        return new DraftSaveResult(DraftBackend.Imap, DraftBackend.Imap, FallbackReasonKey: nameof(Core.Localization.Resources.ErrorStrings.ImapDraftsFolderNotFound), Bcc: bccForBody.Count > 0 ? bccForBody : null);
+        return new DraftSaveResult(DraftBackend.Imap, DraftBackend.Imap, null, FallbackReasonKey: nameof(Core.Localization.Resources.ErrorStrings.ImapDraftsFolderNotFound), Bcc: bccForBody.Count > 0 ? bccForBody : null);
     }
 
     private async Task<IMailFolder?> FindSpecialFolderAsync(MailKit.FolderAttributes attr, CancellationToken cancellationToken)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace ZLinq.DropIn.Providers.Mail.Imap
 {
-    internal static class ArrayValueEnumerableExtensions
+    internal static partial class ArrayValueEnumerableExtensions
     {
         public static System.Linq.ILookup<TKey, TSource> ToLookupByKey<TSource, TKey>(this TSource[] source, Func<TSource, TKey> keySelector, IEqualityComparer<TKey>? comparer)
         {

@@ -19,7 +19,7 @@ namespace ZLinq.DropIn.Providers.Mail.Imap;
 /// ArgumentNullException is not a literal. It is built at runtime by StringDecoder.Decode from two
 /// byte arrays, and each method passes its own pair of arrays.
 /// </summary>
-internal static class ArrayValueEnumerableExtensions
+internal static partial class ArrayValueEnumerableExtensions
 {
     /// <summary>
     /// Appends a value to the end of the sequence.

@@ -6,7 +6,7 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
     /// collection argument (source or outer) is null-checked here. Second sequences, selectors,
     /// inner sequences and comparers go straight to ZLinq as given.
     /// </summary>
-    internal static class ArrayValueEnumerableExtensions
+    internal static partial class ArrayValueEnumerableExtensions
     {
         /// <summary>
         /// The null check runs when this method is called, not when the result is enumerated,
