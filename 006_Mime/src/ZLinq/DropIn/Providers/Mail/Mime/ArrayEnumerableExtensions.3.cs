@@ -12,7 +12,7 @@ internal static partial class ArrayEnumerableExtensions
 	{
 		// The `??` throw runs eagerly, when the query is built rather than when it is enumerated,
 		// so a null source fails at this call. The exception's parameter name comes from
-		// StringDecryptor.Decrypt.
+		// StringDecoder.Decode.
 		return ValueEnumerableExtensions.Union(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([42, 246, 150, 186, 141, 196], [89, 153, 227, 200, 238, 161, 30, 59, 89, 19, 59, 51, 234, 144, 152, 175]))), second);
 	}
 	public static ValueEnumerable<Union<FromEnumerable<TSource>, TEnumerator2, TSource>, TSource> Union<TEnumerator2, TSource>(this IEnumerable<TSource> source, ValueEnumerable<TEnumerator2, TSource> second, IEqualityComparer<TSource>? comparer) where TEnumerator2 : struct, IValueEnumerator<TSource>, allows ref struct
