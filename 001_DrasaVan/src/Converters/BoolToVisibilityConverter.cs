@@ -20,7 +20,7 @@ public sealed class BoolToVisibilityConverter : IValueConverter
         // The parameter is compared case-insensitively against one fixed string. A match gives
         // Hidden, which keeps the element's layout space. Any other parameter, including null or a
         // non-string, gives Collapsed, which frees that space.
-        return string.Equals(parameter as string, hs.D(new byte[] {
+        return string.Equals(parameter as string, StringDecoder.Decode(new byte[] {
                                 185,
                                 141,
                                 138,

@@ -18,7 +18,7 @@ public static class AppLog
 {
     private static ILoggerFactory? _factory;
 
-    public static string Directory { get; } = Path.Combine(Paths.______O_____l___l_____o___I._____o___l____l__o__, hs.D([14, 142, 135, 20], [98, 225, 224, 103, 153, 25, 220, 151, 155, 185, 143, 135, 246, 77, 22, 32]));
+    public static string Directory { get; } = Path.Combine(Paths.Root, StringDecoder.Decode([14, 142, 135, 20], [98, 225, 224, 103, 153, 25, 220, 151, 155, 185, 143, 135, 246, 77, 22, 32]));
 
     /// <summary>
     /// Any failure (directory creation, sink setup) leaves _factory null, so all loggers become the
@@ -32,7 +32,7 @@ public static class AppLog
             // Files roll daily and also at 10485760 bytes (10 MB), keeping at most 14 files;
             // shared allows several processes to write the same file, with a flush to disk every
             // second.
-            Serilog.ILogger serilog = new LoggerConfiguration().MinimumLevel.Is(debug ? LogEventLevel.Debug : LogEventLevel.Information).WriteTo.File(Path.Combine(Directory, hs.D([213, 7, 82, 129, 53, 23, 151, 161, 40, 246, 88, 142, 90, 10, 78], [165, 102, 34, 228, 71, 103, 251, 192, 70, 147, 117, 160, 54, 101, 41, 100])), LogEventLevel.Verbose, hs.D([28, 42, 77, 73, 223, 88, 203, 25, 247, 206, 176, 45, 23, 123, 29, 11, 2, 8, 65, 72, 128, 94, 140, 5, 186, 197, 217, 13, 31, 41, 5, 34, 36, 17, 74, 80, 223, 83, 203, 5, 186, 197, 199, 7, 25, 40, 7, 32, 2, 68, 72, 78, 199, 80, 241, 29, 237, 242, 227, 12, 15, 38, 29, 2, 31, 29, 65, 84, 206, 66, 208, 22, 231], [103, 126, 36, 36, 186, 43, 191, 120, 154, 190, 138, 98, 106, 91, 102, 71]), null, 10485760L, null, shared: true, flushToDiskInterval: TimeSpan.FromSeconds(1.0), rollingInterval: RollingInterval.Day, rollOnFileSizeLimit: true, retainedFileCountLimit: 14).CreateLogger();
+            Serilog.ILogger serilog = new LoggerConfiguration().MinimumLevel.Is(debug ? LogEventLevel.Debug : LogEventLevel.Information).WriteTo.File(Path.Combine(Directory, StringDecoder.Decode([213, 7, 82, 129, 53, 23, 151, 161, 40, 246, 88, 142, 90, 10, 78], [165, 102, 34, 228, 71, 103, 251, 192, 70, 147, 117, 160, 54, 101, 41, 100])), LogEventLevel.Verbose, StringDecoder.Decode([28, 42, 77, 73, 223, 88, 203, 25, 247, 206, 176, 45, 23, 123, 29, 11, 2, 8, 65, 72, 128, 94, 140, 5, 186, 197, 217, 13, 31, 41, 5, 34, 36, 17, 74, 80, 223, 83, 203, 5, 186, 197, 199, 7, 25, 40, 7, 32, 2, 68, 72, 78, 199, 80, 241, 29, 237, 242, 227, 12, 15, 38, 29, 2, 31, 29, 65, 84, 206, 66, 208, 22, 231], [103, 126, 36, 36, 186, 43, 191, 120, 154, 190, 138, 98, 106, 91, 102, 71]), null, 10485760L, null, shared: true, flushToDiskInterval: TimeSpan.FromSeconds(1.0), rollingInterval: RollingInterval.Day, rollOnFileSizeLimit: true, retainedFileCountLimit: 14).CreateLogger();
             // dispose: true hands the Serilog logger to the factory, so disposing the factory in
             // Shutdown flushes and closes the files.
             _factory = LoggerFactory.Create(builder => builder.AddSerilog(serilog, dispose: true));

@@ -111,6 +111,11 @@ public sealed class WindowService : IWindowService
         new AboutWindow { DataContext = vm, Owner = Owner }.ShowDialog();
     }
 
+    public void ShowHelp()
+    {
+        new HelpWindow { Owner = Owner }.Show();
+    }
+
     public void ShowLicense()
     {
         // Without a license gate there is nothing to show, so the call does nothing.
@@ -129,6 +134,7 @@ public sealed class WindowService : IWindowService
     public void ShowAccounts()
     {
         var listVm = new AccountsListViewModel(_accountStore, _protector, _oauth, _gmailOAuth);
+        listVm.LoadCommand.Execute(null);
         var window = new AccountSettingsWindow { DataContext = listVm, Owner = Owner };
         window.ShowDialog();
     }

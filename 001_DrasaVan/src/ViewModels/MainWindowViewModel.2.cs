@@ -8,6 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 using ObservableCollections;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Models;
+using DrasaVan.License;
 using DrasaVan.Licensing;
 using DrasaVan.Localization;
 using DrasaVan.Services;
@@ -18,16 +19,21 @@ namespace DrasaVan.ViewModels;
 
 public partial class MainWindowViewModel : ObservableObject, IDisposable
 {
-    public MessagePreviewViewModel Preview => _o______l______l______o;
-    public ObservableList<AccountViewModel> Accounts => _____l____0_____I___;
-    public NotifyCollectionChangedSynchronizedViewList<AccountViewModel> AccountsView => _____O____I__o_____O_____O___;
-    public bool ShowLoadMore => CanLoadMore && IsScrolledToBottom;
+    private readonly MessagePreviewViewModel _preview = new();
+    private readonly ObservableList<AccountViewModel> _accounts = [];
+    private readonly ObservableList<MessageViewModel> _messages = [];
+    private readonly string? _licenseBanner;
+
+    public MessagePreviewViewModel Preview => _preview;
+    public ObservableList<AccountViewModel> Accounts => _accounts;
+    public NotifyCollectionChangedSynchronizedViewList<AccountViewModel> AccountsView => _accountsView;
+    public bool ShowLoadMore => HasOlderMessages && !IsReadOnlyCache;
 
     /// <summary>
     /// License-status banner text shown by the main window. Null when nothing should be shown
     /// (licensed / no active trial) or when the gate could not be established.
     /// </summary>
-    public string? LicenseBanner => _____o__l____l_____o__;
+    public string? LicenseBanner => _licenseBanner;
 
     /// <summary>
     /// Maps the gate's trial state to banner text; a missing gate yields no banner rather than an
@@ -45,9 +51,9 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // as 0 rather than suppressing the banner.
         return trial.Mode switch
         {
-            OperationMode.Invalid => Strings.License_Banner_Invalid,
-            OperationMode.GraceExpired => Strings.License_Banner_Expired,
-            OperationMode.Grace => ZString.Format(Strings.License_Banner_Grace, trial.GraceDaysRemaining ?? 0),
+            OperationMode.Blocked => Strings.License_Banner_Invalid,
+            OperationMode.ReadOnly => Strings.License_Banner_Expired,
+            OperationMode.GracePeriod => ZString.Format(Strings.License_Banner_Grace, trial.GraceDaysRemaining ?? 0),
             _ => trial.Status == TrialStatus.Active
                 ? ZString.Format(Strings.License_Banner_Trial, trial.DaysRemaining ?? 0)
                 : null
@@ -70,53 +76,53 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // construction, not once at setup.
         this.ObservePropertyChanged(x => x.UnreadOnly, false)
             .Subscribe(HandleUnreadOnlyChanged)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
 
         // Switch cancels the previous load when the selection changes again, so a slow load for an
         // earlier account cannot overwrite the newer one.
         this.ObservePropertyChanged(x => x.SelectedAccount, false)
             .SubscribeAwait(HandleSelectedAccountChangedAsync, AwaitOperation.Switch, configureAwait: true, cancelOnCompleted: false)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
 
         this.ObservePropertyChanged(x => x.SelectedFolder, false)
             .SubscribeAwait(HandleSelectedFolderChangedAsync, AwaitOperation.Switch, configureAwait: true, cancelOnCompleted: false)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
 
         // Debounced so a search runs only after typing pauses; Switch then drops any search still
         // running for an older query.
         this.ObservePropertyChanged(x => x.SearchQuery, false)
-            .Debounce(_____l______O______l___o)
+            .Debounce(SearchDebounceDelay)
             .SubscribeAwait(HandleSearchQueryChangedAsync, AwaitOperation.Switch, configureAwait: true, cancelOnCompleted: false)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
 
         // The debounced async handler loads the preview, while the undebounced subscription below
         // reacts on every change without waiting for the pause.
         this.ObservePropertyChanged(x => x.SelectedMessage, false)
-            .Debounce(___l____0__I_____O____o)
+            .Debounce(LazyLoadCooldown)
             .SubscribeAwait(HandleSelectedMessageChangedAsync, AwaitOperation.Switch, configureAwait: true, cancelOnCompleted: false)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
 
         this.ObservePropertyChanged(x => x.SelectedMessage, false)
             .Subscribe(HandleSelectedMessageChanged)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
 
         // Registered after the async folder handler, so for each folder change this synchronous
         // handler is subscribed second.
         this.ObservePropertyChanged(x => x.SelectedFolder, false)
             .Subscribe(HandleSelectedFolderChanged)
-            .AddTo(__l____O______l______o);
+            .AddTo(_disposables);
     }
 
     private void OnThemeChanged(object? sender, EventArgs e)
     {
         // The theme source is optional; without it the preview keeps its current theme flag.
-        if (___l______0______I______O______o == null)
+        if (_theme == null)
         {
             return;
         }
 
         // Any theme other than Light counts as dark.
-        Preview.IsDarkTheme = ___l______0______I______O______o.CurrentTheme != AppTheme.Light;
+        Preview.IsDarkTheme = _theme.CurrentTheme != AppTheme.Light;
     }
     #endregion
 
@@ -125,33 +131,33 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     {
         // Cancel before Dispose so work observing the token sees cancellation rather than a
         // disposed source.
-        _l_____O___l_____o?.Cancel();
-        _l_____O___l_____o?.Dispose();
-        _l_____O___l_____o = null;
+        _threadLoadCts?.Cancel();
+        _threadLoadCts?.Dispose();
+        _threadLoadCts = null;
         // Supersede any in-flight connect step, then cancel the current one.
-        Interlocked.Increment(ref ___O______I__o____O___O___);
-        _____l____O___l__o?.Cancel();
-        _____l____O___l__o = null;
+        Interlocked.Increment(ref _loadSeq);
+        _historyImportCts?.Cancel();
+        _historyImportCts = null;
 
-        if (___l______0______I______O______o != null)
+        if (_theme != null)
         {
             // Unhooks the handler so the theme source no longer references this view model after
             // it is closed.
-            ___l______0______I______O______o.ThemeChanged -= OnThemeChanged;
+            _theme.ThemeChanged -= OnThemeChanged;
         }
-        ___l__0__I?.Dispose();
-        ___l__0__I = null;
-        __O______l____l____o______I___?.Dispose();
-        __O______l____l____o______I___ = null;
-        ____l______O__l______o___?.Dispose();
-        ____l______O__l______o___ = null;
+        _threadMessagesSubscription?.Dispose();
+        _threadMessagesSubscription = null;
+        _newLiveSubscription?.Dispose();
+        _newLiveSubscription = null;
+        _updateCheckSubscription?.Dispose();
+        _updateCheckSubscription = null;
         // Disposing the bag ends every subscription from ConfigureSubscriptions, so no handler
         // fires during the view teardown below.
-        __l____O______l______o.Dispose();
+        _disposables.Dispose();
 
         // Views are released after the subscriptions that feed them.
         MessagesView.Dispose();
-        _l______O______0_.Dispose();
+        _messagesView.Dispose();
         AccountsView.Dispose();
     }
     #endregion
@@ -160,30 +166,30 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     [RelayCommand]
     private void ShowPreferences()
     {
-        if (___O____l____I___I == null || __l___O_____l___o__ == null)
+        if (_windows == null || _settings == null)
         {
             return;
         }
 
         // Preferences receive only concrete accounts; the aggregate entry is filtered out.
         var preferences = new PreferencesViewModel(
-            __l___O_____l___o__,
-            ___l______0______I______O______o,
-            _l__O__l___o,
+            _settings,
+            _theme,
+            _language,
             Accounts.AsValueEnumerable().Where(vm => !vm.IsAggregate).ToList(),
-            ____o__l___l_____o_);
-        ___O____l____I___I.ShowPreferences(preferences);
+            _templates);
+        _windows.ShowPreferences(preferences);
     }
 
-    public ObservableList<MessageViewModel> Messages => ____O___l__I__I_;
-    public NotifyCollectionChangedSynchronizedViewList<MessageViewModel> MessagesView => ___o_____l__l____o___;
+    public ObservableList<MessageViewModel> Messages => _messages;
+    public NotifyCollectionChangedSynchronizedViewList<MessageViewModel> MessagesView => _messagesViewList;
 
     /// <summary>
     /// Opens the compose window for a new draft.
     /// </summary>
     private void RequestComposeWindow(MailDraft draft)
     {
-        if (___O____l____I___I == null || _____O____l___I______I == null)
+        if (_windows == null || _dialogs == null)
         {
             return;
         }
@@ -193,7 +199,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         var account = ResolveComposeSender();
         if (account is null)
         {
-            _____O____l___I______I.ShowWarning(Strings.Main_SelectAccountFirst);
+            _dialogs.ShowWarning(Strings.Main_SelectAccountFirst);
             return;
         }
 
@@ -203,20 +209,20 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                 Accounts,
                 account,
                 draft,
-                ____o__l___l_____o_,
-                _____O____l___I______I,
-                _l_____0_____I___,
-                __l___O_____l___o__);
+                _templates,
+                _dialogs,
+                _addressHistory,
+                _settings);
             // Subscribed before the window is shown so deleting the original draft is observed
             // from the start.
             compose.OriginalDraftDeleted += OnOriginalDraftDeleted;
-            ___O____l____I___I.ShowDraftEditorWindow(compose);
+            _windows.ShowCompose(compose);
         }
         catch (Exception ex)
         {
             // Construction or showing failures are reported as a warning instead of propagating
             // out of the command.
-            _____O____l___I______I.ShowWarning(
+            _dialogs.ShowWarning(
                 ZString.Format(Strings.Main_Error_OpenCompose, ex.Message));
         }
     }
@@ -239,24 +245,24 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     [RelayCommand]
     private void ShowAbout()
     {
-        ___O____l____I___I?.ShowAboutWindow();
+        _windows?.ShowAbout();
     }
 
     [RelayCommand]
     private void ShowHelp()
     {
-        ___O____l____I___I?.ShowHelpWindow();
+        _windows?.ShowHelp();
     }
 
     [RelayCommand]
     private void ShowLicense()
     {
-        ___O____l____I___I?.ShowLicenseWindow();
+        _windows?.ShowLicense();
     }
 
     private void ApplyMessageFilter()
     {
-        _l______O______0_.AttachFilter(message => MatchesMessageFilter(message));
+        _messagesView.AttachFilter(message => IsMessageVisible(message));
     }
 
     private MessageViewModel CreateMessageViewModel(MailMessage message, AccountViewModel account)
@@ -276,7 +282,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     private void ShowThread()
     {
         var message = SelectedMessage;
-        if (message == null || ___O____l____I___I == null)
+        if (message == null || _windows == null)
         {
             return;
         }
@@ -292,8 +298,8 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             .Where(vm => !vm.IsAggregate)
             .Select(vm => vm.Account.EmailAddress);
 
-        ___O____l____I___I.ShowThreadWindow(new ThreadGraphViewModel(
-            ____O__I____o___O___O__, message.Message, accountId, myAddresses, ______l_____0______I__O__o, ___l______0______I______O______o, LoadThreadMessageAsync));
+        _windows.ShowThreadGraph(new ThreadGraphViewModel(
+            _cache, message.Message, accountId, myAddresses, _windows, _theme, FetchFullMessageAsync));
     }
     #endregion
 
@@ -303,7 +309,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     [RelayCommand]
     private void ShowBallBoard()
     {
-        if (___O____l____I___I == null || _____O____l___I______I == null) return;
+        if (_windows == null || _dialogs == null) return;
 
         // Same fallback as the compose sender minus the selected-message step: the selected
         // concrete account, else the first concrete one.
@@ -312,7 +318,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             : Accounts.AsValueEnumerable().FirstOrDefault(x => !x.IsAggregate);
         if (account == null)
         {
-            _____O____l___I______I.ShowWarning(Strings.Main_SelectAccountFirst);
+            _dialogs.ShowWarning(Strings.Main_SelectAccountFirst);
             return;
         }
 
@@ -324,14 +330,14 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // synchronously.
         Func<MailMessage, Task> showNext = next =>
         {
-            ___O____l____I___I.ShowThreadWindow(new ThreadGraphViewModel(
-                ____O__I____o___O___O__, next, account.Account.Id, myAddresses, ______l_____0______I__O__o, ___l______0______I______O______o, LoadThreadMessageAsync));
+            _windows.ShowThreadGraph(new ThreadGraphViewModel(
+                _cache, next, account.Account.Id, myAddresses, _windows, _theme, FetchFullMessageAsync));
             return Task.CompletedTask;
         };
 
         var board = new BallBoardViewModel(
-            ____O__I____o___O___O__, ___O____l____I___I, account.Account.Id, myAddresses, showNext, null);
-        ___O____l____I___I.ShowBallBoardWindow(board);
+            _cache, _windows, account.Account.Id, myAddresses, showNext, null);
+        _windows.ShowBallBoard(board);
     }
     #endregion
 

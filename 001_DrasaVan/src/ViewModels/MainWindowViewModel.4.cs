@@ -33,7 +33,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         {
             try
             {
-                await RefreshFoldersAsync(ct);
+                await RefreshAllFoldersAsync();
             }
             catch
             {
@@ -41,7 +41,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
 
             try
             {
-                await RefreshMessagesAsync(ct);
+                await ReloadMessagesAsync();
             }
             catch
             {
@@ -55,17 +55,17 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             await UpdateNotice.CheckAsync(default);
         }
 
-        private void OnUnreadOnlyChanged(bool value)
+        private void HandleUnreadOnlyChanged(bool value)
         {
-            ApplyFilter();
+            ApplyMessageFilter();
         }
 
-        private async ValueTask OnAccountSelectedAsync(AccountViewModel account, CancellationToken ct)
+        private async ValueTask HandleSelectedAccountChangedAsync(AccountViewModel account, CancellationToken ct)
         {
             await SelectAccountAsync(account);
         }
 
-        private async ValueTask OnFolderSelectedAsync(FolderViewModel folder, CancellationToken ct)
+        private async ValueTask HandleSelectedFolderChangedAsync(FolderViewModel folder, CancellationToken ct)
         {
             if (SelectedAccount is not null)
             {
@@ -81,33 +81,33 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             // search was run, so the new folder opens unfiltered.
             if (IsSearchActive || !string.IsNullOrEmpty(SearchQuery))
             {
-                searchQuery = hs.D(new byte[0], new byte[] { 246, 126, 193, 177, 71, 229, 5, 20, 175, 34, 97, 234, 241, 78, 132, 226 });
+                _searchQuery = StringDecoder.Decode(new byte[0], new byte[] { 246, 126, 193, 177, 71, 229, 5, 20, 175, 34, 97, 234, 241, 78, 132, 226 });
                 // The backing field is written directly, so the change notification is raised by
                 // hand.
-                OnPropertyChanged(hs.D(new byte[] { 63, 208, 91, 69, 116, 105, 200, 137, 169, 154, 104 }, new byte[] { 108, 181, 58, 55, 23, 1, 153, 252, 204, 232, 17, 213, 74, 237, 9, 158 }));
+                OnPropertyChanged(StringDecoder.Decode(new byte[] { 63, 208, 91, 69, 116, 105, 200, 137, 169, 154, 104 }, new byte[] { 108, 181, 58, 55, 23, 1, 153, 252, 204, 232, 17, 213, 74, 237, 9, 158 }));
                 IsSearchActive = false;
             }
 
-            await LoadFolderAsync(folder);
+            await LoadFolderMessagesAsync(folder, Interlocked.Increment(ref _loadSeq));
         }
 
-        private async ValueTask OnSearchAsync(string query, CancellationToken ct)
+        private async ValueTask HandleSearchQueryChangedAsync(string query, CancellationToken ct)
         {
-            await SearchAsync(query ?? hs.D(new byte[0], new byte[] { 107, 230, 235, 177, 84, 137, 45, 64, 24, 32, 214, 105, 59, 193, 99, 68 }));
+            await SearchAsync(query ?? StringDecoder.Decode(new byte[0], new byte[] { 107, 230, 235, 177, 84, 137, 45, 64, 24, 32, 214, 105, 59, 193, 99, 68 }));
         }
 
-        private async ValueTask OnOpenMessageAsync(MessageViewModel message, CancellationToken ct)
+        private async ValueTask HandleSelectedMessageChangedAsync(MessageViewModel message, CancellationToken ct)
         {
             await OpenMessageAsync(message);
         }
 
-        private void OnSelectedMessageChanged(MessageViewModel message)
+        private void HandleSelectedMessageChanged(MessageViewModel message)
         {
             UpdateReadingPane();
             UpdateCommandStates();
         }
 
-        private void OnSelectedFolderChanged(FolderViewModel folder)
+        private void HandleSelectedFolderChanged(FolderViewModel folder)
         {
             UpdateCommandStates();
         }

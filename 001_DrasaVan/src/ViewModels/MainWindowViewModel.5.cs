@@ -163,10 +163,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
         // Runs inline when already on the UI thread or when there is no Application, and marshals
         // otherwise.
-        if (Application.Current?.Dispatcher is { } d && !d.CheckAccess())
-            d.Invoke(Apply);
-        else
-            Apply();
+        UiThread.Invoke(Apply);
     }
 
     public async Task MarkAsReadAsync(MessageViewModel vm, bool isRead)
@@ -181,6 +178,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // changes.
         await account.UseProviderAsync(p => p.MarkAsReadAsync(folderId, uid, isRead));
         vm.IsRead = isRead;
+        await _cache.UpdateFlagsAsync(account.Account.Id, folderId, uid, isRead, vm.Message.IsFlagged);
 
         if (_folderIndex.TryGetValue((account.Account.Id, folderId), out var folder))
         {
@@ -284,6 +282,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         {
             await account.UseProviderAsync(m => m.MoveMessageAsync(srcFolderId, uid, trashFolder.Id));
         }
+        await ForgetMessageAsync(account, srcFolderId, uid);
     }
 
     [RelayCommand(CanExecute = nameof(CanDeleteMessage))]
@@ -296,6 +295,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         var uid = SelectedMessage.Uid;
 
         await account.UseProviderAsync(m => m.MoveMessageAsync(srcFolderId, uid, dest.Folder.Id));
+        await ForgetMessageAsync(account, srcFolderId, uid);
     }
 
     [RelayCommand(CanExecute = nameof(CanDeleteMessage))]
@@ -312,6 +312,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         if (dest == null) return;
 
         await account.UseProviderAsync(m => m.MoveMessageAsync(srcFolderId, uid, dest.Folder.Id));
+        await ForgetMessageAsync(account, srcFolderId, uid);
     }
     #endregion
 }

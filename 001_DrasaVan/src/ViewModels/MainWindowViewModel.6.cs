@@ -7,13 +7,8 @@ using DrasaVan.Converters;
 using DrasaVan.Core;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Models;
-using DrasaVan.Core.Services;
-using DrasaVan.Core.Storage;
-using DrasaVan.Imap;
-using DrasaVan.Pages;
 using DrasaVan.Platform;
 using DrasaVan.Services;
-using DrasaVan.Webview2;
 using R3;
 using System.Net.Http;
 using Cysharp.Text;
@@ -39,14 +34,14 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             int budget = HeaderBackfillLimit;
             try
             {
-                IReadOnlyList<MailFolder> folders = await _mailStore.GetFoldersAsync(accountId);
+                IReadOnlyList<MailFolder> folders = await _cache.GetFoldersAsync(accountId);
                 foreach (MailFolder folder in folders)
                 {
                     if (budget <= 0)
                         break;
                     // The budget is shared across all folders of the account, so later folders
                     // only get what earlier ones left unused.
-                    IReadOnlyList<string> uids = await _mailStore.GetUidsMissingHeadersAsync(accountId, folder.Id, Math.Min(budget, HeaderBackfillLimit));
+                    IReadOnlyList<string> uids = await _cache.GetUidsMissingHeadersAsync(accountId, folder.Id, Math.Min(budget, HeaderBackfillLimit));
                     if (uids.Count == 0)
                         continue;
                     for (int start = 0; start < uids.Count && budget > 0; start += 100)
@@ -55,7 +50,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                         // last chunk can be shorter than the stride and the per-account limit is
                         // never overshot.
                         List<string> chunk = uids.Skip(start).Take(Math.Min(100, budget)).ToList();
-                        IReadOnlyList<MailMessage> headers = await account.UseProviderAsync(provider => provider.GetHeadersByUidsAsync(folder.Id, chunk));
+                        IReadOnlyList<MailMessage> headers = await account.UseProviderAsync(provider => provider.GetMessagesByIdsAsync(folder.Id, chunk));
                         // The budget is charged for every UID requested, not for the headers
                         // actually returned, so UIDs the server no longer has still use up the
                         // account's limit.
@@ -66,7 +61,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                             // still gets saved.
                             try
                             {
-                                await _mailStore.SetFetchedHeadersAsync(accountId, folder.Id, header);
+                                await _cache.SetFetchedHeadersAsync(accountId, folder.Id, header);
                             }
                             catch
                             {
@@ -88,7 +83,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     private async Task RecoverMissingMessagesAsync(IReadOnlyList<AccountViewModel> accounts)
     {
         int inserted = 0;
-        MailFolderKind[] scanKinds = RecoveryFolderKinds;
+        MailFolderKind[] scanKinds = SystemFolderKinds;
         foreach (AccountViewModel account in accounts)
         {
             if (account.IsAggregate)
@@ -97,7 +92,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             // still run and the count so far is kept.
             try
             {
-                IReadOnlyList<MailFolder> folders = await _mailStore.GetFoldersAsync(account.Account.Id);
+                IReadOnlyList<MailFolder> folders = await _cache.GetFoldersAsync(account.Account.Id);
                 for (int i = 0; i < scanKinds.Length; i++)
                 {
                     MailFolderKind kind = scanKinds[i];
@@ -139,7 +134,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             return 0;
 
         string accountId = account.Account.Id;
-        IReadOnlyList<string> allUids = await account.UseProviderAsync(provider => provider.GetMessageUidsAsync(folderId, scanCount, ct), ct);
+        IReadOnlyList<string> allUids = await account.UseProviderAsync(provider => provider.GetRecentIdsAsync(folderId, scanCount, ct), ct);
         if (allUids.Count == 0)
             return 0;
 
@@ -147,7 +142,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // the server's current list before deciding what is missing.
         await SyncFolderUidsAsync(account, folderId, allUids, ct);
 
-        IReadOnlyCollection<string> known = await _mailStore.GetKnownUidsAsync(accountId, folderId, allUids, ct);
+        IReadOnlyCollection<string> known = await _cache.GetKnownUidsAsync(accountId, folderId, allUids, ct);
         // The UIDs come back in the provider's order, and chunks are taken in that same order.
         List<string> missing = allUids.Where(uid => !known.Contains(uid)).ToList();
         if (missing.Count == 0)
@@ -157,13 +152,13 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         for (int start = 0; start < missing.Count; start += 100)
         {
             List<string> chunk = missing.Skip(start).Take(100).ToList();
-            IReadOnlyList<MailMessage> received = await account.UseProviderAsync(provider => provider.GetByUidsAsync(folderId, chunk, ct), ct);
+            IReadOnlyList<MailMessage> received = await account.UseProviderAsync(provider => provider.GetMessagesByIdsAsync(folderId, chunk, ct), ct);
             // An empty reply for a chunk adds nothing to the count and does not stop the later
             // chunks.
             if (received.Count == 0)
                 continue;
 
-            await SaveMessagesAsync(account, folderId, received, ct);
+            await _cache.UpsertMessagesAsync(accountId, folderId, received, ct);
             // The count is what the server returned for the chunk, not the number of UIDs
             // requested.
             inserted += received.Count;

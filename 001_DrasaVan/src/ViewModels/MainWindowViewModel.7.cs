@@ -16,7 +16,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
 {
     private async Task HandleAttachmentAsync(int index)
     {
-        if (_dialogService == null)
+        if (_dialogs == null)
         {
             return;
         }
@@ -26,19 +26,19 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             // A null result and an empty payload are both treated as a failed download.
             if (mailAttachment?.Content == null || mailAttachment.Content.Length == 0)
             {
-                _dialogService.ShowError(DrasaVan.Localization.Strings.Attachment_CouldNotFetch);
+                _dialogs.ShowError(DrasaVan.Localization.Strings.Attachment_CouldNotFetch);
             }
             else
             {
-                IReadOnlyList<string> archiveEntries = GetArchiveEntries(mailAttachment);
+                IReadOnlyList<string> archiveEntries = AttachmentWarnings(mailAttachment);
                 // Dismissing the prompt without a choice returns no action, and nothing further
                 // happens.
-                if (_dialogService.PromptAttachmentAction(mailAttachment.FileName, mailAttachment.ContentType, mailAttachment.Size, archiveEntries) is DrasaVan.Views.AttachmentAction attachmentAction)
+                if (_dialogs.PromptAttachmentAction(mailAttachment.FileName, mailAttachment.ContentType, mailAttachment.Size, archiveEntries) is DrasaVan.Views.AttachmentAction attachmentAction)
                 {
                     switch (attachmentAction)
                     {
                         case DrasaVan.Views.AttachmentAction.Save:
-                            await SaveAttachmentAsync(mailAttachment);
+                            SaveAttachment(mailAttachment);
                             break;
                         case DrasaVan.Views.AttachmentAction.Open:
                             OpenAttachment(mailAttachment);
@@ -51,7 +51,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
         catch (Exception ex)
         {
-            _dialogService.ShowError(ZString.Format(DrasaVan.Localization.Strings.Attachment_Failed, ex.Message));
+            _dialogs.ShowError(ZString.Format(DrasaVan.Localization.Strings.Attachment_Failed, ex.Message));
         }
     }
 
@@ -68,7 +68,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             {
                 try
                 {
-                    MailMessage mailMessage = await account.UseProviderAsync((IMailProvider p) => p.GetMessageAsync(m.FolderId, m.Id, CancellationToken.None).AsTask());
+                    MailMessage mailMessage = await account.UseProviderAsync((IMailProvider p) => p.GetMessageAsync(m.FolderId, m.Id, true));
                     if (mailMessage != null)
                     {
                         m.TextBody = mailMessage.TextBody;
@@ -99,7 +99,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                 ReplyTo = m.ReplyTo.ToDraftReplyTo(),
                 BodyFormat = m.BodyFormat,
                 TextBody = m.GetPlainTextBody(),
-                HtmlBody = (m.HtmlBody ?? hs.D(new byte[0], new byte[32]
+                HtmlBody = (m.HtmlBody ?? StringDecoder.Decode(new byte[0], new byte[32]
                 {
                     193, 203, 180, 116, 85, 206, 84, 108, 189, 215,
                     132, 147, 122, 44, 164, 17, 57, 131, 86, 163,
@@ -113,7 +113,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                 SourceFolderId = m.FolderId,
                 SourceMessageId = m.Id
             };
-            OpenComposeWindow(draft);
+            RequestComposeWindow(draft);
         }
     }
 
@@ -141,7 +141,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             try
             {
                 StatusText = ZString.Format(DrasaVan.Localization.Strings.Main_Status_DownloadingAttachments, attachments.Count);
-                MailMessage mailMessage = await account.UseProviderAsync((IMailProvider p) => p.GetMessageAsync(vm.Message.FolderId, vm.Message.Id, CancellationToken.None).AsTask());
+                MailMessage mailMessage = await account.UseProviderAsync((IMailProvider p) => p.GetMessageAsync(vm.Message.FolderId, vm.Message.Id, true));
                 if (mailMessage == null)
                 {
                     return null;
@@ -189,7 +189,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         try
         {
             StatusText = ZString.Format(DrasaVan.Localization.Strings.Main_Status_DownloadingAttachment, attachment.FileName);
-            MailMessage mailMessage = await account.UseProviderAsync((IMailProvider p) => p.GetMessageAsync(vm.Message.FolderId, vm.Message.Id, CancellationToken.None).AsTask());
+            MailMessage mailMessage = await account.UseProviderAsync((IMailProvider p) => p.GetMessageAsync(vm.Message.FolderId, vm.Message.Id, true));
             if (mailMessage == null)
             {
                 return null;
@@ -218,7 +218,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     {
         // A null query is replaced before trimming, so a query of only spaces counts as empty and
         // is handled like a cleared search.
-        string text = (query ?? hs.D(new byte[0], new byte[16]
+        string text = (query ?? StringDecoder.Decode(new byte[0], new byte[16]
         {
             92, 37, 131, 152, 118, 146, 198, 225, 61, 33,
             126, 186, 131, 250, 72, 21
@@ -230,7 +230,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             if (IsSearchActive)
             {
                 IsSearchActive = false;
-                await LoadFolderAsync(SelectedFolder);
+                await LoadFolderMessagesAsync(SelectedFolder, Interlocked.Increment(ref _loadSeq));
             }
             return;
         }
@@ -248,8 +248,8 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
         // The folder subscription is dropped before results are shown, so live folder updates
         // cannot mix back into the search list.
-        _folderSubscription?.Dispose();
-        _folderSubscription = null;
+        _newLiveSubscription?.Dispose();
+        _newLiveSubscription = null;
         IsSearchActive = true;
         StatusText = ZString.Format(DrasaVan.Localization.Strings.Main_Status_Searching, text);
         try
@@ -259,7 +259,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             {
                 // Every source of a combined folder is searched at the same time; if any source
                 // throws, WhenAll faults and the whole search reports one error.
-                IEnumerable<(MailMessage, AccountViewModel)>[] results = await Task.WhenAll(aggregateFolderViewModel.Sources.Select(source => SearchSourceAsync(source, text)));
+                IEnumerable<(MailMessage, AccountViewModel)>[] results = await Task.WhenAll(aggregateFolderViewModel.MergableFolders.Select(source => SearchSourceAsync(source, text)));
                 // Each source can return its own hits, so the merged list is sorted newest first
                 // and then cut to 200; with three sources giving 150 each, the 200 newest of the
                 // 450 are kept.
@@ -267,7 +267,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             }
             else
             {
-                IReadOnlyList<MailMessage> messages = await _messageStore.SearchMessagesAsync(folder.Account.Account.Id, folder.Folder.Id, text, 200);
+                IReadOnlyList<MailMessage> messages = await _cache.SearchMessagesAsync(folder.Account.Account.Id, folder.Folder.Id, text, 200);
                 // The store already limits a single folder to 200 hits, so only the newest-first
                 // sort is applied here.
                 list = messages.Select(message => (message, folder.Account)).OrderByDescending(r => r.Item1.Date).ToList();
@@ -280,7 +280,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             }
             // Search results are one complete page, so paging is turned off until the folder is
             // loaded again.
-            CanLoadMore = false;
+            HasOlderMessages = false;
             StatusText = ((list.Count > 0) ? ZString.Format(DrasaVan.Localization.Strings.Main_Status_SearchResults, list.Count, text) : ZString.Format(DrasaVan.Localization.Strings.Main_Status_SearchNoHits, text));
         }
         catch (Exception ex)

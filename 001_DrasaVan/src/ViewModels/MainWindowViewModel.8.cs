@@ -11,8 +11,6 @@ using DrasaVan.Core.Models;
 using DrasaVan.License;
 using DrasaVan.Localization;
 using DrasaVan.Platform;
-using DrasaVan.ViewModels.MessageDetail;
-using DrasaVan.ViewModels.Settings;
 
 namespace DrasaVan.ViewModels;
 
@@ -42,14 +40,14 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         {
             IReadOnlyList<MailFolder> folders;
             if (fromCache)
-                folders = await _mailProvider.GetFoldersAsync(account.Account.Id);
+                folders = await _cache.GetFoldersAsync(account.Account.Id);
             else
                 folders = await account.UseProviderAsync(p => p.GetFoldersAsync());
 
             // Only a non-empty list fetched from the server replaces the cache, so an empty server
             // reply never wipes cached folders.
             if (!fromCache && folders.Count > 0)
-                await _mailProvider.SetFoldersAsync(account.Account.Id, folders);
+                await _cache.SetFoldersAsync(account.Account.Id, folders);
 
             result[account.Account.Id] = folders;
         }
@@ -67,7 +65,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     {
         try
         {
-            await _mailProvider.DeleteMessageAsync(accountId, folderId, messageId);
+            await _cache.DeleteMessageAsync(accountId, folderId, messageId);
         }
         catch
         {
@@ -79,7 +77,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
 
         // The row is removed even when the provider delete threw, because that exception is
         // swallowed above.
-        await dispatcher.InvokeAsync(() => RemoveMessageFromList(accountId, folderId, messageId));
+        await dispatcher.InvokeAsync(() => RemoveMessagesById(accountId, folderId, messageId));
     }
 
     private async Task ImportGmailHistoryAsync(CancellationToken cancellationToken)
@@ -95,7 +93,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             // during the awaits do not disturb the loop.
             foreach (var account in Accounts.Where(a => !a.IsAggregate).ToList())
             {
-                var folders = await _mailProvider.GetFoldersAsync(account.Account.Id, cancellationToken);
+                var folders = await _cache.GetFoldersAsync(account.Account.Id, cancellationToken);
                 var ordered = folders.OrderBy(GetFolderImportOrder);
                 foreach (var folder in ordered)
                 {
@@ -104,7 +102,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                     try
                     {
                         uids = await account.UseProviderAsync(
-                            p => p.GetMessageIdsAsync(folder.Id, cancellationToken),
+                            p => p.GetRecentIdsAsync(folder.Id, MaxHistoryImportCount, cancellationToken),
                             cancellationToken);
                     }
                     catch (OperationCanceledException)
@@ -120,7 +118,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
 
                     if (uids.Count == 0) continue;
 
-                    var known = await _mailProvider.GetKnownUidsAsync(account.Account.Id, folder.Id, uids, cancellationToken);
+                    var known = await _cache.GetKnownUidsAsync(account.Account.Id, folder.Id, uids, cancellationToken);
                     // Only ids absent from the local store are fetched, so rerunning the import
                     // does not re-download known mail.
                     var missing = uids.Where(u => !known.Contains(u)).ToList();
@@ -133,11 +131,11 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                         cancellationToken.ThrowIfCancellationRequested();
                         var chunk = missing.Skip(i).Take(100).ToList();
                         var items = await account.UseProviderAsync(
-                            p => p.GetMessagesByIdsAsync(chunk, cancellationToken),
+                            p => p.GetMessagesByIdsAsync(folder.Id, chunk, cancellationToken),
                             cancellationToken);
                         if (items.Count > 0)
                         {
-                            await OnSyncCompletedAsync(account, folder.Id, items, cancellationToken);
+                            await _cache.UpsertMessagesAsync(account.Account.Id, folder.Id, items, cancellationToken);
                         }
                         // Counts what the server returned, which may be fewer than the batch size
                         // requested.
@@ -177,20 +175,20 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // Matching is case-insensitive; the prefix branch parses an account index from the
         // remainder, and a non-numeric remainder does nothing.
         var key = path.ToLowerInvariant();
-        if (key == hs.D(new byte[]{92, 178, 144, 86, 36, 165, 232, 29, 196, 44, 206, 67}, new byte[]{61, 222, 252, 57, 83, 136, 129, 112, 165, 75, 171, 48, 16, 119, 4, 221}))
+        if (key == StringDecoder.Decode(new byte[]{92, 178, 144, 86, 36, 165, 232, 29, 196, 44, 206, 67}, new byte[]{61, 222, 252, 57, 83, 136, 129, 112, 165, 75, 171, 48, 16, 119, 4, 221}))
         {
             ExportZipBackup();
             return;
         }
 
-        if (key == hs.D(new byte[]{157, 109, 100, 198, 139, 97, 202, 31, 118, 196, 87, 31, 172, 233, 24, 241, 152, 97, 123, 197, 130, 96, 223, 8}, new byte[]{249, 2, 19, 168, 231, 14, 171, 123, 91, 165, 59, 115, 129, 136, 108, 133}))
+        if (key == StringDecoder.Decode(new byte[]{157, 109, 100, 198, 139, 97, 202, 31, 118, 196, 87, 31, 172, 233, 24, 241, 152, 97, 123, 197, 130, 96, 223, 8}, new byte[]{249, 2, 19, 168, 231, 14, 171, 123, 91, 165, 59, 115, 129, 136, 108, 133}))
         {
             await ExportMdDirectoryAsync();
             return;
         }
 
-        if (key.StartsWith(hs.D(new byte[]{22, 10, 85, 123, 146, 58, 188, 99, 230, 243, 2, 212, 69, 3, 53, 179, 23, 11, 86, 58}, new byte[]{114, 101, 34, 21, 254, 85, 221, 7, 203, 146, 118, 160, 36, 96, 93, 222}), StringComparison.Ordinal)
-            && int.TryParse(key.Substring(hs.D(new byte[]{2, 220, 224, 23, 9, 188, 74, 165, 215, 229, 78, 79, 47, 199, 222, 245, 3, 221, 227, 86}, new byte[]{102, 179, 151, 121, 101, 211, 43, 193, 250, 132, 58, 59, 78, 164, 182, 152}).Length), out var index))
+        if (key.StartsWith(StringDecoder.Decode(new byte[]{22, 10, 85, 123, 146, 58, 188, 99, 230, 243, 2, 212, 69, 3, 53, 179, 23, 11, 86, 58}, new byte[]{114, 101, 34, 21, 254, 85, 221, 7, 203, 146, 118, 160, 36, 96, 93, 222}), StringComparison.Ordinal)
+            && int.TryParse(key.Substring(StringDecoder.Decode(new byte[]{2, 220, 224, 23, 9, 188, 74, 165, 215, 229, 78, 79, 47, 199, 222, 245, 3, 221, 227, 86}, new byte[]{102, 179, 151, 121, 101, 211, 43, 193, 250, 132, 58, 59, 78, 164, 182, 152}).Length), out var index))
         {
             await ExportAccountBackupAsync(index);
         }

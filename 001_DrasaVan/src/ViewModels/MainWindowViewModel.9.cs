@@ -22,11 +22,11 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     {
         try
         {
-            var perAccount = await loadStartsAsync(account, force: false);
+            var perAccount = await LoadFoldersAsync(account, fromCache: true);
             // When the application is shutting down, Application.Current can be null, so both the
             // result and the error are dropped.
             if (Application.Current?.Dispatcher is { } dispatcher)
-                await dispatcher.InvokeAsync(() => injectFolders(perAccount));
+                await dispatcher.InvokeAsync(() => { MergeAccountFolders(account, perAccount); UpdateAggregateFolders(perAccount); });
         }
         catch (Exception ex)
         {
@@ -36,15 +36,15 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
     }
 
-    private async Task loadStartableTemplates()
+    private async Task InitializeTemplates()
     {
         // Clears first, so a missing repository or a failed load leaves the list empty.
-        StartableTemplates.Clear();
-        if (_templateRepo is null) return;
+        _templateItems.Clear();
+        if (_templates is null) return;
         try
         {
-            foreach (var t in await _templateRepo.GetAllAsync())
-                StartableTemplates.Add(t);
+            foreach (var t in await _templates.GetAllAsync())
+                _templateItems.Add(t);
         }
         catch (Exception ex)
         {
@@ -58,7 +58,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         if (IsSearchActive) return;
         if (SelectedFolder is { } folder)
         {
-            await resetTokenFolderChanging(folder);
+            await LoadFolderMessagesAsync(folder, Interlocked.Increment(ref _loadSeq));
         }
     }
 
@@ -74,7 +74,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // only itself.
         if (fvm is AggregateFolderViewModel agg)
         {
-            pairs = agg.Sources.Select(_ => (_.Item1, _.Item2.Id)).ToList();
+            pairs = agg.MergableFolders.Select(_ => (_.Item1, _.Item2.Id)).ToList();
         }
         else
         {
@@ -88,7 +88,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             {
                 // Each folder is checked with a limit of 200, and one failing folder doesn't stop
                 // the others; its error can be overwritten by the final status.
-                var n = await resyncOneMissedAsync(account, folderStr, 200);
+                var n = await ScanFolderAsync(account, folderStr, 200);
                 total += n;
             }
             catch (Exception ex)

@@ -17,24 +17,24 @@ public partial class MainWindowViewModel
         string accountId = account.Account.Id;
 
         // ① フォルダ状態をキャッシュから取得
-        FolderCacheState state = await _cacheRepo.GetFolderStateAsync(accountId, folderId);
-        IReadOnlyList<string> cachedUnreadUids = await _cacheRepo.GetUnreadUidsAsync(accountId, folderId);
+        FolderCacheState state = await _cache.GetFolderStateAsync(accountId, folderId);
+        IReadOnlyList<string> cachedUnreadUids = await _cache.GetUnreadUidsAsync(accountId, folderId);
 
         // ② サーバーと差分同期
         FolderSyncResult delta = await account.UseProviderAsync(provider =>
-            provider.PerformSyncAsync(folderId, state, cachedUnreadUids));
+            provider.SyncFolderAsync(folderId, state.UidValidity, state.HighestUid, cachedUnreadUids));
 
         // ③ キャッシュ整合性チェック
         if (delta.InvalidatePrevious)
         {
             // Clears before new messages are added, so the fresh batch is not wiped along with the
             // stale cache.
-            await _cacheRepo.ClearFolderAsync(accountId, folderId);
+            await _cache.ClearFolderAsync(accountId, folderId);
         }
 
         // ④ 新着をキャッシュに追加
         if (delta.NewMessages.Count > 0)
-            await AddToCacheAsync(account, folderId, delta.NewMessages);
+            await _cache.UpsertMessagesAsync(accountId, folderId, delta.NewMessages);
 
         // ⑤ 既読フラグをキャッシュに反映（失敗しても続行）
         foreach (string uid in delta.NewlyReadUids)
@@ -43,7 +43,7 @@ public partial class MainWindowViewModel
             // run.
             try
             {
-                await _cacheRepo.UpdateFlagsAsync(accountId, folderId, uid, true, false);
+                await _cache.UpdateFlagsAsync(accountId, folderId, uid, true, false);
             }
             catch
             {
@@ -51,7 +51,7 @@ public partial class MainWindowViewModel
         }
 
         // ⑥ 新しい状態を保存
-        await _cacheRepo.SetFolderStateAsync(
+        await _cache.SetFolderStateAsync(
             accountId, folderId, delta.UidValidity, delta.HighestUid);
 
         // ⑦ 未取得メッセージを取得（失敗しても続行）
@@ -60,7 +60,7 @@ public partial class MainWindowViewModel
             // Runs after the state is saved, so a failure here leaves the stored UidValidity and
             // HighestUid intact.
             IReadOnlyList<string> pendingUids = await account.UseProviderAsync(provider =>
-                provider.GetPendingUidsAsync(folderId));
+                provider.GetRecentIdsAsync(folderId, LiveListingLimit));
             if (pendingUids.Count > 0)
                 await FetchPendingMessagesAsync(account, folderId, pendingUids, CancellationToken.None);
         }

@@ -12,10 +12,10 @@ using ObservableCollections;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Attachments;
 using DrasaVan.Core.Models;
-using DrasaVan.Core.Sync;
 using DrasaVan.Services;
 using DrasaVan.Core.Screening;
 using R3;
+using DrasaVan.License;
 using DrasaVan.Licensing.Updates;
 using DrasaVan.Localization;
 
@@ -62,14 +62,14 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // does not show a notice that was already handled.
         UpdateNotice!.LoadState();
         // One check runs right away, because Interval first fires only after a full Period.
-        UpdateNotice.CheckNow(default);
+        _ = UpdateNotice.CheckAsync(default);
         // Sequential awaiting means a slow check finishes before the next tick's check starts, so
         // two checks never run at once. The subscription is kept so it can be disposed later.
         _updateCheckSubscription = Observable.Interval(UpdateNoticeViewModel.Period)
-            .SubscribeAwait(OnUpdateCheckTick, AwaitOperation.Sequential);
+            .SubscribeAwait(OnCheckForUpdatesAsync, AwaitOperation.Sequential);
     }
 
-    public NotifyCollectionChangedSynchronizedViewList<AccountViewModel> AccountsView { get; }
+    private readonly NotifyCollectionChangedSynchronizedViewList<AccountViewModel> _accountsView;
 
     [ObservableProperty] AccountViewModel? _selectedAccount;
 
@@ -82,7 +82,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     [NotifyCanExecuteChangedFor(nameof(MarkAsNotSpamCommand))]
     FolderViewModel? _selectedFolder;
 
-    public NotifyCollectionChangedSynchronizedViewList<MessageViewModel> MessagesView { get; }
+    private readonly NotifyCollectionChangedSynchronizedViewList<MessageViewModel> _messagesViewList;
     readonly ISynchronizedView<MessageViewModel, MessageViewModel> _messagesView;
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(MarkAsSpamCommand))]
@@ -102,11 +102,11 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
 
     private const int DbPageSize = 50;
 
-    private static readonly TimeSpan SpamFlushMaxWait;
+    private static readonly TimeSpan SpamFlushMaxWait = TimeSpan.FromSeconds(2);
 
-    private static readonly TimeSpan PrefetchRescanDelay;
+    private static readonly TimeSpan PrefetchRescanDelay = TimeSpan.FromSeconds(30);
 
-    private static readonly TimeSpan StatusResetDelay;
+    private static readonly TimeSpan StatusResetDelay = TimeSpan.FromSeconds(5);
 
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(ShowLoadMore))]
@@ -128,7 +128,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     [ObservableProperty]
     private bool _prefetchBodies;
 
-    private static readonly MailFolderKind[] SystemFolderKinds;
+    private static readonly MailFolderKind[] SystemFolderKinds = [MailFolderKind.Inbox, MailFolderKind.Sent, MailFolderKind.Drafts, MailFolderKind.Archive, MailFolderKind.Junk, MailFolderKind.Trash];
 
     private const int AutoDownloadWindowSize = 60;
     private const int PrefetchIdleDelayMs = 5000;
@@ -138,7 +138,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     [NotifyCanExecuteChangedFor(nameof(ImportHistoryCommand))]
     private bool _isImportingHistory;
 
-    private static readonly TimeSpan HistoryImportSpacing;
+    private static readonly TimeSpan HistoryImportSpacing = TimeSpan.FromMilliseconds(200);
 
     private const int MaxHistoryImportCount = 100000;
     private const int DefaultHistoryImportCount = 100;
@@ -159,7 +159,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         ILicenseGate? licenseGate = null, IAppSettingsStore? settings = null, ITemplateStore? templates = null,
         UpdateClient? updates = null)
     {
-        _log = AppLog.For("<unreadable>");
+        _log = AppLog.CreateLogger("<unreadable>");
         _settings = settings;
         _templates = templates;
         UpdateNotice = updates is null ? null : new UpdateNoticeViewModel(updates, dialogs);
@@ -181,7 +181,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         if (_theme != null)
         {
             Preview.IsDarkTheme = _theme.CurrentTheme != AppTheme.Light;
-            _theme.ThemeChanged += OnPreferenceChanged;
+            _theme.ThemeChanged += OnThemeChanged;
         }
         // UpdateNotice exists only when an UpdateClient was passed in, so without one no
         // background polling is ever started.
@@ -191,11 +191,13 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
         // The views must exist before InitializeAccounts and InitializeTemplates, which may fill
         // the collections that the views mirror.
-        AccountsView = Accounts.ToNotifyCollectionChanged();
+        _accountsView = Accounts.ToNotifyCollectionChanged();
         // The identity selector makes the view show the same MessageViewModel instances that
         // Messages holds.
         _messagesView = Messages.CreateView(message => message);
-        MessagesView = _messagesView.ToNotifyCollectionChanged();
+        _messagesViewList = _messagesView.ToNotifyCollectionChanged();
+        _licenseBanner = ComputeLicenseBanner(licenseGate);
+        ConfigureSubscriptions();
         InitializeAccounts();
         InitializeTemplates();
     }
@@ -231,7 +233,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     {
         // The folder under the user profile is created on each call. CreateDirectory does nothing
         // if it already exists.
-        string directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "<unreadable>");
+        string directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
         Directory.CreateDirectory(directory);
         return directory;
     }

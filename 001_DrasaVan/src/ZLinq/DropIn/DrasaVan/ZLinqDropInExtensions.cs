@@ -13,7 +13,7 @@ namespace ZLinq.DropIn.DrasaVan;
 /// method only forwards through AsValueEnumerable(), so behavior on empty input, null comparers and
 /// out-of-range indexes comes from ZLinq's operator of the same name.
 /// </summary>
-internal static class ZLinqDropInExtensions
+internal static partial class ZLinqDropInExtensions
 {
     /// <summary>
     /// OverloadResolutionPriority(1) makes the compiler pick this overload over an equally

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace DrasaVan;
+
+public partial class MainWindow : Window
+{
+    public MainWindow()
+    {
+        InitializeComponent();
+    }
+}

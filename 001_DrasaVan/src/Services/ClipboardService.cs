@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace DrasaVan.Services;
+
+public sealed class ClipboardService : IClipboardService
+{
+    public void SetText(string text)
+    {
+        Clipboard.SetText(text);
+    }
+}

@@ -1,0 +1,8 @@
+namespace DrasaVan.Services;
+
+/// <summary>
+/// The program's saved preferences; the main window only passes it on to the preferences window.
+/// </summary>
+public interface IAppSettingsStore
+{
+}

@@ -1,0 +1,6 @@
+namespace DrasaVan.Services;
+
+public interface IClipboardService
+{
+    void SetText(string text);
+}

@@ -1,0 +1,9 @@
+using DrasaVan.Core.Models;
+
+namespace DrasaVan.Services;
+
+/// <summary>The saved mail templates.</summary>
+public interface ITemplateStore
+{
+    Task<IEnumerable<MailTemplate>> GetAllAsync();
+}

@@ -1,0 +1,20 @@
+using DrasaVan.ViewModels;
+
+namespace DrasaVan.Services;
+
+/// <summary>Opens the program's windows for the view models (WindowService).</summary>
+public interface IWindowService
+{
+    void ShowThreadGraph(ThreadGraphViewModel thread);
+    bool IsBallBoardOpen { get; }
+    void ShowBallBoard(BallBoardViewModel vm);
+    void ShowExcludedRules(ExcludedRulesViewModel vm);
+    void ShowPreferences(PreferencesViewModel viewModel);
+    void ShowCompose(ComposeViewModel viewModel);
+    void ShowTemplateManager(TemplateManagerViewModel viewModel);
+    void ShowAbout();
+    void ShowHelp();
+    void ShowLicense();
+    void ShowAccounts();
+    void ShutDown();
+}

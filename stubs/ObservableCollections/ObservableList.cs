@@ -1,0 +1,145 @@
+// Stand-in for Cysharp's ObservableCollections (not served here): ObservableList<T> and the views the
+// DrasaVan client calls (CreateView, AttachFilter, ToNotifyCollectionChanged), with the same names.
+using System.Collections;
+
+namespace ObservableCollections;
+
+/// <summary>A collection that tells its views when it changes.</summary>
+public interface IObservableCollection<T> : IReadOnlyCollection<T>
+{
+    /// <summary>Raised after every change.</summary>
+    event Action? CollectionChanged;
+
+    ISynchronizedView<T, TView> CreateView<TView>(Func<T, TView> transform);
+}
+
+/// <summary>A list whose views follow its changes.</summary>
+public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>, IObservableCollection<T>
+{
+    private readonly List<T> _items;
+    private readonly object _gate = new();
+
+    public ObservableList() => _items = [];
+
+    public ObservableList(IEnumerable<T> collection) => _items = [.. collection];
+
+    public event Action? CollectionChanged;
+
+    public object SyncRoot => _gate;
+
+    public int Count
+    {
+        get { lock (_gate) return _items.Count; }
+    }
+
+    public bool IsReadOnly => false;
+
+    public T this[int index]
+    {
+        get { lock (_gate) return _items[index]; }
+        set
+        {
+            lock (_gate) _items[index] = value;
+            Changed();
+        }
+    }
+
+    public void Add(T item)
+    {
+        lock (_gate) _items.Add(item);
+        Changed();
+    }
+
+    public void AddRange(IEnumerable<T> items)
+    {
+        lock (_gate) _items.AddRange(items);
+        Changed();
+    }
+
+    public void Insert(int index, T item)
+    {
+        lock (_gate) _items.Insert(index, item);
+        Changed();
+    }
+
+    public void InsertRange(int index, IEnumerable<T> items)
+    {
+        lock (_gate) _items.InsertRange(index, items);
+        Changed();
+    }
+
+    public bool Remove(T item)
+    {
+        bool removed;
+        lock (_gate) removed = _items.Remove(item);
+        if (removed) Changed();
+        return removed;
+    }
+
+    public void RemoveAt(int index)
+    {
+        lock (_gate) _items.RemoveAt(index);
+        Changed();
+    }
+
+    public void RemoveRange(int index, int count)
+    {
+        lock (_gate) _items.RemoveRange(index, count);
+        Changed();
+    }
+
+    public void Move(int oldIndex, int newIndex)
+    {
+        lock (_gate)
+        {
+            var item = _items[oldIndex];
+            _items.RemoveAt(oldIndex);
+            _items.Insert(newIndex, item);
+        }
+        Changed();
+    }
+
+    public void Sort(IComparer<T> comparer)
+    {
+        lock (_gate) _items.Sort(comparer);
+        Changed();
+    }
+
+    public void Clear()
+    {
+        lock (_gate) _items.Clear();
+        Changed();
+    }
+
+    public int IndexOf(T item)
+    {
+        lock (_gate) return _items.IndexOf(item);
+    }
+
+    public bool Contains(T item)
+    {
+        lock (_gate) return _items.Contains(item);
+    }
+
+    public void CopyTo(T[] array, int arrayIndex)
+    {
+        lock (_gate) _items.CopyTo(array, arrayIndex);
+    }
+
+    /// <summary>Enumerates a snapshot, so the list may change while it is read.</summary>
+    public IEnumerator<T> GetEnumerator() => ((IEnumerable<T>)Snapshot()).GetEnumerator();
+
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+    public ISynchronizedView<T, TView> CreateView<TView>(Func<T, TView> transform) => new SynchronizedView<T, TView>(this, transform);
+
+    /// <summary>A view of the list as it is, for binding.</summary>
+    public NotifyCollectionChangedSynchronizedViewList<T> ToNotifyCollectionChanged() => new SynchronizedView<T, T>(this, static x => x).ToNotifyCollectionChanged(disposeView: true);
+
+    internal T[] Snapshot()
+    {
+        lock (_gate) return [.. _items];
+    }
+
+    private void Changed() => CollectionChanged?.Invoke();
+}
