@@ -6,6 +6,7 @@ using DrasaVan.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using DrasaVan.Core.Cache;
 using DrasaVan.Providers.Mail.Imap;
+using DrasaVan.Licensing.Updates;
 
 namespace DrasaVan;
 
@@ -26,7 +27,8 @@ public partial class App : Application
         IMailCache cache = new SqliteMailCache(Paths.CacheDatabase);
         await cache.InitializeAsync();
 
-        _services = new ServiceCollection()
+        var settings = new AppSettingsStore();
+        var services = new ServiceCollection()
             .AddSingleton(cache)
             .AddSingleton<IAccountStore>(new JsonAccountStore(Paths.AccountsFile))
             .AddSingleton<ISecretProtector>(new SecretProtector(Paths.SecretKeyFile))
@@ -35,10 +37,19 @@ public partial class App : Application
             .AddSingleton<IClipboardService, ClipboardService>()
             .AddSingleton<IUserDialogService, UserDialogService>()
             .AddSingleton<IWindowService, WindowService>()
-            .AddSingleton<MainWindowViewModel>()
-            .BuildServiceProvider();
+            .AddSingleton<IAppSettingsStore>(settings)
+            .AddSingleton<IThemeService>(new ThemeService(settings))
+            .AddSingleton<ILanguageService>(new LanguageService(settings))
+            .AddSingleton<ITemplateStore>(new TemplateStore())
+            .AddSingleton<IAddressHistory>(new AddressHistory())
+            .AddSingleton<DrasaVan.License.ILicenseGate>(new DrasaVan.License.LicenseGate())
+            .AddSingleton<MainWindowViewModel>();
+        if (UpdateClient.FromFeedUrl(settings.Load().UpdateFeedUrl) is { } updates) services.AddSingleton(updates);
+        _services = services.BuildServiceProvider();
 
-        MainWindow = new MainWindow { DataContext = _services.GetRequiredService<MainWindowViewModel>() };
+        var viewModel = _services.GetRequiredService<MainWindowViewModel>();
+        if (viewModel.UpdateNotice is { } notice) notice.ShutdownRequested += (_, _) => Shutdown();
+        MainWindow = new MainWindow { DataContext = viewModel };
         MainWindow.Show();
     }
 

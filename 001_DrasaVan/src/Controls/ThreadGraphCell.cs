@@ -14,18 +14,18 @@ namespace DrasaVan.Controls;
 public sealed class ThreadGraphCell : FrameworkElement
 {
     public static readonly DependencyProperty RowProperty = DependencyProperty.Register(
-        hs.D(new byte[]{146, 92, 195}, new byte[]{192, 51, 180, 46, 18, 221, 209, 69, 69, 144, 187, 32, 73, 212, 41, 251}), typeof(ThreadGraphRowViewModel), typeof(ThreadGraphCell),
+        StringDecoder.Decode(new byte[]{146, 92, 195}, new byte[]{192, 51, 180, 46, 18, 221, 209, 69, 69, 144, 187, 32, 73, 212, 41, 251}), typeof(ThreadGraphRowViewModel), typeof(ThreadGraphCell),
         new FrameworkPropertyMetadata(
             null, FrameworkPropertyMetadataOptions.AffectsRender));
 
     public static readonly DependencyProperty SurfaceBrushProperty = DependencyProperty.Register(
-        hs.D(new byte[]{105, 240, 220, 207, 226, 94, 216, 34, 16, 220, 58, 13}, new byte[]{58, 133, 174, 169, 131, 61, 189, 96, 98, 169, 73, 101, 101, 84, 53, 205}), typeof(Brush), typeof(ThreadGraphCell),
+        StringDecoder.Decode(new byte[]{105, 240, 220, 207, 226, 94, 216, 34, 16, 220, 58, 13}, new byte[]{58, 133, 174, 169, 131, 61, 189, 96, 98, 169, 73, 101, 101, 84, 53, 205}), typeof(Brush), typeof(ThreadGraphCell),
         new FrameworkPropertyMetadata(
             null, FrameworkPropertyMetadataOptions.AffectsRender));
 
     /// <summary>Colour for the seed ring.</summary>
     public static readonly DependencyProperty AccentBrushProperty = DependencyProperty.Register(
-        hs.D(new byte[]{89, 73, 44, 153, 55, 56, 234, 254, 1, 23, 219}, new byte[]{24, 42, 79, 252, 89, 76, 168, 140, 116, 100, 179, 220, 14, 109, 194, 57}), typeof(Brush), typeof(ThreadGraphCell),
+        StringDecoder.Decode(new byte[]{89, 73, 44, 153, 55, 56, 234, 254, 1, 23, 219}, new byte[]{24, 42, 79, 252, 89, 76, 168, 140, 116, 100, 179, 220, 14, 109, 194, 57}), typeof(Brush), typeof(ThreadGraphCell),
         new FrameworkPropertyMetadata(
             null, FrameworkPropertyMetadataOptions.AffectsRender));
 
@@ -48,22 +48,22 @@ public sealed class ThreadGraphCell : FrameworkElement
     }
 
     private static readonly Pen[] DarkSurfacePens = CreatePens(
-        hs.D(new byte[]{137, 247, 69, 43, 173, 209, 112, 86, 240}, new byte[]{170, 177, 3, 29, 239, 147, 70, 16, 197, 33, 196, 17, 150, 130, 240, 235}),
-        hs.D(new byte[]{208, 137, 137, 173, 199, 168, 153, 213, 7}, new byte[]{243, 207, 207, 154, 133, 236, 161, 237, 65, 30, 12, 127, 91, 190, 7, 39}),
-        hs.D(new byte[]{105, 226, 203, 86, 107, 136, 60, 79, 75}, new byte[]{74, 164, 141, 16, 94, 201, 5, 120, 13, 75, 34, 132, 76, 13, 238, 63}),
-        hs.D(new byte[]{200, 45, 134, 161, 111, 252, 119, 121, 195}, new byte[]{235, 107, 192, 226, 89, 189, 71, 63, 245, 107, 99, 96, 148, 26, 49, 75}),
-        hs.D(new byte[]{51, 154, 128, 142, 186, 95, 200, 249, 222}, new byte[]{16, 220, 198, 203, 255, 27, 252, 192, 152, 33, 34, 85, 65, 185, 120, 186}),
-        hs.D(new byte[]{81, 244, 183, 109, 40, 9, 125, 98, 83}, new byte[]{114, 178, 241, 40, 108, 49, 74, 91, 101, 249, 90, 169, 175, 65, 224, 239}),
-        hs.D(new byte[]{167, 62, 225, 255, 97, 71, 13, 66, 135}, new byte[]{132, 120, 167, 199, 35, 3, 56, 1, 198, 3, 8, 169, 167, 86, 166, 130}));
+        StringDecoder.Decode(new byte[]{137, 247, 69, 43, 173, 209, 112, 86, 240}, new byte[]{170, 177, 3, 29, 239, 147, 70, 16, 197, 33, 196, 17, 150, 130, 240, 235}),
+        StringDecoder.Decode(new byte[]{208, 137, 137, 173, 199, 168, 153, 213, 7}, new byte[]{243, 207, 207, 154, 133, 236, 161, 237, 65, 30, 12, 127, 91, 190, 7, 39}),
+        StringDecoder.Decode(new byte[]{105, 226, 203, 86, 107, 136, 60, 79, 75}, new byte[]{74, 164, 141, 16, 94, 201, 5, 120, 13, 75, 34, 132, 76, 13, 238, 63}),
+        StringDecoder.Decode(new byte[]{200, 45, 134, 161, 111, 252, 119, 121, 195}, new byte[]{235, 107, 192, 226, 89, 189, 71, 63, 245, 107, 99, 96, 148, 26, 49, 75}),
+        StringDecoder.Decode(new byte[]{51, 154, 128, 142, 186, 95, 200, 249, 222}, new byte[]{16, 220, 198, 203, 255, 27, 252, 192, 152, 33, 34, 85, 65, 185, 120, 186}),
+        StringDecoder.Decode(new byte[]{81, 244, 183, 109, 40, 9, 125, 98, 83}, new byte[]{114, 178, 241, 40, 108, 49, 74, 91, 101, 249, 90, 169, 175, 65, 224, 239}),
+        StringDecoder.Decode(new byte[]{167, 62, 225, 255, 97, 71, 13, 66, 135}, new byte[]{132, 120, 167, 199, 35, 3, 56, 1, 198, 3, 8, 169, 167, 86, 166, 130}));
 
     private static readonly Pen[] LightSurfacePens = CreatePens(
-        hs.D(new byte[]{82, 194, 171, 124, 95, 166, 234, 2, 243}, new byte[]{113, 132, 237, 77, 25, 145, 172, 65, 199, 50, 54, 23, 42, 63, 166, 130}),
-        hs.D(new byte[]{201, 43, 252, 101, 237, 30, 87, 201, 129}, new byte[]{234, 109, 186, 87, 168, 39, 21, 252, 182, 217, 194, 154, 183, 96, 179, 81}),
-        hs.D(new byte[]{11, 42, 17, 209, 209, 100, 151, 118, 129}, new byte[]{40, 108, 87, 146, 232, 82, 214, 68, 196, 96, 132, 62, 146, 35, 210, 81}),
-        hs.D(new byte[]{24, 214, 85, 229, 170, 127, 228, 20, 252}, new byte[]{59, 144, 19, 210, 235, 75, 162, 87, 204, 227, 58, 91, 186, 197, 94, 113}),
-        hs.D(new byte[]{149, 206, 231, 89, 127, 59, 138, 46, 196}, new byte[]{182, 136, 161, 24, 71, 3, 187, 31, 133, 185, 55, 172, 97, 3, 159, 219}),
-        hs.D(new byte[]{47, 181, 139, 177, 38, 142, 225, 95, 12}, new byte[]{12, 243, 205, 242, 22, 189, 216, 109, 78, 188, 245, 51, 38, 240, 69, 217}),
-        hs.D(new byte[]{115, 93, 122, 146, 84, 41, 156, 78, 228}, new byte[]{80, 27, 60, 163, 18, 17, 223, 118, 208, 94, 199, 184, 134, 80, 85, 74}));
+        StringDecoder.Decode(new byte[]{82, 194, 171, 124, 95, 166, 234, 2, 243}, new byte[]{113, 132, 237, 77, 25, 145, 172, 65, 199, 50, 54, 23, 42, 63, 166, 130}),
+        StringDecoder.Decode(new byte[]{201, 43, 252, 101, 237, 30, 87, 201, 129}, new byte[]{234, 109, 186, 87, 168, 39, 21, 252, 182, 217, 194, 154, 183, 96, 179, 81}),
+        StringDecoder.Decode(new byte[]{11, 42, 17, 209, 209, 100, 151, 118, 129}, new byte[]{40, 108, 87, 146, 232, 82, 214, 68, 196, 96, 132, 62, 146, 35, 210, 81}),
+        StringDecoder.Decode(new byte[]{24, 214, 85, 229, 170, 127, 228, 20, 252}, new byte[]{59, 144, 19, 210, 235, 75, 162, 87, 204, 227, 58, 91, 186, 197, 94, 113}),
+        StringDecoder.Decode(new byte[]{149, 206, 231, 89, 127, 59, 138, 46, 196}, new byte[]{182, 136, 161, 24, 71, 3, 187, 31, 133, 185, 55, 172, 97, 3, 159, 219}),
+        StringDecoder.Decode(new byte[]{47, 181, 139, 177, 38, 142, 225, 95, 12}, new byte[]{12, 243, 205, 242, 22, 189, 216, 109, 78, 188, 245, 51, 38, 240, 69, 217}),
+        StringDecoder.Decode(new byte[]{115, 93, 122, 146, 84, 41, 156, 78, 228}, new byte[]{80, 27, 60, 163, 18, 17, 223, 118, 208, 94, 199, 184, 134, 80, 85, 74}));
 
     /// <summary>
     /// These brushes are taken from the pens at the same indices, so a lane's dot fill always
@@ -79,8 +79,8 @@ public sealed class ThreadGraphCell : FrameworkElement
     {
         // The resource references make the cell follow theme changes, and since both properties
         // affect rendering, the cell redraws when the theme changes.
-        SetResourceReference(SurfaceBrushProperty, hs.D(new byte[]{9, 62, 234, 47, 212, 5, 99, 105, 50, 182, 232, 42, 185, 36, 111, 40, 63, 63, 224}, new byte[]{74, 81, 132, 91, 181, 108, 13, 12, 64, 244, 137, 73, 210, 67, 29, 71}));
-        SetResourceReference(AccentBrushProperty, hs.D(new byte[]{206, 180, 118, 160, 193, 20, 175, 126, 223, 179, 45, 75, 102, 121, 160, 243, 255, 190, 127, 166, 220, 14, 173, 94}, new byte[]{141, 219, 24, 212, 179, 123, 195, 58, 186, 213, 76, 62, 10, 13, 230, 156}));
+        SetResourceReference(SurfaceBrushProperty, StringDecoder.Decode(new byte[]{9, 62, 234, 47, 212, 5, 99, 105, 50, 182, 232, 42, 185, 36, 111, 40, 63, 63, 224}, new byte[]{74, 81, 132, 91, 181, 108, 13, 12, 64, 244, 137, 73, 210, 67, 29, 71}));
+        SetResourceReference(AccentBrushProperty, StringDecoder.Decode(new byte[]{206, 180, 118, 160, 193, 20, 175, 126, 223, 179, 45, 75, 102, 121, 160, 243, 255, 190, 127, 166, 220, 14, 173, 94}, new byte[]{141, 219, 24, 212, 179, 123, 195, 58, 186, 213, 76, 62, 10, 13, 230, 156}));
     }
 
     private readonly record struct LanePalette(

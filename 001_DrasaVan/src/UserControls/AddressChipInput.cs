@@ -18,12 +18,12 @@ public partial class AddressChipInput : UserControl
     private CancellationTokenSource? _suggestCts;
 
     public static readonly DependencyProperty AddressesProperty =
-            DependencyProperty.Register(hs.D([145, 149, 186, 16, 143, 23, 166, 112, 254], [208, 241, 222, 98, 234, 100, 213, 21, 141, 168, 111, 232, 120, 198, 251, 115]), typeof(ObservableCollection<string>), typeof(AddressChipInput),
+            DependencyProperty.Register(StringDecoder.Decode([145, 149, 186, 16, 143, 23, 166, 112, 254], [208, 241, 222, 98, 234, 100, 213, 21, 141, 168, 111, 232, 120, 198, 251, 115]), typeof(ObservableCollection<string>), typeof(AddressChipInput),
                 new PropertyMetadata(null, OnAddressesChanged));
 
     // 注入自定义的地址补全历史库
     public static readonly DependencyProperty AddressHistoryProperty =
-            DependencyProperty.Register(hs.D([216, 159, 97, 168, 124, 6, 219, 230, 198, 180, 152, 170, 118, 60], [153, 251, 5, 218, 25, 117, 168, 174, 175, 199, 236, 197, 4, 69, 91, 5]), typeof(IAddressHistory), typeof(AddressChipInput), new PropertyMetadata(null));
+            DependencyProperty.Register(StringDecoder.Decode([216, 159, 97, 168, 124, 6, 219, 230, 198, 180, 152, 170, 118, 60], [153, 251, 5, 218, 25, 117, 168, 174, 175, 199, 236, 197, 4, 69, 91, 5]), typeof(IAddressHistory), typeof(AddressChipInput), new PropertyMetadata(null));
 
     public ObservableCollection<string>? Addresses
     {
@@ -40,7 +40,7 @@ public partial class AddressChipInput : UserControl
     public AddressChipInput()
     {
         InitializeComponent();
-        _input = new TextBox { Style = (Style)FindResource(hs.D([113, 183, 219, 109, 7, 199, 115, 154, 220, 40, 29, 236, 237, 126], [50, 223, 178, 29, 78, 169, 3, 239, 168, 123, 105, 149, 129, 27, 67, 223])) };
+        _input = new TextBox { Style = TryFindResource(StringDecoder.Decode([113, 183, 219, 109, 7, 199, 115, 154, 220, 40, 29, 236, 237, 126], [50, 223, 178, 29, 78, 169, 3, 239, 168, 123, 105, 149, 129, 27, 67, 223])) as Style };
         _input.PreviewKeyDown += Input_PreviewKeyDown;
         _input.LostFocus += Input_LostFocus;
         _input.TextChanged += Input_TextChanged;
@@ -87,10 +87,10 @@ public partial class AddressChipInput : UserControl
 
     private UIElement CreateChip(string address)
     {
-        Border border = new Border { Style = (Style)FindResource(hs.D([232, 49, 197, 4, 29, 28, 199, 8, 161, 157, 193, 232, 32, 180, 65], [171, 89, 172, 116, 95, 115, 181, 108, 196, 239, 146, 156, 89, 216, 36, 67])), Cursor = Cursors.Arrow, ToolTip = address };
+        Border border = new Border { Style = TryFindResource(StringDecoder.Decode([232, 49, 197, 4, 29, 28, 199, 8, 161, 157, 193, 232, 32, 180, 65], [171, 89, 172, 116, 95, 115, 181, 108, 196, 239, 146, 156, 89, 216, 36, 67])) as Style, Cursor = Cursors.Arrow, ToolTip = address };
         StackPanel panel = new StackPanel { Orientation = Orientation.Horizontal };
-        panel.Children.Add(new TextBlock { Text = address, Style = (Style)FindResource(hs.D([130, 206, 232, 185, 76, 197, 250, 178, 33, 139, 151, 181, 113], [193, 166, 129, 201, 24, 160, 130, 198, 114, 255, 238, 217, 20, 247, 79, 166])) });
-        Button removeButton = new Button { Content = hs.D([71, 71, 110], [165, 219, 251, 161, 110, 132, 211, 144, 61, 203, 66, 201, 8, 108, 185, 236]), Style = (Style)FindResource(hs.D([1, 80, 204, 141, 201, 22, 127, 249, 139, 168, 246, 97, 128, 73, 15, 43, 17, 76, 220, 145, 254], [66, 56, 165, 253, 155, 115, 18, 150, 253, 205, 180, 20, 244, 61, 96, 69])), ToolTip = Strings.Compose_RemoveRecipient, Tag = address };
+        panel.Children.Add(new TextBlock { Text = address, Style = TryFindResource(StringDecoder.Decode([130, 206, 232, 185, 76, 197, 250, 178, 33, 139, 151, 181, 113], [193, 166, 129, 201, 24, 160, 130, 198, 114, 255, 238, 217, 20, 247, 79, 166])) as Style });
+        Button removeButton = new Button { Content = StringDecoder.Decode([71, 71, 110], [165, 219, 251, 161, 110, 132, 211, 144, 61, 203, 66, 201, 8, 108, 185, 236]), Style = TryFindResource(StringDecoder.Decode([1, 80, 204, 141, 201, 22, 127, 249, 139, 168, 246, 97, 128, 73, 15, 43, 17, 76, 220, 145, 254], [66, 56, 165, 253, 155, 115, 18, 150, 253, 205, 180, 20, 244, 61, 96, 69])) as Style, ToolTip = Strings.Compose_RemoveRecipient, Tag = address };
         removeButton.Click += RemoveButton_Click;
         panel.Children.Add(removeButton);
         border.Child = panel;
@@ -117,7 +117,7 @@ public partial class AddressChipInput : UserControl
             return;
         // Cancel before the empty-text check so clearing the box also abandons a lookup still in
         // flight.
-        string text = _input.Text?.Trim() ?? hs.D([], [2, 246, 79, 236, 180, 196, 23, 27, 48, 127, 64, 77, 158, 40, 22, 161]);
+        string text = _input.Text?.Trim() ?? StringDecoder.Decode([], [2, 246, 79, 236, 180, 196, 23, 27, 48, 127, 64, 77, 158, 40, 22, 161]);
         _suggestCts?.Cancel();
         _suggestCts = new CancellationTokenSource();
         CancellationToken token = _suggestCts.Token;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using DrasaVan.Core.Platform;
 using DrasaVan.Localization;
 using DrasaVan.ViewModels;
 using R3;
@@ -10,10 +9,17 @@ namespace DrasaVan.Views;
 public partial class AccountSettingsWindow : Window
 {
     /// <summary>
-    /// Code-behind only loads the XAML; no other setup happens here.
+    /// Code-behind loads the XAML, loads the accounts once the window shows, and passes the
+    /// password box's text to the edit panel (a PasswordBox cannot be bound).
     /// </summary>
     public AccountSettingsWindow()
     {
         InitializeComponent();
+        Loaded += (_, _) => (DataContext as AccountsListViewModel)?.LoadCommand.Execute(null);
+    }
+
+    private void OnPasswordChanged(object sender, RoutedEventArgs e)
+    {
+        if (sender is PasswordBox { DataContext: AccountEditViewModel edit } box) edit.Password = box.Password;
     }
 }

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DrasaVan.Core.Composing;
-using DrasaVan.Core.Platform;
 using DrasaVan.ViewModels;
 
 namespace DrasaVan.Views;
@@ -71,7 +70,7 @@ public partial class ComposeWindow : Window
             return;
         }
 
-        ApplyComposingResult(TemplateInserter.InsertText(
+        ApplyComposingResult(ComposeDraftTransforms.ReplaceRange(
             BodyTextBox.Text,
             BodyTextBox.SelectionStart,
             BodyTextBox.SelectionLength,
