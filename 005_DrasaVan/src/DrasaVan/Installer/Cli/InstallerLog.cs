@@ -37,15 +37,7 @@ internal static class InstallerLog
             }
         }
 
-        // The licence token is a secret and stays out of the log.
-        string[] shown = (string[])args.Clone();
-        for (int i = 0; i + 1 < shown.Length; i++)
-        {
-            if (shown[i] == "--license")
-                shown[i + 1] = "***";
-        }
-
-        Info($"DrasaVanSetup {InstallerVersion.Current} {string.Join(' ', shown)}");
+        Info($"DrasaVanSetup {InstallerVersion.Current} {string.Join(' ', args)}");
         if (correlationId is not null)
             Info($"correlation id {correlationId}");
     }
