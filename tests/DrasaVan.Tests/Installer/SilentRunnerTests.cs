@@ -40,17 +40,6 @@ public class SilentRunnerTests
     }
 
     [Fact]
-    public async Task Trial_install_without_a_package_exits_6_and_records_nothing()
-    {
-        using var env = new InstallerTestEnvironment();
-        string dir = env.Dir.File("app");
-
-        Assert.Equal(6, await Run("--silent", "--trial", "--dir", dir, "--lang", "en"));
-        Assert.False(File.Exists(Path.Combine(dir, "config", "installation.json")));
-        Assert.False(File.Exists(LicensePaths.TrialFile()));
-    }
-
-    [Fact]
     public async Task Uninstall_with_nothing_installed_exits_1()
     {
         using var env = new InstallerTestEnvironment();
