@@ -103,10 +103,12 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
     public async Task A_template_fitting_the_draft_replaces_the_selection()
     {
         var templates = new TemplateStore(_dir.File("templates.json"));
-        await templates.SaveAllAsync([
-            new MailTemplate { Name = "thanks", Body = "Thank you", BodyFormat = MailBodyFormat.PlainText },
-            new MailTemplate { Name = "bold", Body = "**Thanks**", BodyFormat = MailBodyFormat.Markdown },
-        ]);
+        var manager = new TemplateManagerViewModel(templates);
+        manager.AddCommand.Execute(null);
+        manager.Selected!.Body = "Thank you";
+        manager.AddCommand.Execute(null);
+        (manager.Selected!.Body, manager.IsMarkdown) = ("**Thanks**", true);
+        await manager.SaveAsync();
         var compose = Compose(Account(server.CreateUser()), new MailDraft { TextBody = "Hello, regards" }, templates);
 
         await compose.LoadInsertableTemplatesAsync();
