@@ -1,0 +1,235 @@
+using System.Net;
+using System.Net.Sockets;
+using DrasaVan.Core.Cache;
+using DrasaVan.Core.Models;
+using DrasaVan.Providers.Mail.Imap;
+using DrasaVan.Services;
+using DrasaVan.Tests.Imap;
+using DrasaVan.ViewModels;
+using DrasaVan.Views;
+using MailKit;
+using MimeKit;
+using static DrasaVan.Tests.Imap.MailServerFixture;
+
+namespace DrasaVan.Tests.Client.Main;
+
+/// <summary>
+/// The main window's jobs, through its view model joined as App.xaml.cs joins it (SQLite cache,
+/// JSON account store and secret protector in a temp folder, the IMAP provider factory) against dovecot.
+/// </summary>
+[Collection(MailServerCollection.Name)]
+public sealed class MainWindowTests(MailServerFixture server) : IDisposable
+{
+    private readonly TempDir _dir = new();
+    private readonly List<IDisposable> _started = [];
+    private readonly Dialogs _dialogs = new();
+
+    private JsonAccountStore Store => new(_dir.File("accounts.json"));
+
+    private SecretProtector Protector => new(_dir.File("secret.key"));
+
+    /// <summary>A new dovecot user with the given mail, stored as the client's one account.</summary>
+    private async Task<string> UserAsync(params MimeMessage[] mail)
+    {
+        var user = server.CreateUser();
+        foreach (var message in mail)
+            await server.DeliverAsync(user, message, message.Subject.StartsWith("seen") ? MessageFlags.Seen : MessageFlags.None);
+        await SaveAccountAsync(user, Password);
+        return user;
+    }
+
+    private async Task SaveAccountAsync(string user, string password)
+    {
+        var account = server.Account(user);
+        account.ImapSmtp.EncryptedPassword = Protector.Protect(password);
+        await Store.SaveAsync([account]);
+    }
+
+    /// <summary>Changes the stored account (same id, so the cache still holds its folders).</summary>
+    private async Task EditStoredAccountAsync(Action<ImapSmtpSettings> edit)
+    {
+        var account = (await Store.LoadAsync()).Single();
+        edit(account.ImapSmtp);
+        await Store.SaveAsync([account]);
+    }
+
+    /// <summary>Starts the client and waits for the start (accounts, folders, the inbox listed).</summary>
+    private async Task<MainWindowViewModel> StartAsync(int messages = -1)
+    {
+        var cache = new SqliteMailCache(_dir.File("cache.db"));
+        await cache.InitializeAsync();
+        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), cache, dialogs: _dialogs, launcher: _dialogs);
+        _started.Add(vm);
+        await vm.AccountsLoaded;
+        if (messages >= 0)
+            await UntilAsync(vm, () => vm.Messages.Count == messages && vm.StatusText.Contains(messages.ToString()));
+        return vm;
+    }
+
+    private static async Task UntilAsync(MainWindowViewModel vm, Func<bool> condition)
+    {
+        for (var i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(50);
+        Assert.True(condition(), "Timed out; status: " + vm.StatusText);
+    }
+
+    private static MimeMessage Dated(string subject, int day, string text = "Hello")
+    {
+        var message = Message(subject, text);
+        message.Date = new DateTimeOffset(2025, 1, day, 9, 0, 0, TimeSpan.Zero);
+        return message;
+    }
+
+    private static string[] Subjects(IEnumerable<MessageViewModel> list) => list.Select(m => m.Subject).ToArray();
+
+    private static MessageViewModel Row(MainWindowViewModel vm, string subject) => vm.Messages.Single(m => m.Subject == subject);
+
+    private async Task<string[]> ServerSubjectsAsync(string user, string folder)
+    {
+        using var client = await server.OpenAsync(user);
+        var f = client.GetFolder(folder);
+        await f.OpenAsync(FolderAccess.ReadOnly);
+        return f.Count == 0 ? [] : (await f.FetchAsync(0, -1, MessageSummaryItems.Envelope)).Select(s => s.Envelope.Subject).ToArray();
+    }
+
+    [Fact]
+    public async Task ListsFoldersFromTheServerThenFromTheCacheOnTheNextStart()
+    {
+        await UserAsync();
+        using (var first = await StartAsync())
+        {
+            Assert.Equal(["Drafts", "INBOX", "Sent", "Trash"], first.Accounts.Single().Folders.Select(f => f.Folder.Id).Order());
+            Assert.Equal(MailFolderKind.Inbox, first.SelectedFolder?.Kind);
+        }
+
+        // The next start cannot reach the server: the folders come from the cache.
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        await EditStoredAccountAsync(s => s.ImapPort = ((IPEndPoint)listener.LocalEndpoint).Port);
+        listener.Stop();
+        var next = await StartAsync();
+        Assert.Equal(["Drafts", "INBOX", "Sent", "Trash"], next.Accounts.Single().Folders.Select(f => f.Folder.Id).Order());
+    }
+
+    [Fact]
+    public async Task ListsAFoldersMessagesNewestFirst()
+    {
+        await UserAsync(Dated("old", 1), Dated("new", 20), Dated("mid", 10));
+        var vm = await StartAsync(3);
+        Assert.Equal(["new", "mid", "old"], Subjects(vm.MessagesView));
+    }
+
+    [Fact]
+    public async Task ReadingAMessageShowsItsBodyAndSetsTheReadFlagOnTheServer()
+    {
+        var user = await UserAsync(Message("letter", "The body text"));
+        var vm = await StartAsync(1);
+
+        vm.SelectedMessage = vm.Messages[0];
+
+        await UntilAsync(vm, () => vm.Preview.Body.Contains("The body text") && vm.Messages[0].IsRead);
+        using var client = await server.OpenAsync(user);
+        await client.Inbox.OpenAsync(FolderAccess.ReadOnly);
+        var summary = Assert.Single(await client.Inbox.FetchAsync(0, -1, MessageSummaryItems.Flags));
+        Assert.True(summary.Flags!.Value.HasFlag(MessageFlags.Seen));
+    }
+
+    [Fact]
+    public async Task SearchListsTheMatchingMessagesAndClearingItListsTheFolderAgain()
+    {
+        await UserAsync(Message("invoice march"), Message("holiday plans"), Message("invoice april"));
+        var vm = await StartAsync(3);
+
+        vm.SearchQuery = "invoice";
+        await UntilAsync(vm, () => vm.IsSearchActive && vm.Messages.Count == 2);
+        Assert.All(vm.Messages, m => Assert.StartsWith("invoice", m.Subject));
+
+        vm.SearchQuery = "";
+        await UntilAsync(vm, () => !vm.IsSearchActive && vm.Messages.Count == 3);
+    }
+
+    [Fact]
+    public async Task ASearchWithoutHitsSaysSoAndShowsAnEmptyList()
+    {
+        await UserAsync(Message("holiday plans"));
+        var vm = await StartAsync(1);
+
+        vm.SearchQuery = "zebra";
+        await UntilAsync(vm, () => vm.IsSearchActive && vm.Messages.Count == 0);
+        Assert.Contains("zebra", vm.StatusText);
+
+        // One or two letters are refused and leave the list as it is.
+        vm.SearchQuery = "ho";
+        await UntilAsync(vm, () => vm.StatusText != "" && !vm.StatusText.Contains("zebra"));
+        Assert.Empty(vm.Messages);
+    }
+
+    [Fact]
+    public async Task UnreadOnlyHidesTheReadMessages()
+    {
+        await UserAsync(Message("seen one"), Message("unread one"));
+        var vm = await StartAsync(2);
+
+        vm.UnreadOnly = true;
+        Assert.Equal(["unread one"], Subjects(vm.MessagesView));
+        vm.UnreadOnly = false;
+        Assert.Equal(2, vm.MessagesView.Count);
+    }
+
+    [Fact]
+    public async Task DeleteMovesToTheTrashAndMoveReachesTheChosenFolderOnTheServer()
+    {
+        var user = await UserAsync(Message("to delete"), Message("to move"));
+        using (var client = await server.OpenAsync(user))
+            await client.GetFolder(client.PersonalNamespaces[0]).CreateAsync("Projects", true);
+        var vm = await StartAsync(2);
+
+        vm.SelectedMessage = Row(vm, "to delete");
+        await vm.DeleteSelectedMessageCommand.ExecuteAsync(null);
+        vm.SelectedMessage = Row(vm, "to move");
+        await vm.MoveSelectedMessageToFolderCommand.ExecuteAsync(vm.Accounts.Single().Folders.Single(f => f.Folder.Id == "Projects"));
+
+        Assert.Empty(vm.Messages);
+        Assert.Empty(await ServerSubjectsAsync(user, "INBOX"));
+        Assert.Equal(["to delete"], await ServerSubjectsAsync(user, "Trash"));
+        Assert.Equal(["to move"], await ServerSubjectsAsync(user, "Projects"));
+    }
+
+    [Fact]
+    public async Task AServerThatRefusesThePasswordShowsTheErrorInTheStatusText()
+    {
+        await UserAsync(Message("listed before"));
+        (await StartAsync(1)).Dispose();
+        await EditStoredAccountAsync(s => s.EncryptedPassword = Protector.Protect("wrong"));
+
+        var vm = await StartAsync();
+        await UntilAsync(vm, () => vm.StatusText.Contains("Authentication failed"));
+        Assert.Equal(["listed before"], Subjects(vm.Messages));
+    }
+
+    public void Dispose()
+    {
+        foreach (var vm in _started)
+            vm.Dispose();
+        _dir.Dispose();
+    }
+
+    /// <summary>The user's side of the dialogs: the save path and attachment choice it is given; what it was shown.</summary>
+    private sealed class Dialogs : IUserDialogService, IExternalLauncher
+    {
+        public string? SavePath;
+        public AttachmentAction? Choice;
+        public IReadOnlyList<string>? Warnings;
+        public List<string> Shown = [];
+
+        public string? PickSaveFilePath(string suggestedFileName) => SavePath;
+        public void ShowWarning(string message) => Shown.Add(message);
+        public void ShowError(string message) => Shown.Add(message);
+        public AttachmentAction? PromptAttachmentAction(string fileName, string contentType, long size, IReadOnlyList<string> warnings)
+        {
+            Warnings = warnings;
+            return Choice;
+        }
+        public void Open(string target) => Shown.Add(target);
+    }
+}
