@@ -396,6 +396,26 @@ public partial class MainWindowViewModel
 
     private bool CanImportHistory() => !IsImportingHistory;
 
+    /// <summary>Opens or saves the selected message's index-th attachment, as the user chooses.</summary>
+    [RelayCommand]
+    private Task DownloadAttachment(int index) => HandleAttachmentAsync(index);
+
+    /// <summary>Looks for messages of the open folder that the cache missed.</summary>
+    [RelayCommand]
+    private Task ResyncFolder() => resyncMissedMessagesIfNeededAsync();
+
+    /// <summary>Fills in missing headers and recovers the messages the cache missed, for every account.</summary>
+    [RelayCommand]
+    private async Task RecoverMissingMessages()
+    {
+        var accounts = Accounts.Where(a => !a.IsAggregate).ToList();
+        await BackfillMissingHeadersAsync(accounts);
+        await RecoverMissingMessagesAsync(accounts);
+    }
+
+    [RelayCommand]
+    private Task ExportAccountBackup(AccountViewModel account) => ExportAccountBackupAsync(Accounts.Where(a => !a.IsAggregate).ToList().IndexOf(account));
+
     [RelayCommand(CanExecute = nameof(CanMarkAsSpam))]
     private Task MarkAsSpam() => MoveSelectedMessageToKindAsync(MailFolderKind.Junk);
 
@@ -474,6 +494,7 @@ public partial class MainWindowViewModel
     }
 
     /// <summary>Zips the program's data folder (cache and accounts) to a file the user picks.</summary>
+    [RelayCommand]
     private void ExportZipBackup()
     {
         if (_dialogs?.PickSaveFilePath("DrasaVan.zip") is not { } path)
@@ -485,6 +506,7 @@ public partial class MainWindowViewModel
     }
 
     /// <summary>Writes the listed messages as Markdown files into a folder the user names.</summary>
+    [RelayCommand]
     private async Task ExportMdDirectoryAsync()
     {
         if (_dialogs?.PickSaveFilePath(SelectedFolder?.Name ?? "DrasaVan") is not { } directory)

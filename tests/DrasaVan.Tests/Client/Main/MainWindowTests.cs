@@ -1,3 +1,4 @@
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using DrasaVan.Core.Cache;
@@ -23,6 +24,7 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     private readonly TempDir _dir = new();
     private readonly List<IDisposable> _started = [];
     private readonly Dialogs _dialogs = new();
+    private SqliteMailCache _cache = null!;
 
     private JsonAccountStore Store => new(_dir.File("accounts.json"));
 
@@ -56,9 +58,9 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     /// <summary>Starts the client and waits for the start (accounts, folders, the inbox listed).</summary>
     private async Task<MainWindowViewModel> StartAsync(int messages = -1)
     {
-        var cache = new SqliteMailCache(_dir.File("cache.db"));
-        await cache.InitializeAsync();
-        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), cache, dialogs: _dialogs, launcher: _dialogs);
+        _cache = new SqliteMailCache(_dir.File("cache.db"));
+        await _cache.InitializeAsync();
+        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), _cache, dialogs: _dialogs, launcher: _dialogs);
         _started.Add(vm);
         await vm.AccountsLoaded;
         if (messages >= 0)
@@ -205,6 +207,82 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
         var vm = await StartAsync();
         await UntilAsync(vm, () => vm.StatusText.Contains("Authentication failed"));
         Assert.Equal(["listed before"], Subjects(vm.Messages));
+    }
+
+    private static MimeMessage WithAttachment(string fileName, byte[] content)
+    {
+        var message = Message("with " + fileName);
+        var body = new BodyBuilder { TextBody = "see the file" };
+        body.Attachments.Add(fileName, content, new ContentType("application", "octet-stream"));
+        message.Body = body.ToMessageBody();
+        return message;
+    }
+
+    [Fact]
+    public async Task AnAttachmentIsSavedToTheChosenPathWithItsBytes()
+    {
+        await UserAsync(WithAttachment("data.bin", [1, 2, 3, 4]));
+        var vm = await StartAsync(1);
+        vm.SelectedMessage = vm.Messages[0];
+        await UntilAsync(vm, () => vm.Preview.Body.Contains("see the file"));
+
+        (_dialogs.Choice, _dialogs.SavePath) = (AttachmentAction.Save, _dir.File("saved.bin"));
+        await vm.DownloadAttachmentCommand.ExecuteAsync(0);
+
+        Assert.Equal([1, 2, 3, 4], File.ReadAllBytes(_dir.File("saved.bin")));
+        Assert.Empty(_dialogs.Warnings!);
+        Assert.Empty(_dialogs.Shown);
+    }
+
+    [Fact]
+    public async Task HistoryImportFillsTheCacheWithTheMessagesItDidNotHold()
+    {
+        var user = await UserAsync(Message("recent"));
+        using (var client = await server.OpenAsync(user))
+            await client.GetFolder(client.PersonalNamespaces[0]).CreateAsync("Archive", true);
+        await server.DeliverAsync(user, Dated("older one", 1), folder: "Archive");
+        await server.DeliverAsync(user, Dated("older two", 2), folder: "Archive");
+        var vm = await StartAsync(1);
+        var accountId = vm.Accounts.Single().Account.Id;
+        Assert.Equal(0, await _cache.CountAsync(accountId, "Archive"));
+
+        await vm.ImportHistoryCommand.ExecuteAsync(null);
+
+        Assert.Equal(["older one", "older two"], (await _cache.GetMessagesAsync(accountId, "Archive", 0, 10)).Select(m => m.Subject).Order());
+        Assert.Equal(1, await _cache.CountAsync(accountId, "INBOX"));
+        Assert.Contains("2", vm.StatusText);
+    }
+
+    [Fact]
+    public async Task AMessageDeletedFromTheCacheIsRecoveredFromTheServer()
+    {
+        await UserAsync(Message("kept"), Message("lost"));
+        var vm = await StartAsync(2);
+        var accountId = vm.Accounts.Single().Account.Id;
+        await _cache.DeleteMessageAsync(accountId, "INBOX", Row(vm, "lost").Uid);
+
+        await vm.RecoverMissingMessagesCommand.ExecuteAsync(null);
+
+        Assert.Equal(["kept", "lost"], (await _cache.GetMessagesAsync(accountId, "INBOX", 0, 10)).Select(m => m.Subject).Order());
+    }
+
+    [Fact]
+    public async Task AnAccountBackupIsExportedAndReadBack()
+    {
+        await UserAsync(Message("kept for later", "The body text"));
+        var vm = await StartAsync(1);
+        vm.SelectedMessage = vm.Messages[0];
+        await UntilAsync(vm, () => vm.Messages[0].IsRead);
+
+        _dialogs.SavePath = _dir.File("backup.zip");
+        await vm.ExportAccountBackupCommand.ExecuteAsync(vm.Accounts.Single());
+
+        using var zip = ZipFile.OpenRead(_dir.File("backup.zip"));
+        var entry = Assert.Single(zip.Entries);
+        Assert.StartsWith("INBOX/", entry.FullName);
+        var text = new StreamReader(entry.Open()).ReadToEnd();
+        Assert.Contains("# kept for later", text);
+        Assert.Contains("The body text", text);
     }
 
     public void Dispose()
