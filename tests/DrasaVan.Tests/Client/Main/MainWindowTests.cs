@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using DrasaVan.Core.Cache;
 using DrasaVan.Core.Models;
+using DrasaVan.Localization;
 using DrasaVan.Providers.Mail.Imap;
 using DrasaVan.Services;
 using DrasaVan.Tests.Imap;
@@ -68,11 +69,11 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
         return vm;
     }
 
-    private static async Task UntilAsync(MainWindowViewModel vm, Func<bool> condition)
+    private static async Task UntilAsync(object vm, Func<bool> condition)
     {
         for (var i = 0; i < 200 && !condition(); i++)
             await Task.Delay(50);
-        Assert.True(condition(), "Timed out; status: " + vm.StatusText);
+        Assert.True(condition(), "Timed out; status: " + ((vm as MainWindowViewModel)?.StatusText ?? (vm as AccountsListViewModel)?.StatusText));
     }
 
     private static MimeMessage Dated(string subject, int day, string text = "Hello")
@@ -198,6 +199,35 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     }
 
     [Fact]
+    public async Task AnAccountIsAddedEditedAndRemovedInTheAccountStore()
+    {
+        var user = server.CreateUser();
+        await server.DeliverAsync(user, Message("welcome"));
+        var accounts = new AccountsListViewModel(Store, Protector);
+        await accounts.LoadCommand.ExecuteAsync(null);
+        accounts.AddCommand.Execute(null);
+        var edit = accounts.EditViewModel!;
+        (edit.DisplayName, edit.EmailAddress, edit.UserName, edit.Password) = ("Home", user, user, Password);
+        (edit.ImapHost, edit.ImapPort, edit.ImapUseSsl) = ("127.0.0.1", server.ImapPort, false);
+        (edit.SmtpHost, edit.SmtpPort, edit.SmtpUseStartTls) = ("127.0.0.1", server.SmtpPort, false);
+        edit.SaveCommand.Execute(null);
+        await UntilAsync(accounts, () => accounts.StatusText != Strings.Account_Status_Saving);
+
+        // The main window starts with the stored account and lists its inbox.
+        var vm = await StartAsync(1);
+        Assert.Equal("Home", vm.Accounts.Single().DisplayName);
+
+        edit.DisplayName = "Home mail";
+        edit.SaveCommand.Execute(null);
+        await UntilAsync(accounts, () => accounts.StatusText != Strings.Account_Status_Saving);
+        var stored = Assert.Single(await Store.LoadAsync());
+        Assert.Equal(("Home mail", Password), (stored.DisplayName, Protector.Unprotect(stored.ImapSmtp.EncryptedPassword)));
+
+        await accounts.RemoveCommand.ExecuteAsync(null);
+        Assert.Empty(await Store.LoadAsync());
+    }
+
+    [Fact]
     public async Task AServerThatRefusesThePasswordShowsTheErrorInTheStatusText()
     {
         await UserAsync(Message("listed before"));
@@ -232,6 +262,20 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
         Assert.Equal([1, 2, 3, 4], File.ReadAllBytes(_dir.File("saved.bin")));
         Assert.Empty(_dialogs.Warnings!);
         Assert.Empty(_dialogs.Shown);
+    }
+
+    [Fact]
+    public async Task ARiskyAttachmentIsOfferedWithAWarning()
+    {
+        await UserAsync(WithAttachment("setup.exe", "MZ\0\0"u8.ToArray()));
+        var vm = await StartAsync(1);
+        vm.SelectedMessage = vm.Messages[0];
+        await UntilAsync(vm, () => vm.Preview.Body.Contains("see the file"));
+
+        _dialogs.Choice = AttachmentAction.Cancel;
+        await vm.DownloadAttachmentCommand.ExecuteAsync(0);
+
+        Assert.Equal([Strings.AttachmentDialog_Warning_DangerousExtension], _dialogs.Warnings);
     }
 
     [Fact]
