@@ -32,11 +32,12 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                     await _cache.SetFoldersAsync(account.Account.Id, folders);
                 return (account.Account.Id, folders);
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure, from the cache or the server, yields an empty list for that
                 // account, so one broken account never fails the whole refresh and its merge sees
-                // no fresh data.
+                // no fresh data; the status line tells of it.
+                StatusText = DescribeLoadError(ex, Strings.Main_Error_FolderRefresh);
                 return (account.Account.Id, (IReadOnlyList<MailFolder>)Array.Empty<MailFolder>());
             }
         }));

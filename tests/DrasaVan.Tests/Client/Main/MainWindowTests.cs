@@ -230,13 +230,12 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     [Fact]
     public async Task AServerThatRefusesThePasswordShowsTheErrorInTheStatusText()
     {
-        await UserAsync(Message("listed before"));
-        (await StartAsync(1)).Dispose();
-        await EditStoredAccountAsync(s => s.EncryptedPassword = Protector.Protect("wrong"));
+        var user = await UserAsync(Message("never listed"));
+        await SaveAccountAsync(user, "wrong");
 
         var vm = await StartAsync();
-        await UntilAsync(vm, () => vm.StatusText.Contains("Authentication failed"));
-        Assert.Equal(["listed before"], Subjects(vm.Messages));
+        Assert.Contains("Authentication failed", vm.StatusText);
+        Assert.Empty(vm.Messages);
     }
 
     private static MimeMessage WithAttachment(string fileName, byte[] content)
