@@ -5,4 +5,6 @@ namespace DrasaVan.Services;
 /// </summary>
 public interface IAppSettingsStore
 {
+    AppSettings Load();
+    void Update(Action<AppSettings> change);
 }

@@ -6,4 +6,5 @@ namespace DrasaVan.Services;
 public interface ITemplateStore
 {
     Task<IEnumerable<MailTemplate>> GetAllAsync();
+    Task SaveAllAsync(IEnumerable<MailTemplate> templates);
 }

@@ -144,9 +144,9 @@ public sealed partial class ComposeViewModel : ObservableObject
             StatusText = result.SentCopySaved
                 ? Strings.Compose_Sent
                 : ZString.Format(Strings.Compose_SentWithoutCopy, result.SentCopyError);
-            if (AddressHistory is Services.AddressHistory history)
+            if (AddressHistory is not null)
             {
-                await history.RecordAsync(draft.To.Concat(draft.Cc).Concat(draft.Bcc));
+                await AddressHistory.RecordAsync(draft.To.Concat(draft.Cc).Concat(draft.Bcc));
             }
             await DeleteOriginalDraftAsync();
         }

@@ -13,18 +13,18 @@ namespace DrasaVan.ViewModels;
 /// </summary>
 public sealed partial class PreferencesViewModel : ObservableObject
 {
-    private readonly AppSettingsStore? _settings;
+    private readonly IAppSettingsStore? _settings;
     private readonly IThemeService? _theme;
     private readonly ILanguageService? _language;
 
     public PreferencesViewModel(IAppSettingsStore? settings, IThemeService? theme, ILanguageService? language,
         List<AccountViewModel> accounts, ITemplateStore? templates)
     {
-        _settings = settings as AppSettingsStore;
+        _settings = settings;
         _theme = theme;
         _language = language;
         Accounts = accounts;
-        TemplateManager = templates is TemplateStore store ? new TemplateManagerViewModel(store) : null;
+        TemplateManager = templates is null ? null : new TemplateManagerViewModel(templates);
         ThemeOptions = [new(AppTheme.Light, Strings.Menu_View_Theme_Light), new(AppTheme.Dark, Strings.Menu_View_Theme_Dark)];
         LanguageOptions = [new(AppLanguage.English, "English"), new(AppLanguage.Japanese, Strings.Menu_View_Language_Japanese)];
         KeyKindOptions = [new(FromRuleKeyKind.Address, "Address"), new(FromRuleKeyKind.Domain, "Domain")];

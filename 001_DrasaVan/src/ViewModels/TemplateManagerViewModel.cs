@@ -11,9 +11,9 @@ namespace DrasaVan.ViewModels;
 /// <summary>Adds, edits and removes the mail templates; Save writes them all back to the store.</summary>
 public sealed partial class TemplateManagerViewModel : ObservableObject
 {
-    private readonly TemplateStore _store;
+    private readonly ITemplateStore _store;
 
-    public TemplateManagerViewModel(TemplateStore store)
+    public TemplateManagerViewModel(ITemplateStore store)
     {
         _store = store;
     }

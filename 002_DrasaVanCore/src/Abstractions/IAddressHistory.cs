@@ -4,4 +4,5 @@ namespace DrasaVan.Core.Abstractions;
 public interface IAddressHistory
 {
     Task<IEnumerable<AddressHistoryEntry>> SuggestAsync(string prefix, int limit, CancellationToken cancellationToken = default);
+    Task RecordAsync(IEnumerable<Models.MailAddress> addresses, CancellationToken cancellationToken = default);
 }
