@@ -53,13 +53,10 @@ public partial class App : Application
         MainWindow.Show();
     }
 
-    protected override async void OnExit(ExitEventArgs e)
+    protected override void OnExit(ExitEventArgs e)
     {
-        if (_services is not null)
-        {
-            _services.GetRequiredService<MainWindowViewModel>().Dispose();
-            await _services.DisposeAsync();
-        }
+        // Disposes the main window's view model with the container.
+        _services?.Dispose();
         AppLog.Shutdown();
         base.OnExit(e);
     }

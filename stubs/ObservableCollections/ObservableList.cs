@@ -4,28 +4,15 @@ using System.Collections;
 
 namespace ObservableCollections;
 
-/// <summary>A collection that tells its views when it changes.</summary>
-public interface IObservableCollection<T> : IReadOnlyCollection<T>
-{
-    /// <summary>Raised after every change.</summary>
-    event Action? CollectionChanged;
-
-    ISynchronizedView<T, TView> CreateView<TView>(Func<T, TView> transform);
-}
-
 /// <summary>A list whose views follow its changes.</summary>
-public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>, IObservableCollection<T>
+public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>
 {
     private readonly List<T> _items;
     private readonly object _gate = new();
 
     public ObservableList() => _items = [];
 
-    public ObservableList(IEnumerable<T> collection) => _items = [.. collection];
-
     public event Action? CollectionChanged;
-
-    public object SyncRoot => _gate;
 
     public int Count
     {
@@ -62,12 +49,6 @@ public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>, IObservableC
         Changed();
     }
 
-    public void InsertRange(int index, IEnumerable<T> items)
-    {
-        lock (_gate) _items.InsertRange(index, items);
-        Changed();
-    }
-
     public bool Remove(T item)
     {
         bool removed;
@@ -79,29 +60,6 @@ public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>, IObservableC
     public void RemoveAt(int index)
     {
         lock (_gate) _items.RemoveAt(index);
-        Changed();
-    }
-
-    public void RemoveRange(int index, int count)
-    {
-        lock (_gate) _items.RemoveRange(index, count);
-        Changed();
-    }
-
-    public void Move(int oldIndex, int newIndex)
-    {
-        lock (_gate)
-        {
-            var item = _items[oldIndex];
-            _items.RemoveAt(oldIndex);
-            _items.Insert(newIndex, item);
-        }
-        Changed();
-    }
-
-    public void Sort(IComparer<T> comparer)
-    {
-        lock (_gate) _items.Sort(comparer);
         Changed();
     }
 

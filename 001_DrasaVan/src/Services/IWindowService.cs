@@ -6,15 +6,12 @@ namespace DrasaVan.Services;
 public interface IWindowService
 {
     void ShowThreadGraph(ThreadGraphViewModel thread);
-    bool IsBallBoardOpen { get; }
     void ShowBallBoard(BallBoardViewModel vm);
     void ShowExcludedRules(ExcludedRulesViewModel vm);
     void ShowPreferences(PreferencesViewModel viewModel);
     void ShowCompose(ComposeViewModel viewModel);
-    void ShowTemplateManager(TemplateManagerViewModel viewModel);
     void ShowAbout();
     void ShowHelp();
     void ShowLicense();
     void ShowAccounts();
-    void ShutDown();
 }

@@ -134,7 +134,6 @@ public sealed class WindowService : IWindowService
     public void ShowAccounts()
     {
         var listVm = new AccountsListViewModel(_accountStore, _protector, _oauth, _gmailOAuth);
-        listVm.LoadCommand.Execute(null);
         var window = new AccountSettingsWindow { DataContext = listVm, Owner = Owner };
         window.ShowDialog();
     }

@@ -21,7 +21,6 @@ public sealed partial class AttachmentPromptViewModel
     public string ContentType { get; }
     public long Size { get; }
     public IReadOnlyList<string> Warnings { get; }
-    public bool HasWarnings => Warnings.Count > 0;
 
     public AttachmentAction? Choice { get; private set; }
 

@@ -369,6 +369,7 @@ public partial class MainWindowViewModel
         DeleteSelectedMessageCommand.NotifyCanExecuteChanged();
         MoveSelectedMessageToFolderCommand.NotifyCanExecuteChanged();
         MoveSelectedMessageToKindCommand.NotifyCanExecuteChanged();
+        MarkSelectedReadCommand.NotifyCanExecuteChanged();
     }
 
     private bool CanDeleteMessage() => SelectedMessage?.SourceAccount is { IsAggregate: false };

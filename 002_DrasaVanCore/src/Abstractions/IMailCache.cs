@@ -14,8 +14,6 @@ public interface IMailCache : IAsyncDisposable
 
     Task<IReadOnlyList<MailFolder>> GetFoldersAsync(string accountId, CancellationToken cancellationToken = default);
     Task SetFoldersAsync(string accountId, IReadOnlyList<MailFolder> folders, CancellationToken cancellationToken = default);
-    Task AdjustFolderUnreadAsync(string accountId, string folderId, int delta, CancellationToken cancellationToken = default);
-    Task SetFolderUnreadAsync(string accountId, string folderId, int unreadCount, CancellationToken cancellationToken = default);
 
     Task<FolderCacheState> GetFolderStateAsync(string accountId, string folderId, CancellationToken cancellationToken = default);
     Task SetFolderStateAsync(string accountId, string folderId, uint uidValidity, uint highestUid, CancellationToken cancellationToken = default);
@@ -39,9 +37,7 @@ public interface IMailCache : IAsyncDisposable
     Task SetFetchedHeadersAsync(string accountId, string folderId, MailMessage message, CancellationToken cancellationToken = default);
 
     Task<IReadOnlyList<MailMessage>> GetRelatedMessagesAsync(string accountId, IReadOnlyCollection<string> messageIds, int limit, CancellationToken cancellationToken = default);
-    Task<IReadOnlyList<MailMessage>> GetMessagesBySubjectAsync(string accountId, string subjectCore, int limit, CancellationToken cancellationToken = default);
     Task<IReadOnlyList<MailMessage>> GetMessagesSinceAsync(string accountId, IReadOnlyCollection<MailFolderKind> kinds, DateTimeOffset since, int limit, CancellationToken cancellationToken = default);
-    Task<IReadOnlyList<MailMessage>> GetMessagesByParticipantAsync(string accountId, MailParticipantFilter filter, int limit, CancellationToken cancellationToken = default);
 
     Task<IReadOnlyList<ThreadPin>> GetThreadPinsAsync(string accountId, CancellationToken cancellationToken = default);
     Task UpdateThreadStateAsync(string accountId, string threadRootId, bool replaceSettled, DateTimeOffset? newSettled, bool replaceSnoozed, DateTimeOffset? newSnoozed, CancellationToken cancellationToken = default);

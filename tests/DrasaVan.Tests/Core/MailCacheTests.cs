@@ -9,7 +9,7 @@ public sealed class MailCacheTests : IAsyncLifetime
 {
     private const string Acc = "acc-1";
     private readonly TempDir _dir = new();
-    private IMailCache _cache = null!;
+    private SqliteMailCache _cache = null!;
 
     public async Task InitializeAsync()
     {

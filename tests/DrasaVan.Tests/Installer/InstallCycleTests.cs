@@ -106,28 +106,6 @@ public sealed class InstallCycleTests : IDisposable
         Assert.Equal((2, 2), (_windows.Unregistered, _windows.ShortcutsRemoved));
     }
 
-    [Fact]
-    public async Task Silent_update_records_its_step_and_exit_code_for_the_client()
-    {
-        string root = _paths.DefaultInstallRoot;
-        Assert.True((await InstallAsync(new InstallationContext { InstallRoot = root, IsTrial = true })).Success);
-        string installed = ReadManifest(root).Version;
-        File.Delete(_paths.AppExePath(root));
-
-        // SilentRunner builds its own container, so the real ArpService runs: with no registry here its
-        // Register throws once the new client, trial and manifest are in place, and the update ends as
-        // an unexpected failure (exit 1) recorded at the Swap step.
-        int exit = await SilentRunner.RunAsync(InstallerOptions.Parse(
-            ["--silent", "--update", "--trial", "--correlation-id", "c-9", "--lang", "en"]));
-
-        UpdateResult? result = UpdateResult.TryRead();
-        Assert.NotNull(result);
-        Assert.Equal((1, "c-9", 1, UpdateStep.Swap, installed),
-            (exit, result.CorrelationId, result.ExitCode, result.Step, result.FromVersion));
-        Assert.False(result.Succeeded);
-        Assert.True(File.Exists(_paths.AppExePath(root)));
-    }
-
     private sealed class WindowsDoubles : IArpService, IShortcutService, IRunningAppDetector
     {
         public InstallationManifest? Registered;

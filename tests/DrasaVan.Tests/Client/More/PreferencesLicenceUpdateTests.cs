@@ -5,6 +5,7 @@ using Cysharp.Text;
 using DrasaVan.Core.Cache;
 using DrasaVan.License;
 using DrasaVan.Licensing;
+using DrasaVan.Platform;
 using DrasaVan.Licensing.Updates;
 using DrasaVan.Localization;
 using DrasaVan.Providers.Mail.Imap;
@@ -133,7 +134,7 @@ public sealed class LicenceBannerTests : IDisposable
     }
 
     private static void Trial(double daysLeft) =>
-        TrialFileWriter.Write(LicensePaths.TrialFile(), "hash", DateTime.UtcNow.AddDays(daysLeft - 14), DateTime.UtcNow.AddDays(daysLeft), "trial-1");
+        TrialFileWriter.Write(LicensePaths.TrialFile(), MachineFingerprint.Compute(), DateTime.UtcNow.AddDays(daysLeft - 14), DateTime.UtcNow.AddDays(daysLeft), "trial-1");
 
     [Fact]
     public async Task A_running_trial_shows_its_days_left()

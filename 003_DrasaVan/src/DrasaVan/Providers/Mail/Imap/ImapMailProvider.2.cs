@@ -157,7 +157,6 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
                 .ToList(),
             Cc = message2.Cc.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
                 .ToList(),
-            BodyFormat = BodyFormatParser.Parse(message2.Headers[BodyFormatParser.HeaderName]),
             Attachments = attachments
         };
     }

@@ -12,7 +12,7 @@ public sealed partial class ImapMailProvider
     private static readonly string[] HeaderNames =
     [
         "List-Unsubscribe", "List-Id", "Precedence", "Auto-Submitted", "Feedback-ID", "Authentication-Results",
-        "X-Mailer", "User-Agent", "Content-Type", "Reply-To", BodyFormatParser.HeaderName,
+        "X-Mailer", "User-Agent", "Content-Type", "Reply-To",
     ];
 
     public async Task<IReadOnlyList<MailMessage>> GetMessagesByIdsAsync(string folderId, IReadOnlyCollection<string> messageIds, CancellationToken cancellationToken = default)
@@ -70,7 +70,6 @@ public sealed partial class ImapMailProvider
             Mailer = Header("X-Mailer") is { Length: > 0 } mailer ? mailer : Header("User-Agent"),
             ContentType = Header("Content-Type"),
             ReplyTo = Header("Reply-To"),
-            BodyFormat = BodyFormatParser.Parse(Header(BodyFormatParser.HeaderName)),
         };
     }
 

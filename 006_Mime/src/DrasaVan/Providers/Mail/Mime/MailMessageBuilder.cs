@@ -27,7 +27,6 @@ public static class MailMessageBuilder
         var domain = account.EmailAddress.Contains('@') ? account.EmailAddress[(account.EmailAddress.IndexOf('@') + 1)..] : "localhost";
         message.MessageId = MimeUtils.GenerateMessageId(domain);
         message.Date = DateTimeOffset.Now;
-        message.Headers[BodyFormatParser.HeaderName] = draft.BodyFormat.ToString();
 
         var body = new BodyBuilder { TextBody = draft.TextBody ?? string.Empty };
         if (!string.IsNullOrEmpty(draft.HtmlBody))
