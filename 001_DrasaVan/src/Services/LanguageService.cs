@@ -8,10 +8,10 @@ namespace DrasaVan.Services;
 /// </summary>
 public sealed class LanguageService : ILanguageService
 {
-    private readonly AppSettingsStore? _settings;
+    private readonly IAppSettingsStore? _settings;
     private AppLanguage _current;
 
-    public LanguageService(AppSettingsStore? settings = null)
+    public LanguageService(IAppSettingsStore? settings = null)
     {
         _settings = settings;
         var saved = settings?.Load().Language;

@@ -3,10 +3,10 @@ namespace DrasaVan.Services;
 /// <summary>The colour theme, kept in the settings; every change raises ThemeChanged.</summary>
 public sealed class ThemeService : IThemeService
 {
-    private readonly AppSettingsStore? _settings;
+    private readonly IAppSettingsStore? _settings;
     private AppTheme _current;
 
-    public ThemeService(AppSettingsStore? settings = null)
+    public ThemeService(IAppSettingsStore? settings = null)
     {
         _settings = settings;
         _current = settings?.Load().Theme ?? AppTheme.Light;
