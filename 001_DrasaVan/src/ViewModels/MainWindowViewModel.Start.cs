@@ -65,7 +65,7 @@ public partial class MainWindowViewModel
         {
             foreach (var account in await _accountStore.LoadAsync())
             {
-                var vm = new AccountViewModel(account, _providerFactory.Create(account));
+                var vm = new AccountViewModel(account, _providerFactory.Create(account), _licenseGate);
                 AllAccounts.Children.Add(vm);
             }
             if (AllAccounts.Children.Count > 1)
@@ -173,6 +173,7 @@ public partial class MainWindowViewModel
         Messages.Clear();
         Messages.AddRange(shown.Select(x => CreateMessageViewModel(x.Message, x.Account)));
         HasOlderMessages = total > Messages.Count;
+        IsReadOnlyCache = AccountViewModel.IsLapsed(_licenseGate);
         UpdateStatusText();
     }
 

@@ -4,6 +4,8 @@ using System.Net;
 using System.Net.Sockets;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Models;
+using DrasaVan.Licensing;
+using DrasaVan.Platform;
 using MailKit;
 using MailKit.Net.Imap;
 using MimeKit;
@@ -18,7 +20,9 @@ namespace DrasaVan.Tests.Imap;
 /// Debian's dovecot on a free 127.0.0.1 port, with a throw-away configuration and maildir folders
 /// in a temp dir (every user name signs in with <see cref="Password"/>), plus an in-process SMTP server (SmtpServer package) on
 /// 127.0.0.1 that requires AUTH and delivers each message into the recipient's dovecot INBOX by
-/// APPEND. Both stop when the tests end. `.ci/run` installs dovecot-imapd.
+/// APPEND. Both stop when the tests end. `.ci/run` installs dovecot-imapd. The client works behind its
+/// licence gate, so a trial is started by the project's own trial code in a temp licence root, as a
+/// trial install leaves it; the tests that change the licence root run in this collection too.
 /// </summary>
 public sealed class MailServerFixture : IAsyncLifetime
 {
@@ -33,6 +37,8 @@ public sealed class MailServerFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
+        Environment.SetEnvironmentVariable(LicensePaths.RootEnvVar, _dir.File("licence"));
+        TrialBootstrap.EnsureStarted();
         var mail = Directory.CreateDirectory(_dir.File("mail")).FullName;
         // dovecot's mail processes run as nobody: the folders must be open to it.
         File.SetUnixFileMode(_dir.Path, (UnixFileMode)0b111_101_101);
@@ -143,7 +149,7 @@ public sealed class MailServerFixture : IAsyncLifetime
         return message;
     }
 
-    private static int FreePort()
+    public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();

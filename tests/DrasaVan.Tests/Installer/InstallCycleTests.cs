@@ -1,3 +1,4 @@
+using DrasaVan.Tests.Imap;
 using System.IO.Compression;
 using System.Text.Json;
 using DrasaVan.Installer.Cli;
@@ -12,7 +13,7 @@ namespace DrasaVan.Tests.Installer;
 /// Install, repair, uninstall and update with the embedded client package, through the real services;
 /// only the Windows-only ones (Add/Remove Programs entry, shortcuts, running-app check) are doubles.
 /// </summary>
-[Collection("licence root")]
+[Collection(MailServerCollection.Name)]
 public sealed class InstallCycleTests : IDisposable
 {
     private readonly InstallerTestEnvironment _env = new();

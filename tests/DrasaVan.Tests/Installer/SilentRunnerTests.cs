@@ -1,10 +1,11 @@
+using DrasaVan.Tests.Imap;
 using DrasaVan.Installer.Cli;
 using DrasaVan.Licensing;
 using DrasaVan.Licensing.Updates;
 
 namespace DrasaVan.Tests.Installer;
 
-[Collection("licence root")]
+[Collection(MailServerCollection.Name)]
 public class SilentRunnerTests
 {
     private static Task<int> Run(params string[] args) => SilentRunner.RunAsync(InstallerOptions.Parse(args));

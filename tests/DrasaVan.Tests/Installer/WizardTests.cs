@@ -1,3 +1,4 @@
+using DrasaVan.Tests.Imap;
 using DrasaVan.Installer.Composition;
 using DrasaVan.Installer.Localization;
 using DrasaVan.Installer.Models;
@@ -9,7 +10,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace DrasaVan.Tests.Installer;
 
-[Collection("licence root")]
+[Collection(MailServerCollection.Name)]
 public class WizardTests
 {
     [Fact]

@@ -1,3 +1,4 @@
+using DrasaVan.Tests.Imap;
 using System.Text.Json;
 using DrasaVan.Licensing;
 using DrasaVan.Licensing.Updates;
@@ -5,7 +6,7 @@ using DrasaVan.Platform;
 
 namespace DrasaVan.Tests.Licensing;
 
-[Collection("licence root")]
+[Collection(MailServerCollection.Name)]
 public class LicensingTests
 {
     [Fact]

@@ -3,7 +3,10 @@ using System.Net;
 using System.Net.Sockets;
 using DrasaVan.Core.Cache;
 using DrasaVan.Core.Models;
+using DrasaVan.License;
+using DrasaVan.Licensing;
 using DrasaVan.Localization;
+using DrasaVan.Platform;
 using DrasaVan.Providers.Mail.Imap;
 using DrasaVan.Services;
 using DrasaVan.Tests.Imap;
@@ -61,7 +64,7 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     {
         _cache = new SqliteMailCache(_dir.File("cache.db"));
         await _cache.InitializeAsync();
-        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), _cache, dialogs: _dialogs, launcher: _dialogs);
+        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), _cache, dialogs: _dialogs, launcher: _dialogs, licenseGate: new LicenseGate());
         _started.Add(vm);
         await vm.AccountsLoaded;
         if (messages >= 0)
@@ -236,6 +239,33 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
         var vm = await StartAsync();
         Assert.Contains("Authentication failed", vm.StatusText);
         Assert.Empty(vm.Messages);
+    }
+
+    [Fact]
+    public async Task WithoutARunningTrialTheCachedMailListsAndNoServerIsReached()
+    {
+        await UserAsync(Message("cached"));
+        await StartAsync(1);
+        // Nothing listens on the stored port any more: a connection error would show if a call got through.
+        await EditStoredAccountAsync(s => s.ImapPort = FreePort());
+        var previous = Environment.GetEnvironmentVariable(LicensePaths.RootEnvVar);
+        using var root = new TempDir();
+        Environment.SetEnvironmentVariable(LicensePaths.RootEnvVar, root.Path);
+        try
+        {
+            foreach (var ended in new[] { false, true })
+            {
+                if (ended)
+                    TrialFileWriter.Write(LicensePaths.TrialFile(), MachineFingerprint.Compute(), DateTime.UtcNow.AddDays(-15), DateTime.UtcNow.AddDays(-1), "trial-1");
+                var vm = await StartAsync();
+                await UntilAsync(vm, () => vm.Messages.Count == 1 && vm.StatusText == Strings.Main_Error_SubscriptionLapsed);
+                Assert.True(vm.IsReadOnlyCache);
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable(LicensePaths.RootEnvVar, previous);
+        }
     }
 
     private static MimeMessage WithAttachment(string fileName, byte[] content)

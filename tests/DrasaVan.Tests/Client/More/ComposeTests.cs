@@ -1,6 +1,7 @@
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Composing;
 using DrasaVan.Core.Models;
+using DrasaVan.License;
 using DrasaVan.Localization;
 using DrasaVan.Providers.Mail.Imap;
 using DrasaVan.Services;
@@ -25,7 +26,7 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
     private AccountViewModel Account(string user, string password = Password)
     {
         var account = server.Account(user, password);
-        return new AccountViewModel(account, new ImapMailProviderFactory(new PlainSecretProtector()).Create(account));
+        return new AccountViewModel(account, new ImapMailProviderFactory(new PlainSecretProtector()).Create(account), new LicenseGate());
     }
 
     private ComposeViewModel Compose(AccountViewModel account, MailDraft draft, ITemplateStore? templates = null, IAddressHistory? history = null) =>

@@ -109,7 +109,7 @@ public sealed class PreferencesAndUpdateTests : IDisposable
 }
 
 /// <summary>The main window's licence banner from the real gate over a temp licence root.</summary>
-[Collection("licence root")]
+[Collection(MailServerCollection.Name)]
 public sealed class LicenceBannerTests : IDisposable
 {
     private readonly TempDir _dir = new();
