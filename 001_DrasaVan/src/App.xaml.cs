@@ -6,6 +6,7 @@ using DrasaVan.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using DrasaVan.Core.Cache;
 using DrasaVan.Providers.Mail.Imap;
+using DrasaVan.Providers.Mail.Gmail;
 using DrasaVan.Licensing.Updates;
 
 namespace DrasaVan;
@@ -32,6 +33,8 @@ public partial class App : Application
             .AddSingleton(cache)
             .AddSingleton<IAccountStore>(new JsonAccountStore(Paths.AccountsFile))
             .AddSingleton<ISecretProtector>(new SecretProtector(Paths.SecretKeyFile))
+            .AddSingleton<IOAuthTokenProvider>(sp => new MicrosoftOAuthTokenProvider(Paths.Root, sp.GetRequiredService<ISecretProtector>()))
+            .AddSingleton<IGmailOAuthProvider, GmailOAuthProvider>()
             .AddSingleton<IMailProviderFactory, ImapMailProviderFactory>()
             .AddSingleton<IExternalLauncher, ExternalLauncher>()
             .AddSingleton<IClipboardService, ClipboardService>()

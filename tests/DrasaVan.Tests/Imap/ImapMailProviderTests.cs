@@ -4,6 +4,7 @@ using DrasaVan.Core.Models;
 using DrasaVan.Providers.Mail.Imap;
 using MailKit;
 using MailKit.Security;
+using Microsoft.Identity.Client;
 using MimeKit;
 using static DrasaVan.Tests.Imap.MailServerFixture;
 
@@ -178,5 +179,19 @@ public sealed class ImapMailProviderTests(MailServerFixture server)
 
         await Assert.ThrowsAsync<FolderNotFoundException>(() => provider.SyncFolderAsync("Nowhere", 0, 0));
         Assert.Contains(await provider.GetFoldersAsync(), f => f.Id == "INBOX");
+    }
+
+    [Fact]
+    public async Task AMicrosoftAccountWithNothingCachedNeedsASignInRatherThanAWindow()
+    {
+        var account = server.Account(server.CreateUser());
+        account.ImapSmtp.AuthKind = ImapAuthKind.XOAuth2;
+        account.ImapSmtp.MicrosoftOAuth.ClientId = Guid.NewGuid().ToString();
+        account.ImapSmtp.MicrosoftOAuth.TenantId = "common";
+        var protector = new PlainSecretProtector();
+        var oauth = new MicrosoftOAuthTokenProvider(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), protector);
+        await using var provider = new ImapMailProviderFactory(protector, oauth).Create(account);
+
+        await Assert.ThrowsAsync<MsalUiRequiredException>(() => provider.ConnectAsync());
     }
 }
