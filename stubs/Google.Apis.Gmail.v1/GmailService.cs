@@ -6,11 +6,6 @@ namespace Google.Apis.Gmail.v1;
 
 public class GmailService : BaseClientService
 {
-    /// <summary>Environment variable that replaces the default address of the Gmail REST API.</summary>
-    public const string BaseUriVariable = "DRASAVAN_GMAIL_BASE_URI";
-
-    public const string DefaultBaseUri = "https://gmail.googleapis.com/";
-
     public GmailService(Initializer initializer) : base(initializer)
     {
         Users = new UsersResource(this);
@@ -26,8 +21,7 @@ public class GmailService : BaseClientService
 
     public override string Name => "gmail";
 
-    public override string BaseUri =>
-        BaseUriOverride ?? Environment.GetEnvironmentVariable(BaseUriVariable) ?? DefaultBaseUri;
+    public override string BaseUri => BaseUriOverride ?? "https://gmail.googleapis.com/";
 
     public override string BasePath => "";
 

@@ -34,19 +34,17 @@ public sealed class LicenseGate : ILicenseGate
         }
     }
 
-    /// <summary>The installer's trial file (its TrialInfo shape); unreadable counts as none.</summary>
-    private TrialFile? ReadTrial()
+    /// <summary>The installer's trial file; unreadable counts as none.</summary>
+    private TrialInfo? ReadTrial()
     {
         try
         {
             var path = LicensePaths.TrialFile();
-            return File.Exists(path) ? JsonSerializer.Deserialize<TrialFile>(File.ReadAllText(path)) : null;
+            return File.Exists(path) ? JsonSerializer.Deserialize<TrialInfo>(File.ReadAllText(path)) : null;
         }
         catch (Exception ex) when (ex is JsonException or IOException or UnauthorizedAccessException)
         {
             return null;
         }
     }
-
-    private sealed record TrialFile(string MachineHash, DateTime StartedAtUtc, DateTime ExpiresAtUtc, string ActivationId, string? Hmac);
 }

@@ -1,5 +1,3 @@
-using System.IO;
-using System.Text.Json;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Models;
 
@@ -7,11 +5,10 @@ namespace DrasaVan.Services;
 
 /// <summary>
 /// Keeps the accounts as one JSON file. Passwords stay as the protector wrote them
-/// (<see cref="ImapSmtpSettings.EncryptedPassword"/>); a missing file means no accounts.
+/// (<see cref="ImapSmtpSettings.EncryptedPassword"/>); a missing or unreadable file means no accounts.
 /// </summary>
 public sealed class JsonAccountStore : IAccountStore
 {
-    private static readonly JsonSerializerOptions Options = new() { WriteIndented = true };
     private readonly string _path;
 
     public JsonAccountStore(string path)
@@ -19,25 +16,13 @@ public sealed class JsonAccountStore : IAccountStore
         _path = path;
     }
 
-    public async Task<IEnumerable<MailAccount>> LoadAsync()
-    {
-        if (!File.Exists(_path))
-        {
-            return [];
-        }
-        await using var stream = File.OpenRead(_path);
-        return await JsonSerializer.DeserializeAsync<List<MailAccount>>(stream, Options) ?? [];
-    }
+    public Task<IEnumerable<MailAccount>> LoadAsync() =>
+        Task.FromResult<IEnumerable<MailAccount>>(JsonFile.Read<List<MailAccount>>(_path) ?? []);
 
-    /// <summary>Writes a temporary file first and then replaces the old one, so a failed write keeps it.</summary>
-    public async Task SaveAsync(IEnumerable<MailAccount> accounts)
+    /// <summary>A failed write keeps the old file (<see cref="JsonFile.Write{T}"/>).</summary>
+    public Task SaveAsync(IEnumerable<MailAccount> accounts)
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_path))!);
-        var temp = _path + ".tmp";
-        await using (var stream = File.Create(temp))
-        {
-            await JsonSerializer.SerializeAsync(stream, accounts.ToList(), Options);
-        }
-        File.Move(temp, _path, overwrite: true);
+        JsonFile.Write(_path, accounts.ToList());
+        return Task.CompletedTask;
     }
 }

@@ -5,7 +5,7 @@ using System.Text.Json;
 namespace DrasaVan.Licensing;
 
 /// <summary>
-/// Writes <c>trial.dat</c> with the PascalCase keys the installer reads back as its TrialInfo.
+/// Writes <c>trial.dat</c> as a <see cref="TrialInfo"/>.
 /// No HMAC key exists, so Hmac stays null.
 /// </summary>
 public static class TrialFileWriter
@@ -14,14 +14,6 @@ public static class TrialFileWriter
     {
         var directory = Path.GetDirectoryName(path);
         if (!string.IsNullOrEmpty(directory)) Directory.CreateDirectory(directory);
-        var json = JsonSerializer.Serialize(new
-        {
-            MachineHash = machineHash,
-            StartedAtUtc = startedAtUtc,
-            ExpiresAtUtc = expiresAtUtc,
-            ActivationId = activationId,
-            Hmac = (string?)null,
-        });
-        File.WriteAllText(path, json);
+        File.WriteAllText(path, JsonSerializer.Serialize(new TrialInfo(machineHash, startedAtUtc, expiresAtUtc, activationId)));
     }
 }

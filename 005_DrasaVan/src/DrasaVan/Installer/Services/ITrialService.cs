@@ -1,4 +1,5 @@
 using DrasaVan.Installer.Models;
+using DrasaVan.Licensing;
 
 namespace DrasaVan.Installer.Services;
 

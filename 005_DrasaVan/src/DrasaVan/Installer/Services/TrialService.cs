@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text.Json;
 using DrasaVan.Installer.Models;
+using DrasaVan.Licensing;
 using DrasaVan.Platform;
 
 namespace DrasaVan.Installer.Services;

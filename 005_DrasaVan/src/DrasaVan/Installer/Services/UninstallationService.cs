@@ -80,7 +80,7 @@ public sealed class UninstallationService : IUninstallationService
                 TryDeleteDirectory(folder, leftBehind);
         }, cancellationToken);
 
-        progress.Report(new(70, Loc.S("Install_Step_Arp")));
+        progress.Report(new(70, Loc.S("Uninstall_Step_Arp")));
         _arp.Unregister();
 
         if (!keepUserData)

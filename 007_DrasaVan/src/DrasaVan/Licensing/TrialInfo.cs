@@ -1,7 +1,7 @@
-namespace DrasaVan.Installer.Models;
+namespace DrasaVan.Licensing;
 
 /// <summary>
-/// Trial state as JSON with keys fixed to PascalCase, unlike the camelCase manifest. Hmac defaults
+/// Trial state (trial.dat) as JSON with keys fixed to PascalCase, unlike the installer's camelCase manifest. Hmac defaults
 /// to null when absent.
 /// </summary>
 public sealed record TrialInfo(
