@@ -28,6 +28,8 @@ namespace DrasaVan.Localization
     public static string Attachment_CouldNotFetch => (string)GetString(nameof(Attachment_CouldNotFetch));
     public static string Attachment_Failed => (string)GetString(nameof(Attachment_Failed));
     public static string Attachment_Saved => (string)GetString(nameof(Attachment_Saved));
+    public static string Confirm_No => (string)GetString(nameof(Confirm_No));
+    public static string Confirm_Yes => (string)GetString(nameof(Confirm_Yes));
     public static string License_Banner_Expired => (string)GetString(nameof(License_Banner_Expired));
     public static string License_Banner_Grace => (string)GetString(nameof(License_Banner_Grace));
     public static string License_Banner_Invalid => (string)GetString(nameof(License_Banner_Invalid));
@@ -43,6 +45,12 @@ namespace DrasaVan.Localization
     public static string Main_Error_Resync => (string)GetString(nameof(Main_Error_Resync));
     public static string Main_Error_Search => (string)GetString(nameof(Main_Error_Search));
     public static string Main_Error_SubscriptionLapsed => (string)GetString(nameof(Main_Error_SubscriptionLapsed));
+    public static string Main_Menu_EditDraft => (string)GetString(nameof(Main_Menu_EditDraft));
+    public static string Main_Menu_Forward => (string)GetString(nameof(Main_Menu_Forward));
+    public static string Main_Menu_NewFromTemplate => (string)GetString(nameof(Main_Menu_NewFromTemplate));
+    public static string Main_Menu_NewMessage => (string)GetString(nameof(Main_Menu_NewMessage));
+    public static string Main_Menu_Reply => (string)GetString(nameof(Main_Menu_Reply));
+    public static string Main_Menu_ReplyAll => (string)GetString(nameof(Main_Menu_ReplyAll));
     public static string Main_Status_LookingForMissed => (string)GetString(nameof(Main_Status_LookingForMissed));
     public static string Main_Status_MessageCount => (string)GetString(nameof(Main_Status_MessageCount));
     public static string Main_Status_NothingMissed => (string)GetString(nameof(Main_Status_NothingMissed));

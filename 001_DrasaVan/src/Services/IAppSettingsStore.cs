@@ -1,7 +1,7 @@
 namespace DrasaVan.Services;
 
 /// <summary>
-/// The program's saved preferences; the main window only passes it on to the preferences window.
+/// The program's saved preferences; the main window passes it on to the preferences and compose windows.
 /// </summary>
 public interface IAppSettingsStore
 {

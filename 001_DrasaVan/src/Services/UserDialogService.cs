@@ -37,4 +37,13 @@ public sealed class UserDialogService : IUserDialogService
         dialog.ShowDialog();
         return prompt.Choice;
     }
+
+    /// <summary>Shows ConfirmWindow over the question; its answer closes it.</summary>
+    public bool Confirm(ConfirmViewModel question)
+    {
+        var dialog = new ConfirmWindow { DataContext = question, Owner = Owner };
+        question.PropertyChanged += (_, _) => dialog.Close();
+        dialog.ShowDialog();
+        return question.DialogResult == true;
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.IO;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -25,6 +26,7 @@ public sealed partial class ComposeViewModel : ObservableObject
     private readonly MailDraft _draft;
     private readonly ITemplateStore? _templates;
     private readonly IUserDialogService _dialogs;
+    private readonly IAppSettingsStore? _settings;
 
     public ComposeViewModel(ObservableList<AccountViewModel> accounts, AccountViewModel account, MailDraft draft,
         ITemplateStore? templates, IUserDialogService dialogs, IAddressHistory? addressHistory, IAppSettingsStore? settings)
@@ -33,6 +35,7 @@ public sealed partial class ComposeViewModel : ObservableObject
         _draft = draft;
         _templates = templates;
         _dialogs = dialogs;
+        _settings = settings;
         AddressHistory = addressHistory;
         Accounts = accounts.Where(a => !a.IsAggregate).ToList();
         _selectedAccount = account;
@@ -43,6 +46,9 @@ public sealed partial class ComposeViewModel : ObservableObject
         Bcc = Chips(draft.Bcc);
         ReplyTo = Chips(draft.ReplyTo);
         Attachments = new ObservableCollection<MailAttachment>(draft.Attachments ?? []);
+        To.CollectionChanged += OnRecipientsAdded;
+        Cc.CollectionChanged += OnRecipientsAdded;
+        Bcc.CollectionChanged += OnRecipientsAdded;
     }
 
     /// <summary>Raised after the message went out; the window closes on it.</summary>
@@ -160,8 +166,47 @@ public sealed partial class ComposeViewModel : ObservableObject
         {
             IsBusy = false;
         }
+        LearnFromRule(account, draft);
         Sent?.Invoke(this, EventArgs.Empty);
     }
+
+    /// <summary>An added recipient that a From rule gives to another account offers that account as the sender.</summary>
+    private void OnRecipientsAdded(object? sender, NotifyCollectionChangedEventArgs e)
+    {
+        var rule = RulesFor(Addresses(e.NewItems?.Cast<string>() ?? [])).FirstOrDefault(r => r.AccountId != SelectedAccount?.Account.Id);
+        if (Accounts.FirstOrDefault(a => a.Account.Id == rule?.AccountId) is { } account
+            && _dialogs.Confirm(new ConfirmViewModel(Strings.Compose_FromRule_SuggestTitle,
+                ZString.Format(Strings.Compose_FromRule_SuggestBody, account.Account.EmailAddress), false)))
+        {
+            SelectedAccount = account;
+        }
+    }
+
+    /// <summary>After a send from an account that no From rule gives for these recipients, offers to remember it.</summary>
+    private void LearnFromRule(AccountViewModel account, MailDraft draft)
+    {
+        var recipients = draft.To.Concat(draft.Cc).Concat(draft.Bcc).ToList();
+        var rules = RulesFor(recipients);
+        var id = account.Account.Id;
+        if (_settings is null || rules.Any(r => r.AccountId == id)
+            || !_dialogs.Confirm(new ConfirmViewModel(Strings.Compose_FromRule_LearnTitle,
+                rules.Count == 0 ? Strings.Compose_FromRule_LearnNewBody : Strings.Compose_FromRule_LearnUpdateBody, false)))
+        {
+            return;
+        }
+        _settings.Update(s =>
+        {
+            s.FromRules.RemoveAll(rules.Contains);
+            s.FromRules.AddRange(rules.Count == 0
+                ? recipients.Select(a => new FromRule(FromRuleKeyKind.Address, a.Address, id))
+                : rules.Select(r => r with { AccountId = id }));
+        });
+    }
+
+    /// <summary>The rules matching a recipient: its whole address, or the part after @, ignoring case.</summary>
+    private List<FromRule> RulesFor(IEnumerable<MailAddress> recipients) =>
+        _settings?.Load().FromRules.Where(r => recipients.Any(a => string.Equals(r.Key,
+            r.KeyKind == FromRuleKeyKind.Domain ? a.Address.Split('@')[^1] : a.Address, StringComparison.OrdinalIgnoreCase))).ToList() ?? [];
 
     [RelayCommand(CanExecute = nameof(CanSend))]
     private async Task SaveDraftAsync()

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using Cysharp.Text;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Addressing;
@@ -116,6 +117,64 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             RequestComposeWindow(draft);
         }
     }
+
+    /// <summary>The templates a new message can start from (InitializeTemplates fills them).</summary>
+    public IReadOnlyList<MailTemplate> Templates => _templateItems;
+
+    [RelayCommand]
+    private void ComposeNew() => RequestComposeWindow(new MailDraft());
+
+    [RelayCommand]
+    private void ComposeFromTemplate(MailTemplate template) => RequestComposeWindow(ComposeDraftTransforms.CreateDraftFromTemplate(template));
+
+    [RelayCommand(CanExecute = nameof(CanDeleteMessage))]
+    private Task Reply() => ReplyAsync(false);
+
+    [RelayCommand(CanExecute = nameof(CanDeleteMessage))]
+    private Task ReplyAll() => ReplyAsync(true);
+
+    /// <summary>Answers the selected message; reply all leaves the user's own addresses out.</summary>
+    private async Task ReplyAsync(bool all)
+    {
+        await OpenMessageAsync(SelectedMessage);
+        MailMessage m = SelectedMessage!.Message;
+        var (to, cc) = all
+            ? MailAddressResolver.GetReplyAllTargets(m, Accounts.Where(a => !a.IsAggregate).Select(a => a.Account.EmailAddress).ToList())
+            : (MailAddressResolver.GetReplyTargets(m), []);
+        var (inReplyTo, references) = MailReplyComposeService.ComposeReplyThreading(m);
+        RequestComposeWindow(new MailDraft
+        {
+            Subject = MailReplyComposeService.EnsureSubjectPrefix(m.Subject),
+            To = to.ToList(),
+            Cc = cc.ToList(),
+            TextBody = MailReplyComposeService.ComposeReplyQuote(m),
+            InReplyToMessageId = inReplyTo,
+            References = references
+        });
+    }
+
+    /// <summary>Forwards the selected message with its attachments, downloaded first when only their headers are cached.</summary>
+    [RelayCommand(CanExecute = nameof(CanDeleteMessage))]
+    private async Task Forward()
+    {
+        await OpenMessageAsync(SelectedMessage);
+        MailMessage m = SelectedMessage!.Message;
+        if (await EnsureAttachmentsLoadedAsync() is { } attachments)
+        {
+            RequestComposeWindow(new MailDraft
+            {
+                Subject = MailReplyComposeService.EnsureForwardSubjectPrefix(m.Subject),
+                TextBody = MailReplyComposeService.ComposeForwardQuote(m),
+                Attachments = attachments.ToList()
+            });
+        }
+    }
+
+    /// <summary>Opens a draft for editing; sending or saving it replaces the draft, so only drafts are offered.</summary>
+    [RelayCommand(CanExecute = nameof(CanEditDraft))]
+    private Task EditDraft() => EditAsDraftAsync();
+
+    private bool CanEditDraft() => CanDeleteMessage() && SelectedFolder?.Kind == MailFolderKind.Drafts;
 
     private async Task<IReadOnlyList<MailAttachment>> EnsureAttachmentsLoadedAsync()
     {

@@ -370,6 +370,10 @@ public partial class MainWindowViewModel
         MoveSelectedMessageToFolderCommand.NotifyCanExecuteChanged();
         MoveSelectedMessageToKindCommand.NotifyCanExecuteChanged();
         MarkSelectedReadCommand.NotifyCanExecuteChanged();
+        ReplyCommand.NotifyCanExecuteChanged();
+        ReplyAllCommand.NotifyCanExecuteChanged();
+        ForwardCommand.NotifyCanExecuteChanged();
+        EditDraftCommand.NotifyCanExecuteChanged();
     }
 
     private bool CanDeleteMessage() => SelectedMessage?.SourceAccount is { IsAggregate: false };

@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace DrasaVan.Views;
+
+public partial class ConfirmWindow : Window
+{
+    public ConfirmWindow()
+    {
+        InitializeComponent();
+    }
+}
