@@ -351,6 +351,7 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
             Warnings = warnings;
             return Choice;
         }
+        public bool Confirm(ConfirmViewModel question) => false;
         public void Open(string target) => Shown.Add(target);
     }
 }

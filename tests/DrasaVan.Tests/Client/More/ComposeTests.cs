@@ -1,4 +1,5 @@
 using DrasaVan.Core.Abstractions;
+using DrasaVan.Core.Cache;
 using DrasaVan.Core.Composing;
 using DrasaVan.Core.Models;
 using DrasaVan.Localization;
@@ -19,8 +20,34 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
 {
     private readonly TempDir _dir = new();
     private readonly Dialogs _dialogs = new();
+    private readonly Windows _windows = new();
+    private MainWindowViewModel? _main;
+    private AppSettingsStore Settings => new(_dir.File("settings.json"));
+    private TemplateStore Templates => new(_dir.File("templates.json"));
 
-    public void Dispose() => _dir.Dispose();
+    public void Dispose()
+    {
+        _main?.Dispose();
+        _dir.Dispose();
+    }
+
+    /// <summary>Starts the main window's view model as App.xaml.cs joins it, with these users' accounts, and waits for the inbox.</summary>
+    private async Task<MainWindowViewModel> StartAsync(int messages, params string[] users)
+    {
+        var protector = new SecretProtector(_dir.File("secret.key"));
+        var accounts = users.Select(u => server.Account(u)).ToList();
+        accounts.ForEach(a => a.ImapSmtp.EncryptedPassword = protector.Protect(Password));
+        var store = new JsonAccountStore(_dir.File("accounts.json"));
+        await store.SaveAsync(accounts);
+        var cache = new SqliteMailCache(_dir.File("cache.db"));
+        await cache.InitializeAsync();
+        _main = new MainWindowViewModel(store, new ImapMailProviderFactory(protector), cache, _windows, _dialogs,
+            settings: Settings, templates: Templates);
+        await _main.AccountsLoaded;
+        for (var i = 0; i < 200 && _main.Messages.Count < messages; i++) await Task.Delay(50);
+        Assert.Equal(messages, _main.Messages.Count);
+        return _main;
+    }
 
     private AccountViewModel Account(string user, string password = Password)
     {
@@ -154,13 +181,124 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
         Assert.Empty(await MailAsync(to, "INBOX"));
     }
 
-    /// <summary>The message boxes the window would show, recorded.</summary>
+    [Fact]
+    public async Task A_reply_from_the_main_window_answers_the_sender_with_quote_and_threading()
+    {
+        string user = server.CreateUser(), sender = server.CreateUser();
+        var original = Message("plan", "see you at noon");
+        (original.MessageId, original.From[0]) = ("plan@drasavan.test", MailboxAddress.Parse(sender));
+        await server.DeliverAsync(user, original);
+        var main = await StartAsync(1, user);
+        main.SelectedMessage = main.Messages[0];
+
+        await main.ReplyCommand.ExecuteAsync(null);
+        var compose = _windows.Compose!;
+        var m = main.Messages[0].Message;
+        Assert.Equal((sender, MailReplyComposeService.EnsureSubjectPrefix("plan")), (compose.To.Single(), compose.Subject));
+        Assert.Equal(MailReplyComposeService.ComposeReplyQuote(m), compose.Body);
+        Assert.Contains("see you at noon", compose.Body);
+        await compose.SendCommand.ExecuteAsync(null);
+
+        var delivered = Assert.Single(await MailAsync(sender, "INBOX"));
+        Assert.Equal((compose.Subject, "plan@drasavan.test"), (delivered.Subject, delivered.InReplyTo));
+        Assert.Equal(["plan@drasavan.test"], delivered.References);
+    }
+
+    [Fact]
+    public async Task Forward_carries_the_attachment_over()
+    {
+        var user = server.CreateUser();
+        var message = Message("report");
+        var body = new BodyBuilder { TextBody = "see the file" };
+        body.Attachments.Add("data.bin", [1, 2, 3], new ContentType("application", "octet-stream"));
+        message.Body = body.ToMessageBody();
+        await server.DeliverAsync(user, message);
+        var main = await StartAsync(1, user);
+        main.SelectedMessage = main.Messages[0];
+
+        await main.ForwardCommand.ExecuteAsync(null);
+
+        var attachment = Assert.Single(_windows.Compose!.Attachments);
+        Assert.Equal(MailReplyComposeService.EnsureForwardSubjectPrefix("report"), _windows.Compose.Subject);
+        Assert.Equal("data.bin", attachment.FileName);
+        Assert.Equal([1, 2, 3], attachment.Content);
+    }
+
+    [Fact]
+    public async Task A_template_starts_a_draft_with_its_subject_and_body()
+    {
+        await Templates.SaveAllAsync([new MailTemplate { Name = "thanks", Subject = "Thank you", Body = "Thanks for your help" }]);
+        var main = await StartAsync(0, server.CreateUser());
+
+        main.ComposeFromTemplateCommand.Execute(Assert.Single(main.Templates));
+
+        Assert.Equal(("Thank you", "Thanks for your help"), (_windows.Compose!.Subject, _windows.Compose.Body));
+    }
+
+    [Fact]
+    public async Task A_recipient_in_a_ruled_domain_offers_the_rules_account_as_sender()
+    {
+        string home = server.CreateUser(), work = server.CreateUser();
+        var main = await StartAsync(0, home, work);
+        var workAccount = main.Accounts.Single(a => a.Account.EmailAddress == work);
+        Settings.Update(s => s.FromRules.Add(new FromRule(FromRuleKeyKind.Domain, "Client.Example", workAccount.Account.Id)));
+        main.ComposeNewCommand.Execute(null);
+        var compose = _windows.Compose!;
+        Assert.Equal(home, compose.SelectedAccount!.Account.EmailAddress);
+
+        _dialogs.Answer = true;
+        compose.To.Add("ann@client.example");
+
+        Assert.Equal(Strings.Compose_FromRule_SuggestTitle, Assert.Single(_dialogs.Asked).Title);
+        Assert.Same(workAccount, compose.SelectedAccount);
+    }
+
+    [Fact]
+    public async Task A_send_from_an_unruled_account_stores_a_rule_when_the_user_agrees()
+    {
+        string user = server.CreateUser(), to = server.CreateUser();
+        var main = await StartAsync(0, user);
+        main.ComposeNewCommand.Execute(null);
+        var compose = _windows.Compose!;
+        compose.To.Add(to);
+
+        _dialogs.Answer = true;
+        await compose.SendCommand.ExecuteAsync(null);
+
+        Assert.Equal(Strings.Compose_FromRule_LearnNewBody, Assert.Single(_dialogs.Asked).Message);
+        var rule = Assert.Single(Settings.Load().FromRules);
+        Assert.Equal(new FromRule(FromRuleKeyKind.Address, to, main.Accounts.Single().Account.Id), rule);
+    }
+
+    /// <summary>The compose window the main window opens, kept.</summary>
+    private sealed class Windows : IWindowService
+    {
+        public ComposeViewModel? Compose;
+        public void ShowCompose(ComposeViewModel viewModel) => Compose = viewModel;
+        public void ShowThreadGraph(ThreadGraphViewModel thread) { }
+        public void ShowBallBoard(BallBoardViewModel vm) { }
+        public void ShowExcludedRules(ExcludedRulesViewModel vm) { }
+        public void ShowPreferences(PreferencesViewModel viewModel) { }
+        public void ShowAbout() { }
+        public void ShowHelp() { }
+        public void ShowLicense() { }
+        public void ShowAccounts() { }
+    }
+
+    /// <summary>The message boxes the window would show, recorded; a question gets <see cref="Answer"/>.</summary>
     private sealed class Dialogs : IUserDialogService
     {
+        public bool Answer;
+        public List<ConfirmViewModel> Asked { get; } = [];
         public List<string> Errors { get; } = [];
         public string? PickSaveFilePath(string suggestedFileName) => null;
         public void ShowWarning(string message) => Errors.Add(message);
         public void ShowError(string message) => Errors.Add(message);
         public AttachmentAction? PromptAttachmentAction(string fileName, string contentType, long size, IReadOnlyList<string> warnings) => null;
+        public bool Confirm(ConfirmViewModel question)
+        {
+            Asked.Add(question);
+            return Answer;
+        }
     }
 }
