@@ -43,7 +43,7 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
         var cache = new SqliteMailCache(_dir.File("cache.db"));
         await cache.InitializeAsync();
         _main = new MainWindowViewModel(store, new ImapMailProviderFactory(protector), cache, _windows, _dialogs,
-            settings: Settings, templates: Templates);
+            licenseGate: new LicenseGate(), settings: Settings, templates: Templates);
         await _main.AccountsLoaded;
         for (var i = 0; i < 200 && _main.Messages.Count < messages; i++) await Task.Delay(50);
         Assert.Equal(messages, _main.Messages.Count);
