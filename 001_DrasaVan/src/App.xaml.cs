@@ -46,12 +46,22 @@ public partial class App : Application
             .AddSingleton<MainWindowViewModel>();
         if (UpdateClient.FromFeedUrl(settings.Load().UpdateFeedUrl) is { } updates) services.AddSingleton(updates);
         _services = services.BuildServiceProvider();
+        var theme = _services.GetRequiredService<IThemeService>();
+        Resources.MergedDictionaries.Add(ThemeColours(theme.CurrentTheme));
+        theme.ThemeChanged += (_, _) => Resources.MergedDictionaries[0] = ThemeColours(theme.CurrentTheme);
 
         var viewModel = _services.GetRequiredService<MainWindowViewModel>();
         if (viewModel.UpdateNotice is { } notice) notice.ShutdownRequested += (_, _) => Shutdown();
         MainWindow = new MainWindow { DataContext = viewModel };
         MainWindow.Show();
     }
+
+    /// <summary>
+    /// The windows' colours (ThemeBackground, ThemeText, ThemeBorder) in src/Themes; ThreadGraphCell
+    /// and AddressChipInput keep their own.
+    /// </summary>
+    private static ResourceDictionary ThemeColours(AppTheme theme) =>
+        new() { Source = new Uri($"/DrasaVan;component/src/Themes/{theme}.xaml", UriKind.Relative) };
 
     protected override void OnExit(ExitEventArgs e)
     {
