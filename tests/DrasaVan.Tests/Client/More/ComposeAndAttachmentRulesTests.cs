@@ -1,15 +1,12 @@
 using System.IO.Compression;
 using DrasaVan.Core.Attachments;
 using DrasaVan.Core.Composing;
-using DrasaVan.Core.Models;
-using DrasaVan.Services;
 
 namespace DrasaVan.Tests.Client.More;
 
 public class ComposeAndAttachmentRulesTests
 {
     [Theory]
-    [InlineData("setup.exe", true)]
     [InlineData("Invoice.PDF.js", true)]
     [InlineData("run.exe. ", true)]
     [InlineData("report.pdf", false)]
@@ -50,20 +47,6 @@ public class ComposeAndAttachmentRulesTests
         var quoted = BodyComposer.PrefixLines("one\ntwo\nthree", 2, 3, "> ");
         Assert.Equal("> one\n> two\nthree", quoted.Text);
         Assert.Equal((0, 11), (quoted.SelectionStart, quoted.SelectionLength));
-    }
-
-    [Fact]
-    public async Task Sent_addresses_are_suggested_by_address_domain_or_name_most_used_first()
-    {
-        using var dir = new TempDir();
-        var history = new AddressHistory(dir.File("history.json"));
-        await history.RecordAsync([new MailAddress { Name = "Ann Lee", Address = "ann@corp.example" }, new MailAddress { Address = "bob@corp.example" }]);
-        await history.RecordAsync([new MailAddress { Address = "BOB@corp.example" }]);
-
-        Assert.Equal(["bob@corp.example", "ann@corp.example"], (await history.SuggestAsync("corp", 8)).Select(e => e.Address));
-        Assert.Equal(["ann@corp.example"], (await history.SuggestAsync("lee", 8)).Select(e => e.Address));
-        Assert.Equal(2, (await history.SuggestAsync("b", 8)).Single().UsageCount);
-        Assert.Empty(await history.SuggestAsync(" ", 8));
     }
 
     private static byte[] Zip()

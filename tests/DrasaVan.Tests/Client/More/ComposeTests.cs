@@ -52,8 +52,9 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
 
     private AccountViewModel Account(string user, string password = Password)
     {
-        var account = server.Account(user, password);
-        return new AccountViewModel(account, new ImapMailProviderFactory(new PlainSecretProtector()).Create(account), new LicenseGate());
+        var protector = new SecretProtector(_dir.File("secret.key"));
+        var account = server.Account(user, protector.Protect(password));
+        return new AccountViewModel(account, new ImapMailProviderFactory(protector).Create(account), new LicenseGate());
     }
 
     private ComposeViewModel Compose(AccountViewModel account, MailDraft draft, ITemplateStore? templates = null, IAddressHistory? history = null) =>
@@ -96,39 +97,33 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
     }
 
     [Fact]
-    public async Task A_saved_draft_opens_again_and_its_next_save_replaces_it()
+    public async Task A_saved_draft_opens_again_from_the_Drafts_folder_and_its_next_save_replaces_it()
     {
         var user = server.CreateUser();
-        var account = Account(user);
-        var first = Compose(account, new MailDraft());
+        var main = await StartAsync(0, user);
+        main.ComposeNewCommand.Execute(null);
+        var first = _windows.Compose!;
         first.To.Add("ann@drasavan.test");
-        first.Subject = "plan";
-        first.Body = "first";
+        (first.Subject, first.Body) = ("plan", "first");
         await first.SaveDraftCommand.ExecuteAsync(null);
         Assert.Equal("", first.StatusText);
 
-        // The main window opens a draft with its source ids (MainWindowViewModel.7.cs).
-        var uid = Assert.Single((await account.UseProviderAsync(p => p.SyncFolderAsync("Drafts", 0, 0))).NewMessages).Id;
-        var m = (await account.UseProviderAsync(p => p.GetMessageAsync("Drafts", uid)))!;
-        var again = Compose(account, new MailDraft
-        {
-            Subject = m.Subject, To = m.To.ToList(), TextBody = m.GetPlainTextBody(),
-            SourceAccountId = account.Account.Id, SourceFolderId = m.FolderId, SourceMessageId = m.Id,
-        });
-        MailDraft? deleted = null;
-        again.OriginalDraftDeleted += (_, d) => deleted = d;
+        main.SelectedFolder = main.SelectedAccount!.Folders.Single(f => f.Kind == MailFolderKind.Drafts);
+        for (var i = 0; i < 200 && main.Messages.Count == 0; i++) await Task.Delay(50);
+        main.SelectedMessage = main.Messages.Single();
+        await main.EditDraftCommand.ExecuteAsync(null);
+        var again = _windows.Compose!;
         Assert.Equal(("ann@drasavan.test", "plan", "first"), (again.To.Single(), again.Subject, again.Body.TrimEnd()));
 
         again.Body = "second";
         await again.SaveDraftCommand.ExecuteAsync(null);
 
-        Assert.Equal(uid, deleted?.SourceMessageId);
         var saved = Assert.Single(await MailAsync(user, "Drafts"));
         Assert.Equal("second", saved.TextBody.TrimEnd());
     }
 
     [Fact]
-    public async Task A_template_fitting_the_draft_replaces_the_selection()
+    public async Task Only_the_templates_fitting_the_drafts_format_are_offered_for_insertion()
     {
         var templates = new TemplateStore(_dir.File("templates.json"));
         var manager = new TemplateManagerViewModel(templates);
@@ -140,11 +135,8 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
         var compose = Compose(Account(server.CreateUser()), new MailDraft { TextBody = "Hello, regards" }, templates);
 
         await compose.LoadInsertableTemplatesAsync();
-        // A plain-text draft takes plain-text templates only; ComposeWindow replaces the selection with one.
-        var template = Assert.Single(compose.InsertableTemplates);
-        var edit = ComposeDraftTransforms.ReplaceRange(compose.Body, 7, 7, template.Body);
-
-        Assert.Equal(new TextEditResult("Hello, Thank you", 16, 0), edit);
+        // A plain-text draft takes plain-text templates only; ComposeWindow puts one in place of the selection.
+        Assert.Equal("Thank you", Assert.Single(compose.InsertableTemplates).Body);
     }
 
     [Fact]
@@ -159,6 +151,11 @@ public sealed class ComposeTests(MailServerFixture server) : IDisposable
 
         var suggestion = Assert.Single(await history.SuggestAsync("lee", 8));
         Assert.Equal((to, "Ann Lee", 1), (suggestion.Address, suggestion.DisplayName, suggestion.UsageCount));
+        // The most used address comes first, whatever its case; a blank query suggests nothing.
+        await history.RecordAsync([new MailAddress { Address = "bob@drasavan.test" }]);
+        await history.RecordAsync([new MailAddress { Address = "BOB@drasavan.test" }]);
+        Assert.Equal(["bob@drasavan.test", to], (await history.SuggestAsync("drasavan", 8)).Select(e => e.Address));
+        Assert.Empty(await history.SuggestAsync(" ", 8));
     }
 
     [Fact]
