@@ -64,7 +64,7 @@ public sealed partial class AboutViewModel : ObservableObject, IDisposable
         if (_clipboard is null) return;
         _clipboard.SetText(string.Join(Environment.NewLine, Info.Select(r => $"{r.Label}: {r.Value}")));
         IsCopied = true;
-        _copiedReset.Disposable = Observable.Timer(TimeSpan.FromSeconds(2)).Subscribe(_ => IsCopied = false);
+        _copiedReset.Disposable = Observable.Timer(TimeSpan.FromSeconds(2)).ObserveOnCurrentSynchronizationContext().Subscribe(_ => IsCopied = false);
     }
 
     public void Dispose() => _copiedReset.Dispose();

@@ -92,6 +92,8 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // running for an older query.
         this.ObservePropertyChanged(x => x.SearchQuery, false)
             .Debounce(SearchDebounceDelay)
+            // Debounce's timer fires on the thread pool; the handler runs back on the creating (UI) thread.
+            .ObserveOnCurrentSynchronizationContext()
             .SubscribeAwait(HandleSearchQueryChangedAsync, AwaitOperation.Switch, configureAwait: true, cancelOnCompleted: false)
             .AddTo(_disposables);
 
@@ -99,6 +101,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // reacts on every change without waiting for the pause.
         this.ObservePropertyChanged(x => x.SelectedMessage, false)
             .Debounce(LazyLoadCooldown)
+            .ObserveOnCurrentSynchronizationContext()
             .SubscribeAwait(HandleSelectedMessageChangedAsync, AwaitOperation.Switch, configureAwait: true, cancelOnCompleted: false)
             .AddTo(_disposables);
 

@@ -503,7 +503,14 @@ public partial class MainWindowViewModel
             return;
         }
         File.Delete(path);
-        System.IO.Compression.ZipFile.CreateFromDirectory(Services.Paths.Root, path);
+        // Each file is read with sharing that lets the cache and the log stay open for writing.
+        using var zip = System.IO.Compression.ZipFile.Open(path, System.IO.Compression.ZipArchiveMode.Create);
+        foreach (var file in Directory.EnumerateFiles(Services.Paths.Root, "*", SearchOption.AllDirectories))
+        {
+            using var source = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
+            using var entry = zip.CreateEntry(Path.GetRelativePath(Services.Paths.Root, file).Replace('\\', '/')).Open();
+            source.CopyTo(entry);
+        }
     }
 
     /// <summary>Writes the listed messages as Markdown files into a folder the user names.</summary>

@@ -66,6 +66,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // Sequential awaiting means a slow check finishes before the next tick's check starts, so
         // two checks never run at once. The subscription is kept so it can be disposed later.
         _updateCheckSubscription = Observable.Interval(UpdateNoticeViewModel.Period)
+            .ObserveOnCurrentSynchronizationContext()
             .SubscribeAwait(OnCheckForUpdatesAsync, AwaitOperation.Sequential);
     }
 
@@ -157,7 +158,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         IWindowService? windows = null, IUserDialogService? dialogs = null, IExternalLauncher? launcher = null,
         IAddressHistory? addressHistory = null, IThemeService? theme = null, ILanguageService? language = null,
         ILicenseGate? licenseGate = null, IAppSettingsStore? settings = null, ITemplateStore? templates = null,
-        UpdateClient? updates = null)
+        UpdateClient? updates = null, TimeSpan? refreshPeriod = null)
     {
         _log = AppLog.CreateLogger("<unreadable>");
         _settings = settings;
@@ -198,6 +199,9 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         _messagesViewList = _messagesView.ToNotifyCollectionChanged();
         _licenseBanner = ComputeLicenseBanner(licenseGate);
         ConfigureSubscriptions();
+        // Lists mail that arrived on the server every few minutes; a tick while a refresh runs is dropped.
+        Observable.Interval(refreshPeriod ?? TimeSpan.FromMinutes(3)).ObserveOnCurrentSynchronizationContext()
+            .SubscribeAwait(OnRefreshAsync, AwaitOperation.Drop).AddTo(_disposables);
         InitializeAccounts();
         InitializeTemplates();
     }

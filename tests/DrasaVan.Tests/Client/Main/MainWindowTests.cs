@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
@@ -57,11 +58,11 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     }
 
     /// <summary>Starts the client and waits for the start (accounts, folders, the inbox listed).</summary>
-    private async Task<MainWindowViewModel> StartAsync(int messages = -1)
+    private async Task<MainWindowViewModel> StartAsync(int messages = -1, TimeSpan? refresh = null, string? cacheFile = null)
     {
-        _cache = new SqliteMailCache(_dir.File("cache.db"));
+        _cache = new SqliteMailCache(cacheFile ?? _dir.File("cache.db"));
         await _cache.InitializeAsync();
-        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), _cache, dialogs: _dialogs, launcher: _dialogs);
+        var vm = new MainWindowViewModel(Store, new ImapMailProviderFactory(Protector), _cache, dialogs: _dialogs, launcher: _dialogs, refreshPeriod: refresh);
         _started.Add(vm);
         await vm.AccountsLoaded;
         if (messages >= 0)
@@ -328,11 +329,87 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
         Assert.Contains("The body text", text);
     }
 
+    [Fact]
+    public async Task SearchAndSelectionChangeTheListAndPreviewOnlyOnTheViewModelsThread()
+    {
+        await UserAsync(Message("invoice march", "The body text"), Message("holiday plans"));
+        var ui = new UiThread();
+        var offThread = new ConcurrentBag<string>();
+        await ui.RunAsync(async () =>
+        {
+            var vm = await StartAsync(2);
+            vm.Messages.CollectionChanged += () => { if (!ui.IsCurrent) offThread.Add("Messages"); };
+            vm.Preview.PropertyChanged += (_, e) => { if (!ui.IsCurrent) offThread.Add(e.PropertyName!); };
+            vm.SearchQuery = "invoice";
+            await UntilAsync(vm, () => vm.IsSearchActive && vm.Messages.Count == 1);
+            vm.SelectedMessage = vm.Messages[0];
+            await UntilAsync(vm, () => vm.Preview.Body.Contains("The body text"));
+        });
+        Assert.Empty(offThread);
+    }
+
+    [Fact]
+    public async Task MailArrivingOnTheServerIsListedInTheOpenFolderWithoutReselectingIt()
+    {
+        var user = await UserAsync(Message("first"));
+        await new UiThread().RunAsync(async () =>
+        {
+            var vm = await StartAsync(1, refresh: TimeSpan.FromSeconds(1));
+            await server.DeliverAsync(user, Message("second"));
+            await UntilAsync(vm, () => vm.Messages.Count == 2);
+        });
+    }
+
+    [Fact]
+    public async Task TheDataFolderIsZippedWhileTheCacheIsOpen()
+    {
+        await UserAsync(Message("kept"));
+        Directory.CreateDirectory(Paths.Root);
+        var vm = await StartAsync(1, cacheFile: Paths.CacheDatabase);
+
+        _dialogs.SavePath = _dir.File("data.zip");
+        vm.ExportZipBackupCommand.Execute(null);
+
+        ZipFile.ExtractToDirectory(_dir.File("data.zip"), _dir.File("restored"));
+        await using var restored = new SqliteMailCache(_dir.File("restored/cache.db"));
+        await restored.InitializeAsync();
+        Assert.Equal(1, await restored.CountAsync(vm.Accounts.Single().Account.Id, "INBOX"));
+    }
+
     public void Dispose()
     {
         foreach (var vm in _started)
             vm.Dispose();
         _dir.Dispose();
+    }
+
+    /// <summary>One thread running the posted work in turn, as WPF's dispatcher does.</summary>
+    private sealed class UiThread : SynchronizationContext
+    {
+        private readonly BlockingCollection<Action> _work = [];
+        private readonly Thread _thread;
+
+        public UiThread()
+        {
+            _thread = new Thread(() =>
+            {
+                SetSynchronizationContext(this);
+                foreach (var work in _work.GetConsumingEnumerable())
+                    work();
+            }) { IsBackground = true };
+            _thread.Start();
+        }
+
+        public bool IsCurrent => Thread.CurrentThread == _thread;
+
+        public override void Post(SendOrPostCallback d, object? state) => _work.Add(() => d(state));
+
+        public Task RunAsync(Func<Task> body)
+        {
+            var started = new TaskCompletionSource<Task>();
+            Post(_ => started.SetResult(body()), null);
+            return started.Task.Unwrap();
+        }
     }
 
     /// <summary>The user's side of the dialogs: the save path and attachment choice it is given; what it was shown.</summary>
