@@ -8,4 +8,7 @@ public partial class HelpWindow : Window
     {
         InitializeComponent();
     }
+
+    /// <summary>The window is shown modeless, where IsCancel does not close it.</summary>
+    private void OkClick(object sender, RoutedEventArgs e) => Close();
 }
