@@ -2,21 +2,21 @@ using System.Dynamic;
 using System.Reflection;
 using System.Resources;
 
-namespace DrasaVan.Localization
+namespace DrasaVan.Localization;
+
+/// <summary>
+/// The one lookup behind every part of Strings: the texts of Strings.resx in the current UI
+/// language, through the back-ends the parts call.
+/// </summary>
+public static partial class Strings
 {
-    /// <summary>
-    /// The one lookup behind every part of Strings: the texts of Strings.resx in the current UI
-    /// language, through the back-ends the parts call.
-    /// </summary>
-    public static partial class Strings
-    {
-        /// <summary>Set by the static constructor (Strings.2.Designer.cs) under a hidden base name.</summary>
-        private static readonly ResourceManager _resourceManager;
+    /// <summary>Set by the static constructor (Strings.2.Designer.cs) under a hidden base name.</summary>
+    private static readonly ResourceManager _resourceManager;
 
-        /// <summary>Strings.resx, in the current UI language.</summary>
-        internal static ResourceManager ResourceManager { get; } = new("DrasaVan.Localization.Strings", typeof(Strings).Assembly);
+    /// <summary>Strings.resx, in the current UI language.</summary>
+    internal static ResourceManager ResourceManager { get; } = new("DrasaVan.Localization.Strings", typeof(Strings).Assembly);
 
-        private static object GetString(string name) => ResourceManager.GetString(name)!;
+    private static object GetString(string name) => ResourceManager.GetString(name)!;
 
     public static string About_Component => (string)GetString(nameof(About_Component));
     public static string About_Copy => (string)GetString(nameof(About_Copy));
@@ -136,66 +136,21 @@ namespace DrasaVan.Localization
     public static string Preferences_UpdateServer => (string)GetString(nameof(Preferences_UpdateServer));
     public static string Sidebar_TabFailed => (string)GetString(nameof(Sidebar_TabFailed));
     public static string Templates_Title => (string)GetString(nameof(Templates_Title));
-    }
-
-    /// <summary>The translation source of the compose texts (Strings.cs): any key, read as a member.</summary>
-    public sealed class LocTranslationProvider
-    {
-        public static LocTranslationProvider Instance { get; } = new();
-
-        public dynamic Resources { get; } = new ResourceMembers();
-
-        private sealed class ResourceMembers : DynamicObject
-        {
-            public override bool TryGetMember(GetMemberBinder binder, out object? result)
-            {
-                result = Strings.ResourceManager.GetString(binder.Name);
-                return true;
-            }
-        }
-    }
 }
 
-namespace DrasaVan.Resources
+/// <summary>The translation source of the compose texts (Strings.cs): any key, read as a member.</summary>
+public sealed class LocTranslationProvider
 {
-    using DrasaVan.Localization;
+    public static LocTranslationProvider Instance { get; } = new();
 
-    /// <summary>The lookup of Strings.2.cs.</summary>
-    public static class Strings
-    {
-        public static string Get(string name) => Localization.Strings.ResourceManager.GetString(name)!;
-    }
+    public dynamic Resources { get; } = new ResourceMembers();
 
-    /// <summary>The lookup of Strings.Public.g.cs.</summary>
-    public static class ResourceLocalization
+    private sealed class ResourceMembers : DynamicObject
     {
-        public static ResourceManager Localization => DrasaVan.Localization.Strings.ResourceManager;
-    }
-
-    /// <summary>The keys of Strings.Public.g.cs.</summary>
-    public static class ResourceStrings
-    {
-    public const string Main_Menu_MarkUnread = nameof(Main_Menu_MarkUnread);
-    public const string Main_Menu_MoveToFolder = nameof(Main_Menu_MoveToFolder);
-    public const string Main_SearchPlaceholder = nameof(Main_SearchPlaceholder);
-    public const string Main_SearchTooltip = nameof(Main_SearchTooltip);
-    public const string Main_SelectAccountFirst = nameof(Main_SelectAccountFirst);
-    public const string Main_ShowRemoteImages = nameof(Main_ShowRemoteImages);
-    public const string Main_Source_Cache = nameof(Main_Source_Cache);
-    public const string Main_Source_Server = nameof(Main_Source_Server);
-    public const string Main_Status_AccountsLoaded = nameof(Main_Status_AccountsLoaded);
-    public const string Main_Status_AttachmentReady = nameof(Main_Status_AttachmentReady);
-    public const string Main_Status_AttachmentsReady = nameof(Main_Status_AttachmentsReady);
-    public const string Main_Status_CachedSyncing = nameof(Main_Status_CachedSyncing);
-    public const string Main_Status_DeletedForever = nameof(Main_Status_DeletedForever);
-    public const string Main_Status_DownloadingAttachment = nameof(Main_Status_DownloadingAttachment);
-    public const string Main_Status_DownloadingAttachments = nameof(Main_Status_DownloadingAttachments);
-    public const string Main_Status_ImportCancelled = nameof(Main_Status_ImportCancelled);
-    public const string Main_Status_ImportDone = nameof(Main_Status_ImportDone);
-    public const string Main_Status_ImportNothing = nameof(Main_Status_ImportNothing);
-    public const string Main_Status_Importing = nameof(Main_Status_Importing);
-    public const string Main_Status_LoadedMore = nameof(Main_Status_LoadedMore);
-    public const string Main_Status_LoadingAccounts = nameof(Main_Status_LoadingAccounts);
-    public const string Main_Status_LoadingFolder = nameof(Main_Status_LoadingFolder);
+        public override bool TryGetMember(GetMemberBinder binder, out object? result)
+        {
+            result = Strings.ResourceManager.GetString(binder.Name);
+            return true;
+        }
     }
 }
