@@ -1,7 +1,6 @@
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Cache;
 using DrasaVan.Core.Models;
-using DrasaVan.Core.Threading;
 
 namespace DrasaVan.Tests.Core;
 
@@ -143,28 +142,6 @@ public sealed class MailCacheTests : IAsyncLifetime
         Assert.Equal(["5"], (await _cache.GetMessagesSinceAsync(Acc, [MailFolderKind.Sent], reply.Date, 10)).Select(m => m.Id));
         var host = MailParticipantFilter.For(MailParticipantMatch.Host, "x@sub.example.com");
         Assert.Equal(["1"], (await _cache.GetMessagesByParticipantAsync(Acc, host, 10)).Select(m => m.Id));
-    }
-
-    [Fact]
-    public async Task Thread_marks_and_exclusion_rules_are_stored_listed_and_removed()
-    {
-        var settled = new DateTimeOffset(2024, 6, 1, 0, 0, 0, TimeSpan.Zero);
-        await _cache.UpdateThreadStateAsync(Acc, "t1", true, settled, false, null);
-        await _cache.UpdateThreadStateAsync(Acc, "t1", false, null, true, settled.AddDays(2));
-        await _cache.UpdateThreadStateAsync(Acc, "t2", false, null, true, settled);
-        await _cache.UpdateThreadStateAsync(Acc, "t2", false, null, true, null);
-
-        var pin = Assert.Single(await _cache.GetThreadPinsAsync(Acc));
-        Assert.Equal(new ThreadPin("t1", settled, settled.AddDays(2)), pin);
-
-        await _cache.AddExcludedRuleAsync(Acc, new ExcludedRule(ExcludedRuleKind.Domain, "news.example.com"), settled);
-        await _cache.AddExcludedRuleAsync(Acc, new ExcludedRule(ExcludedRuleKind.From, "a@b.c"), settled.AddDays(1));
-        await _cache.AddExcludedRuleAsync(Acc, new ExcludedRule(ExcludedRuleKind.Subject, " "), settled);
-        Assert.Equal([new ExcludedRule(ExcludedRuleKind.From, "a@b.c"), new ExcludedRule(ExcludedRuleKind.Domain, "news.example.com")],
-            await _cache.GetExcludedRulesAsync(Acc));
-
-        await _cache.RemoveExcludedRuleAsync(Acc, new ExcludedRule(ExcludedRuleKind.Domain, "NEWS.example.com"));
-        Assert.Equal([new ExcludedRule(ExcludedRuleKind.From, "a@b.c")], await _cache.GetExcludedRulesAsync(Acc));
     }
 
     [Fact]

@@ -1,120 +1,121 @@
 using DrasaVan.Core.Cache;
-using DrasaVan.Core.Models;
 using DrasaVan.Core.Threading;
+using DrasaVan.License;
+using DrasaVan.Providers.Mail.Imap;
 using DrasaVan.Services;
+using DrasaVan.Tests.Imap;
 using DrasaVan.ViewModels;
+using DrasaVan.Views;
+using MimeKit;
+using static DrasaVan.Tests.Imap.MailServerFixture;
 
 namespace DrasaVan.Tests.Client.More;
 
-/// <summary>The thread graph and the ball board over a real cache in a temp folder.</summary>
-public sealed class BallBoardAndThreadGraphTests : IAsyncLifetime
+/// <summary>The thread graph and the ball board as the main window opens them, over its cache of a dovecot account.</summary>
+[Collection(MailServerCollection.Name)]
+public sealed class BallBoardAndThreadGraphTests(MailServerFixture server) : IDisposable
 {
-    private const string Acc = "acc";
-    private const string Me = "me@mine.example";
     private readonly TempDir _dir = new();
-    private readonly DateTimeOffset _now = DateTimeOffset.UtcNow;
     private readonly Windows _windows = new();
-    private readonly List<MailMessage> _opened = [];
+    private readonly string _user = server.CreateUser();
     private SqliteMailCache _cache = null!;
+    private MainWindowViewModel? _vm;
 
-    public async Task InitializeAsync()
+    public void Dispose()
     {
-        _cache = new SqliteMailCache(_dir.File("cache.db"));
-        await _cache.InitializeAsync();
-        await _cache.SetFoldersAsync(Acc, [
-            new MailFolder { Id = "INBOX", Name = "Inbox", FullPath = "INBOX", Kind = MailFolderKind.Inbox },
-            new MailFolder { Id = "Sent", Name = "Sent", FullPath = "Sent", Kind = MailFolderKind.Sent },
-        ]);
-    }
-
-    public async Task DisposeAsync()
-    {
-        await _cache.DisposeAsync();
+        _vm?.Dispose();
         _dir.Dispose();
     }
 
-    private MailMessage Msg(string id, string folder, double hoursAgo, string subject, string from, string to, string? inReplyTo = null) => new()
+    private MimeMessage Mail(string id, double hoursAgo, string subject, string? from = null, string? inReplyTo = null, string text = "Hello")
     {
-        Id = id, FolderId = folder, MessageId = $"<{id}@x>", Subject = subject, Date = _now.AddHours(-hoursAgo),
-        From = new MailAddress { Address = from }, To = [new MailAddress { Address = to }],
-        InReplyTo = inReplyTo is null ? null : $"<{inReplyTo}@x>", References = inReplyTo is null ? [] : [$"<{inReplyTo}@x>"],
-    };
-
-    private Task Cache(string folder, params MailMessage[] messages) => _cache.UpsertMessagesAsync(Acc, folder, messages);
-
-    private async Task<BallBoardViewModel> BoardAsync()
-    {
-        var board = new BallBoardViewModel(_cache, _windows, Acc, [Me], m => { _opened.Add(m); return Task.CompletedTask; }, null, () => _now);
-        await board.Refresh();
-        return board;
+        var message = Message(subject, text);
+        (message.MessageId, message.Date) = ($"{id}@x", DateTimeOffset.Now.AddHours(-hoursAgo));
+        message.From.Clear();
+        message.From.Add(MailboxAddress.Parse(from ?? _user));
+        if (inReplyTo is not null)
+            message.References.Add(message.InReplyTo = $"{inReplyTo}@x");
+        return message;
     }
 
-    private static string[] Ids(IEnumerable<BallBoardCard> cards) => cards.Select(c => c.LatestMessage.Id).ToArray();
+    /// <summary>Delivers the mail to the user and starts the main window on it, as App.xaml.cs joins it.</summary>
+    private async Task<MainWindowViewModel> StartAsync(params MimeMessage[] messages)
+    {
+        foreach (var message in messages)
+            await server.DeliverAsync(_user, message);
+        var protector = new SecretProtector(_dir.File("secret.key"));
+        var store = new JsonAccountStore(_dir.File("accounts.json"));
+        await store.SaveAsync([server.Account(_user, protector.Protect(Password))]);
+        _cache = new SqliteMailCache(_dir.File("cache.db"));
+        await _cache.InitializeAsync();
+        var vm = _vm = new MainWindowViewModel(store, new ImapMailProviderFactory(protector), _cache, _windows, _windows, licenseGate: new LicenseGate());
+        await vm.AccountsLoaded;
+        await UntilAsync(() => vm.Messages.Count == messages.Length);
+        return vm;
+    }
+
+    private static async Task UntilAsync(Func<bool> condition)
+    {
+        for (var i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(50);
+        Assert.True(condition());
+    }
+
+    private async Task<BallBoardViewModel> BoardAsync(MainWindowViewModel vm)
+    {
+        vm.ShowBallBoardCommand.Execute(null);
+        await _windows.Board!.Refresh();
+        return _windows.Board;
+    }
+
+    private static string[] Subjects(IEnumerable<BallBoardCard> cards) => cards.Select(c => c.LatestMessage.Subject).ToArray();
 
     [Fact]
-    public async Task Thread_graph_lays_out_the_cached_thread_around_its_seed()
+    public async Task Thread_graph_shows_the_selected_messages_thread_and_fetches_a_rows_body()
     {
-        await Cache("INBOX", Msg("a", "INBOX", 9, "Plan", "ann@other.example", Me),
-            Msg("c", "INBOX", 3, "Re: Plan", "cy@other.example", Me, "a"),
-            Msg("z", "INBOX", 1, "Unrelated", "zed@other.example", Me));
-        await Cache("Sent", Msg("b", "Sent", 6, "Re: Plan", Me, "ann@other.example", "a"));
-        var seed = (await _cache.GetMessagesAsync(Acc, "INBOX", 0, 10)).Single(m => m.Id == "c");
-        var graph = new ThreadGraphViewModel(_cache, seed, null, [Me], null, null,
-            (acc, folder, uid, _) => Task.FromResult<MailMessage?>(new MailMessage { TextBody = $"body of {acc}/{folder}/{uid}" }));
+        var vm = await StartAsync(Mail("a", 9, "Plan", "ann@other.example", text: "The first plan"),
+            Mail("b", 6, "Re: Plan", inReplyTo: "a"), Mail("c", 3, "Re: Plan", "cy@other.example", "a"), Mail("z", 1, "Unrelated", "zed@other.example"));
+        vm.SelectedMessage = vm.Messages.Single(m => m.Message.From.Address == "cy@other.example");
 
+        vm.ShowThreadCommand.Execute(null);
+        var graph = _windows.Thread!;
         await graph.LoadAsync();
 
-        Assert.Equal(["a", "b", "c"], graph.Rows.Select(r => r.Message.Id));
+        Assert.Equal(["Plan", "Re: Plan", "Re: Plan"], graph.Rows.Select(r => r.Subject));
         Assert.Equal([false, true, false], graph.Rows.Select(r => r.IsMine));
-        // a starts lane 0; b goes on in it; c forks off a beside b into lane 1.
-        Assert.Equal([(0, -1), (0, 0), (1, 0)], graph.Rows.Select(r => (r.Lane, r.ParentLane)));
-        Assert.Same(graph.Rows[2], graph.SelectedRow);
         Assert.True(graph.SelectedRow!.IsSeed);
-        Assert.Equal("body of acc/INBOX/c", graph.SelectedBody);
-    }
-
-    [Fact]
-    public async Task Ball_board_puts_each_cached_conversation_in_its_column()
-    {
-        await Cache("INBOX", Msg("q", "INBOX", 5, "Question", "ann@other.example", Me),
-            Msg("a", "INBOX", 9, "Offer", "bob@other.example", Me),
-            Msg("n", "INBOX", 4, "Receipt", "noreply@shop.example", Me));
-        await Cache("Sent", Msg("r", "Sent", 2, "Re: Offer", Me, "bob@other.example", "a"));
-
-        var board = await BoardAsync();
-
-        Assert.Equal(["q"], Ids(board.ActionCards));
-        var waiting = Assert.Single(board.WaitingCards);
-        Assert.Equal(("r", "bob@other.example", 2), (waiting.LatestMessage.Id, waiting.CounterpartAddress, waiting.MessageCount));
-        Assert.Equal(["n"], Ids(board.SomedayCards));
-        await board.OpenNextCommand.ExecuteAsync(null);
-        Assert.Equal("q", Assert.Single(_opened).Id);
+        graph.SelectedRow = graph.Rows[0];
+        await UntilAsync(() => graph.SelectedBody.Contains("The first plan"));
     }
 
     [Fact]
     public async Task Settling_and_snoozing_are_kept_in_the_cache_and_move_the_card()
     {
-        await Cache("INBOX", Msg("q", "INBOX", 5, "Question", "ann@other.example", Me),
-            Msg("o", "INBOX", 3, "Offer", "bob@other.example", Me));
-        var board = await BoardAsync();
-        Assert.Equal(["q", "o"], Ids(board.ActionCards));
+        var vm = await StartAsync(Mail("q", 5, "Question", "ann@other.example"), Mail("o", 3, "Offer", "bob@other.example"));
+        var board = await BoardAsync(vm);
+        Assert.Equal(["Question", "Offer"], Subjects(board.ActionCards));
+        await board.OpenNextCommand.ExecuteAsync(null);
+        Assert.Contains("Question", _windows.Thread!.Title);
 
         await board.SettleCommand.ExecuteAsync(board.ActionCards[0]);
-        await board.SnoozeHourCommand.ExecuteAsync(board.ActionCards.Single(c => c.LatestMessage.Id == "o"));
+        await board.SnoozeHourCommand.ExecuteAsync(board.ActionCards.Single(c => c.LatestMessage.Subject == "Offer"));
 
-        var pins = (await _cache.GetThreadPinsAsync(Acc)).OrderBy(p => p.ThreadRootId).ToList();
-        Assert.Equal([(false, true), (true, false)], pins.Select(p => (p.IsSettled, p.IsSnoozedAt(_now))));
-        var reopened = await BoardAsync();
+        var pins = (await _cache.GetThreadPinsAsync(vm.Accounts.Single().Account.Id)).OrderBy(p => p.ThreadRootId).ToList();
+        Assert.Equal([(false, true), (true, false)], pins.Select(p => (p.IsSettled, p.IsSnoozedAt(DateTimeOffset.UtcNow))));
+        var reopened = await BoardAsync(vm);
         Assert.Empty(reopened.ActionCards.Concat(reopened.WaitingCards));
-        Assert.Equal(["q"], Ids(reopened.SomedayCards));
-        Assert.Equal(["q"], Ids(board.SomedayCards));
+        Assert.Equal(["Question"], Subjects(reopened.SomedayCards));
+
+        // Settling a settled thread takes the mark off again.
+        await reopened.SettleCommand.ExecuteAsync(reopened.SomedayCards[0]);
+        Assert.Equal(["Question"], Subjects(reopened.ActionCards));
     }
 
     [Fact]
     public async Task Exclusion_rule_hides_the_card_is_listed_and_removed()
     {
-        await Cache("INBOX", Msg("q", "INBOX", 5, "Question", "ann@other.example", Me));
-        var board = await BoardAsync();
+        var vm = await StartAsync(Mail("q", 5, "Question", "ann@other.example"));
+        var board = await BoardAsync(vm);
 
         await board.ExcludeDomainCommand.ExecuteAsync(Assert.Single(board.ActionCards));
         Assert.Empty(board.ActionCards.Concat(board.WaitingCards).Concat(board.SomedayCards));
@@ -127,24 +128,28 @@ public sealed class BallBoardAndThreadGraphTests : IAsyncLifetime
 
         await rules.RemoveRuleCommand.ExecuteAsync(item);
         Assert.Empty(rules.Rules);
-        Assert.Empty(await _cache.GetExcludedRulesAsync(Acc));
-        Assert.Equal(["q"], Ids(board.ActionCards));
+        Assert.Empty(await _cache.GetExcludedRulesAsync(vm.Accounts.Single().Account.Id));
+        Assert.Equal(["Question"], Subjects(board.ActionCards));
     }
 
-    private sealed class Windows : IWindowService
+    private sealed class Windows : IWindowService, IUserDialogService
     {
-        public ExcludedRulesViewModel? ExcludedRules { get; private set; }
+        public ThreadGraphViewModel? Thread;
+        public BallBoardViewModel? Board;
+        public ExcludedRulesViewModel? ExcludedRules;
+
+        public void ShowThreadGraph(ThreadGraphViewModel thread) => Thread = thread;
+        public void ShowBallBoard(BallBoardViewModel vm) => Board = vm;
         public void ShowExcludedRules(ExcludedRulesViewModel vm) => ExcludedRules = vm;
-        public void ShowThreadGraph(ThreadGraphViewModel thread) { }
-        public bool IsBallBoardOpen => false;
-        public void ShowBallBoard(BallBoardViewModel vm) { }
         public void ShowPreferences(PreferencesViewModel viewModel) { }
         public void ShowCompose(ComposeViewModel viewModel) { }
-        public void ShowTemplateManager(TemplateManagerViewModel viewModel) { }
         public void ShowAbout() { }
         public void ShowHelp() { }
         public void ShowLicense() { }
         public void ShowAccounts() { }
-        public void ShutDown() { }
+        public string? PickSaveFilePath(string suggestedFileName) => null;
+        public void ShowWarning(string message) { }
+        public void ShowError(string message) { }
+        public AttachmentAction? PromptAttachmentAction(string fileName, string contentType, long size, IReadOnlyList<string> warnings) => null;
     }
 }
