@@ -2,6 +2,7 @@ using System.Text;
 using DrasaVan.Core.Abstractions;
 using DrasaVan.Core.Models;
 using DrasaVan.Providers.Mail.Imap;
+using DrasaVan.Services;
 using MailKit;
 using MailKit.Security;
 using Microsoft.Identity.Client;
@@ -12,10 +13,16 @@ namespace DrasaVan.Tests.Imap;
 
 /// <summary>The IMAP/SMTP provider's jobs against dovecot and the test SMTP server.</summary>
 [Collection(MailServerCollection.Name)]
-public sealed class ImapMailProviderTests(MailServerFixture server)
+public sealed class ImapMailProviderTests(MailServerFixture server) : IDisposable
 {
+    private readonly TempDir _dir = new();
+
+    private SecretProtector Protector => new(_dir.File("secret.key"));
+
+    public void Dispose() => _dir.Dispose();
+
     private IMailProvider Create(string user, string password = Password)
-        => new ImapMailProviderFactory(new PlainSecretProtector()).Create(server.Account(user, password));
+        => new ImapMailProviderFactory(Protector).Create(server.Account(user, Protector.Protect(password)));
 
     private async Task<string[]> SubjectsAsync(string user, string folder)
     {
@@ -188,9 +195,8 @@ public sealed class ImapMailProviderTests(MailServerFixture server)
         account.ImapSmtp.AuthKind = ImapAuthKind.XOAuth2;
         account.ImapSmtp.MicrosoftOAuth.ClientId = Guid.NewGuid().ToString();
         account.ImapSmtp.MicrosoftOAuth.TenantId = "common";
-        var protector = new PlainSecretProtector();
-        var oauth = new MicrosoftOAuthTokenProvider(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), protector);
-        await using var provider = new ImapMailProviderFactory(protector, oauth).Create(account);
+        var oauth = new MicrosoftOAuthTokenProvider(_dir.File("tokens"), Protector);
+        await using var provider = new ImapMailProviderFactory(Protector, oauth).Create(account);
 
         await Assert.ThrowsAsync<MsalUiRequiredException>(() => provider.ConnectAsync());
     }

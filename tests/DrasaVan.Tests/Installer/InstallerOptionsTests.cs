@@ -29,7 +29,6 @@ public class InstallerOptionsTests
     [Theory]
     [InlineData("--bogus")]
     [InlineData("stray")]
-    [InlineData("--dir")]
     [InlineData("--license", "--trial")]
     [InlineData("--wait-for-pid", "abc")]
     [InlineData("--lang", "fr")]

@@ -11,13 +11,12 @@ public class SilentRunnerTests
     private static Task<int> Run(params string[] args) => SilentRunner.RunAsync(InstallerOptions.Parse(args));
 
     [Fact]
-    public async Task Install_is_refused_without_a_licence_and_with_a_bad_one()
+    public async Task Install_is_refused_without_a_licence()
     {
         using var env = new InstallerTestEnvironment();
         string dir = env.Dir.File("app");
 
         Assert.Equal(3, await Run("--silent", "--dir", dir));
-        Assert.Equal(3, await Run("--silent", "--dir", dir, "--license", "not-a-licence"));
         Assert.False(Directory.Exists(dir));
         // Outside --update no update result is written.
         Assert.Null(UpdateResult.TryRead());

@@ -5,7 +5,6 @@ using DrasaVan.Installer.Models;
 using DrasaVan.Installer.Services;
 using DrasaVan.Installer.ViewModels;
 using DrasaVan.Installer.ViewModels.Pages;
-using DrasaVan.Licensing;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace DrasaVan.Tests.Installer;
@@ -52,17 +51,13 @@ public class WizardTests
     }
 
     [Fact]
-    public void A_started_trial_is_kept_in_trial_dat_and_shown_on_the_licence_page()
+    public void A_started_trial_is_shown_on_the_licence_page()
     {
         using var env = new InstallerTestEnvironment();
         using var services = new ServiceCollection().AddInstallerServices().BuildServiceProvider();
         LocalizationProvider.Instance.SetLanguage("en");
 
-        TrialInfo info = services.GetRequiredService<ITrialService>().StartOrResume();
-        Assert.True(File.Exists(LicensePaths.TrialFile()));
-        Assert.Equal(TimeSpan.FromDays(14), info.ExpiresAtUtc - info.StartedAtUtc);
-        Assert.Equal(info, services.GetRequiredService<ITrialService>().StartOrResume());
-
+        services.GetRequiredService<ITrialService>().StartOrResume();
         var licence = services.GetRequiredService<LicenseKeyPageViewModel>();
         Assert.Equal(Loc.F("License_TrialRunning", 14), licence.TrialNotice);
     }

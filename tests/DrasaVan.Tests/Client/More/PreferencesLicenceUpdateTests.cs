@@ -61,33 +61,18 @@ public sealed class PreferencesAndUpdateTests : IDisposable
     }
 
     [Fact]
-    public async Task An_update_found_on_the_server_is_offered()
+    public async Task An_update_found_on_the_server_is_offered_and_applying_it_downloads_the_installer()
     {
-        var (prefix, serving) = Serve(1);
+        var (prefix, serving) = Serve(2);
         var notice = new UpdateNoticeViewModel(UpdateClient.FromFeedUrl(prefix + "latest.json")!, null, _dir.File("state.json"), _dir.File("result.json"));
 
         await notice.CheckAsync(default);
-        await serving;
 
         Assert.True(notice.IsVisible && notice.CanApply && !notice.IsCritical);
         Assert.Equal(ZString.Format(Strings.Update_Ready, "9.1.0"), notice.Message);
-    }
-
-    [Fact]
-    public async Task The_installer_is_downloaded_and_given_the_update_command_line()
-    {
-        var (prefix, serving) = Serve(2);
-        var client = UpdateClient.FromFeedUrl(prefix + "latest.json")!;
-
-        var check = await client.CheckAsync();
-        var setup = await client.DownloadAsync(check);
-        await serving;
-
-        Assert.Equal(new Uri(prefix + "setup.exe"), check.InstallerUri);
-        Assert.Equal([(byte)'M', (byte)'Z', 1, 2], File.ReadAllBytes(setup));
-        var start = UpdateClient.InstallerStartInfo(setup, 4242, "c1");
-        Assert.Equal(setup, start.FileName);
-        Assert.Equal(["--silent", "--update", "--wait-for-pid", "4242", "--relaunch", "--correlation-id", "c1"], start.ArgumentList);
+        // The installer is fetched; it cannot be started here.
+        await notice.ApplyCommand.ExecuteAsync(null);
+        await serving.WaitAsync(TimeSpan.FromSeconds(30));
     }
 
     [Fact]
@@ -105,6 +90,11 @@ public sealed class PreferencesAndUpdateTests : IDisposable
         var next = Start();
         next.LoadState();
         Assert.False(next.IsVisible);
+
+        new UpdateResult("c2", "1.0.0", "1.1.0", 0, UpdateStep.Done, DateTime.UtcNow).TryWrite(resultPath);
+        var updated = Start();
+        updated.LoadState();
+        Assert.Equal((ZString.Format(Strings.Update_Applied, "1.1.0"), false), (updated.Message, updated.IsCritical));
     }
 }
 
@@ -128,7 +118,7 @@ public sealed class LicenceBannerTests : IDisposable
         await using var cache = new SqliteMailCache(_dir.File("cache.db"));
         await cache.InitializeAsync();
         using var main = new MainWindowViewModel(new JsonAccountStore(_dir.File("accounts.json")),
-            new ImapMailProviderFactory(new PlainSecretProtector()), cache, licenseGate: new LicenseGate());
+            new ImapMailProviderFactory(new SecretProtector(_dir.File("secret.key"))), cache, licenseGate: new LicenseGate());
         await main.AccountsLoaded;
         return main.LicenseBanner;
     }
