@@ -134,15 +134,18 @@ public class ThreadingComposeTests
     }
 
     [Fact]
-    public void Draft_from_template_and_the_templates_a_format_takes()
+    public void Draft_from_template_text_range_replacement_and_the_templates_markdown_takes()
     {
         var template = new MailTemplate { Subject = "Weekly", Body = "Hi\r\nthere\rall", BodyFormat = MailBodyFormat.Markdown };
         var draft = ComposeDraftTransforms.CreateDraftFromTemplate(template);
         Assert.Equal(("Weekly", MailBodyFormat.Markdown), (draft.Subject, draft.BodyFormat));
         Assert.Equal(string.Join(Environment.NewLine, "Hi", "there", "all"), draft.TextBody);
 
+        Assert.Equal(new TextEditResult("hello there!", 11, 0), ComposeDraftTransforms.ReplaceRange("hello world!", 6, 5, "there"));
+        Assert.Equal("hello!", ComposeDraftTransforms.ReplaceRange("hello", 10, 3, "!").Text);
+
+        // A plain-text draft takes plain-text templates only (the compose tests); Markdown takes both.
         var plain = new MailTemplate { Name = "p", BodyFormat = MailBodyFormat.PlainText };
-        Assert.Equal([plain], ComposeDraftTransforms.GetCompatibleTemplates([plain, template], MailBodyFormat.PlainText));
         Assert.Equal(2, ComposeDraftTransforms.GetCompatibleTemplates([plain, template], MailBodyFormat.Markdown).Count());
     }
 

@@ -192,10 +192,3 @@ public sealed class MailServerCollection : ICollectionFixture<MailServerFixture>
 {
     public const string Name = "mail servers";
 }
-
-/// <summary>The tests keep passwords in the clear: Unprotect returns its input.</summary>
-public sealed class PlainSecretProtector : ISecretProtector
-{
-    public string Protect(string plainText) => plainText;
-    public string Unprotect(string protectedText) => protectedText;
-}

@@ -151,5 +151,6 @@ public sealed class BallBoardAndThreadGraphTests(MailServerFixture server) : IDi
         public void ShowWarning(string message) { }
         public void ShowError(string message) { }
         public AttachmentAction? PromptAttachmentAction(string fileName, string contentType, long size, IReadOnlyList<string> warnings) => null;
+        public bool Confirm(ConfirmViewModel question) => false;
     }
 }
