@@ -5,7 +5,7 @@ using System.Collections;
 namespace ObservableCollections;
 
 /// <summary>A list whose views follow its changes.</summary>
-public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>
+public sealed class ObservableList<T> : IReadOnlyList<T>
 {
     private readonly List<T> _items;
     private readonly object _gate = new();
@@ -19,16 +19,9 @@ public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>
         get { lock (_gate) return _items.Count; }
     }
 
-    public bool IsReadOnly => false;
-
     public T this[int index]
     {
         get { lock (_gate) return _items[index]; }
-        set
-        {
-            lock (_gate) _items[index] = value;
-            Changed();
-        }
     }
 
     public void Add(T item)
@@ -40,12 +33,6 @@ public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>
     public void AddRange(IEnumerable<T> items)
     {
         lock (_gate) _items.AddRange(items);
-        Changed();
-    }
-
-    public void Insert(int index, T item)
-    {
-        lock (_gate) _items.Insert(index, item);
         Changed();
     }
 
@@ -67,21 +54,6 @@ public sealed class ObservableList<T> : IList<T>, IReadOnlyList<T>
     {
         lock (_gate) _items.Clear();
         Changed();
-    }
-
-    public int IndexOf(T item)
-    {
-        lock (_gate) return _items.IndexOf(item);
-    }
-
-    public bool Contains(T item)
-    {
-        lock (_gate) return _items.Contains(item);
-    }
-
-    public void CopyTo(T[] array, int arrayIndex)
-    {
-        lock (_gate) _items.CopyTo(array, arrayIndex);
     }
 
     /// <summary>Enumerates a snapshot, so the list may change while it is read.</summary>
