@@ -36,6 +36,17 @@ public sealed class ObservableList<T> : IReadOnlyList<T>
         Changed();
     }
 
+    public void InsertRange(int index, IEnumerable<T> items)
+    {
+        lock (_gate) _items.InsertRange(index, items);
+        Changed();
+    }
+
+    public int IndexOf(T item)
+    {
+        lock (_gate) return _items.IndexOf(item);
+    }
+
     public bool Remove(T item)
     {
         bool removed;
@@ -47,6 +58,12 @@ public sealed class ObservableList<T> : IReadOnlyList<T>
     public void RemoveAt(int index)
     {
         lock (_gate) _items.RemoveAt(index);
+        Changed();
+    }
+
+    public void RemoveRange(int index, int count)
+    {
+        lock (_gate) _items.RemoveRange(index, count);
         Changed();
     }
 

@@ -39,9 +39,11 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             {
             }
 
+            // The open folder is listed again only when its sync finds a change, so a quiet tick
+            // changes nothing the user sees.
             try
             {
-                await ReloadMessagesAsync();
+                await SyncSelectedFolderAsync(SelectedFolder, _loadSeq);
             }
             catch
             {

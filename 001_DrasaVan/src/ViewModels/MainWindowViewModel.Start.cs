@@ -115,22 +115,25 @@ public partial class MainWindowViewModel
         {
             return;
         }
+        // The list is changed in place, never cleared, so a bound list keeps its selected folder.
         var existing = account.Folders.ToDictionary(f => f.Folder.Id);
-        var merged = fresh.Select(folder =>
+        foreach (var gone in existing.Values.Where(vm => !fresh.Any(f => f.Id == vm.Folder.Id)))
         {
-            // A folder already shown keeps its view model (and so the selection); only its counts change.
+            account.Folders.Remove(gone);
+        }
+        foreach (var folder in fresh)
+        {
+            // A folder already shown keeps its view model and its place; only its counts change.
             if (existing.TryGetValue(folder.Id, out var vm))
             {
                 vm.Folder.UnreadCount = folder.UnreadCount;
                 vm.Folder.TotalCount = folder.TotalCount;
-                return vm;
             }
-            return new FolderViewModel(account, folder);
-        }).ToList();
-        account.Folders.Clear();
-        foreach (var vm in merged)
-        {
-            account.Folders.Add(vm);
+            else
+            {
+                vm = new FolderViewModel(account, folder);
+                account.Folders.Add(vm);
+            }
             _folderIndex[(account.Account.Id, vm.Folder.Id)] = vm;
         }
     }
@@ -169,9 +172,26 @@ public partial class MainWindowViewModel
             return;
         }
         var shown = items.OrderByDescending(x => x.Message.Date).Take(_pager.Limit).ToList();
-        SelectedMessage = null;
-        Messages.Clear();
-        Messages.AddRange(shown.Select(x => CreateMessageViewModel(x.Message, x.Account)));
+        // The selected message keeps its row while it is still listed, so it stays selected and
+        // is not opened again; the rows around it are replaced, so a bound list never drops it.
+        var selected = SelectedMessage;
+        var rows = shown.Select(x => selected is not null && selected.SourceAccount == x.Account && selected.Message.FolderId == x.Message.FolderId && selected.Uid == x.Message.Id
+            ? selected : CreateMessageViewModel(x.Message, x.Account)).ToList();
+        var at = rows.IndexOf(selected!);
+        var index = at < 0 ? -1 : Messages.IndexOf(selected!);
+        if (index < 0)
+        {
+            SelectedMessage = null;
+            Messages.Clear();
+            Messages.AddRange(rows);
+        }
+        else
+        {
+            Messages.RemoveRange(index + 1, Messages.Count - index - 1);
+            Messages.RemoveRange(0, index);
+            Messages.InsertRange(0, rows.Take(at));
+            Messages.AddRange(rows.Skip(at + 1));
+        }
         HasOlderMessages = total > Messages.Count;
         IsReadOnlyCache = AccountViewModel.IsLapsed(_licenseGate);
         UpdateStatusText();

@@ -381,13 +381,26 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     [Fact]
     public async Task MailArrivingOnTheServerIsListedInTheOpenFolderWithoutReselectingIt()
     {
-        var user = await UserAsync(Message("first"));
+        var user = await UserAsync(Message("first", "First body"));
         await new UiThread().RunAsync(async () =>
         {
             var vm = await StartAsync(1, refresh: TimeSpan.FromSeconds(1));
+            var folder = vm.SelectedFolder;
+            vm.SelectedMessage = vm.Messages[0];
+            await UntilAsync(vm, () => vm.Messages[0].IsRead);
+            await vm.MarkSelectedReadCommand.ExecuteAsync("False");
+
             await server.DeliverAsync(user, Message("second"));
             await UntilAsync(vm, () => vm.Messages.Count == 2);
+            await Task.Delay(1500);
+            Assert.Same(folder, vm.SelectedFolder);
+            Assert.Equal("first", vm.SelectedMessage?.Subject);
+            Assert.Contains("First body", vm.Preview.Body);
         });
+        using var client = await server.OpenAsync(user);
+        await client.Inbox.OpenAsync(FolderAccess.ReadOnly);
+        var first = (await client.Inbox.FetchAsync(0, -1, MessageSummaryItems.Envelope | MessageSummaryItems.Flags)).Single(s => s.Envelope.Subject == "first");
+        Assert.False(first.Flags!.Value.HasFlag(MessageFlags.Seen));
     }
 
     [Fact]
