@@ -66,6 +66,20 @@ public class HoldButton : Button
         StopHolding();
     }
 
+    protected override void OnMouseMove(MouseEventArgs e)
+    {
+        base.OnMouseMove(e);
+        // While captured no leave is raised, so leaving the bounds is detected here instead.
+        if (!_isHolding || !IsMouseCaptured) return;
+        var p = e.GetPosition(this);
+        if (p.X < 0 || p.Y < 0 || p.X > ActualWidth || p.Y > ActualHeight) StopHolding();
+    }
+
+    protected override void OnClick()
+    {
+        // Keyboard and automation clicks do nothing; Command fires only through OnHoldCompleted.
+    }
+
     private void StartHolding()
     {
         _isHolding = true;
