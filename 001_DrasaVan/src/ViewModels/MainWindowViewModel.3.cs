@@ -689,7 +689,6 @@ Depending on the number of emails, this may take some time.") != MessageBoxResul
                 isRead)).Invoke();
 
         _messageList.SelectedMessage.IsNew = !isRead;
-        await MarkAllReadInFolderAsync(_messageList.SelectedFolder, isRead);
     }
 
     [RelayCommand]
