@@ -271,11 +271,11 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         var account = SelectedMessage.SourceAccount;
         var srcFolderId = SelectedMessage.Message.FolderId;
         var uid = SelectedMessage.Uid;
-        // With a trash folder the message is moved there; only accounts without one delete it
-        // outright on the server.
+        // With a trash folder the message is moved there; accounts without one, or messages
+        // already in trash, are deleted outright on the server.
         var trashFolder = account.Folders.FirstOrDefault(f => f.Kind == MailFolderKind.Trash)?.Folder;
 
-        if (trashFolder == null)
+        if (trashFolder == null || trashFolder.Id == srcFolderId)
         {
             await account.UseProviderAsync(m => m.DeleteMessageAsync(srcFolderId, uid));
         }

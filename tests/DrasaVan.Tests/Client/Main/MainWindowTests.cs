@@ -184,7 +184,7 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
     }
 
     [Fact]
-    public async Task DeleteMovesToTheTrashAndMoveReachesTheChosenFolderOnTheServer()
+    public async Task DeleteMovesToTheTrashDeleteInTheTrashRemovesAndMoveReachesTheChosenFolderOnTheServer()
     {
         var user = await UserAsync(Message("to delete"), Message("to move"));
         using (var client = await server.OpenAsync(user))
@@ -200,6 +200,13 @@ public sealed class MainWindowTests(MailServerFixture server) : IDisposable
         Assert.Empty(await ServerSubjectsAsync(user, "INBOX"));
         Assert.Equal(["to delete"], await ServerSubjectsAsync(user, "Trash"));
         Assert.Equal(["to move"], await ServerSubjectsAsync(user, "Projects"));
+
+        // Deleted again from the trash, it leaves the server.
+        vm.SelectedFolder = vm.Accounts.Single().Folders.Single(f => f.Kind == MailFolderKind.Trash);
+        await UntilAsync(vm, () => vm.Messages.Count == 1);
+        vm.SelectedMessage = Row(vm, "to delete");
+        await vm.DeleteSelectedMessageCommand.ExecuteAsync(null);
+        Assert.Empty(await ServerSubjectsAsync(user, "Trash"));
     }
 
     [Fact]
