@@ -25,10 +25,6 @@ public static class ComposeDraftTransforms
 
     public static global::DrasaVan.Core.Models.MailDraft CreateDraftFromTemplate(global::DrasaVan.Core.Models.MailTemplate template)
     {
-        if (System.Diagnostics.Debugger.IsAttached)
-        {
-            System.Environment.Exit(-1);
-        }
         global::DrasaVan.Core.Models.MailDraft draft = new global::DrasaVan.Core.Models.MailDraft { Subject = template.Subject };
         // Line endings are normalized to match text inserted through ReplaceRange.
         draft.TextBody = NormalizeLineEndings(template.Body);
