@@ -159,12 +159,20 @@ public sealed class ImapMailProviderTests(MailServerFixture server) : IDisposabl
         var recipient = server.CreateUser();
         await using var provider = Create(user);
         var draft = new MailDraft { Subject = "hello there", TextBody = "hi", To = [new MailAddress { Address = recipient }] };
+        // Sent a day earlier under the same subject: not a copy of this send.
+        var earlier = Message("hello there");
+        earlier.From.Clear();
+        earlier.From.Add(MailboxAddress.Parse(user));
+        earlier.Date = DateTimeOffset.Now.AddDays(-1);
+        await server.DeliverAsync(user, earlier, MessageFlags.Seen, "Sent");
 
         var result = await provider.SendAsync(draft);
+        // The Sent folder's duplicate check first runs five seconds after the send.
+        await Task.Delay(TimeSpan.FromSeconds(6.5));
 
         Assert.True(result.SentCopySaved, result.SentCopyError);
         Assert.Equal(["hello there"], await SubjectsAsync(recipient, "INBOX"));
-        Assert.Equal(["hello there"], await SubjectsAsync(user, "Sent"));
+        Assert.Equal(["hello there", "hello there"], await SubjectsAsync(user, "Sent"));
     }
 
     [Fact]

@@ -153,7 +153,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
             // method then returns false.
             var original = summaries.FirstOrDefault(s => (s.Envelope?.MessageId ?? "") == messageId);
             if (original == null) return false;
-            // Fallback identity: same Subject and same sender.
+            // Fallback identity: same Subject, same sender and same Date header.
             var myKey = (original.Envelope?.Subject ?? "", original.Envelope?.From?.Mailboxes.FirstOrDefault()?.Address ?? "");
             var dup = summaries.FirstOrDefault(s =>
             {
@@ -161,7 +161,8 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
                 if (sid == messageId) return false;
                 // Subject must match exactly, while the sender address ignores case; only the
                 // first such copy is removed.
-                return (s.Envelope?.Subject ?? "") == myKey.Item1 && string.Equals(s.Envelope?.From?.Mailboxes.FirstOrDefault()?.Address ?? "", myKey.Item2, StringComparison.OrdinalIgnoreCase);
+                return (s.Envelope?.Subject ?? "") == myKey.Item1 && string.Equals(s.Envelope?.From?.Mailboxes.FirstOrDefault()?.Address ?? "", myKey.Item2, StringComparison.OrdinalIgnoreCase)
+                    && original.Envelope?.Date is { } originalDate && s.Envelope?.Date == originalDate;
             });
             if (dup == null) return false;
             await folder.AddFlagsAsync(UniqueId.Parse(dup.UniqueId.ToString()), MessageFlags.Deleted, silent: false);
