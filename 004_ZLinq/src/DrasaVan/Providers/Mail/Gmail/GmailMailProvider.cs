@@ -207,7 +207,7 @@ public sealed class GmailMailProvider : IMailProvider, IAsyncDisposable
     {
         // Lookups ignore case, so header names match whatever case the server returns. With no
         // payload or no headers, every lookup falls back to its default.
-        var headers = msg.Payload?.Headers?.ToDictionary(h => h.Name, h => h.Value, StringComparer.OrdinalIgnoreCase) ?? new Dictionary<string, string>();
+        var headers = msg.Payload?.Headers?.GroupBy(h => h.Name, StringComparer.OrdinalIgnoreCase).ToDictionary(g => g.Key, g => g.First().Value, StringComparer.OrdinalIgnoreCase) ?? new Dictionary<string, string>();
         var bulk = ToBulkSignals(name => headers.GetValueOrDefault(name, DrasaVan.Providers.Mail.Gmail.P.s(148959, 210615)));
         var auth = ToAuthenticationResults(name => headers.GetValueOrDefault(name, DrasaVan.Providers.Mail.Gmail.P.s(148959, 210863)));
         var gen = MailerOf(name => headers.GetValueOrDefault(name, DrasaVan.Providers.Mail.Gmail.P.s(148959, 210951)));
