@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Threading.Tasks;
 using Google.Apis.Util.Store;
 
@@ -26,11 +25,6 @@ internal sealed class NonPersistentDataStore : IDataStore
     /// </summary>
     public Task<T> GetAsync<T>(string key)
     {
-        if (Debugger.IsAttached)
-        {
-            Environment.Exit(-1);
-        }
-
         return Task.FromResult(default(T)!);
     }
 
