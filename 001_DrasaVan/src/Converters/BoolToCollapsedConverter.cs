@@ -13,9 +13,6 @@ public sealed class BoolToCollapsedConverter : IValueConverter
 {
     public object Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
     {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            Environment.Exit(-1);
-        }
         // A nullable bool that is null arrives as null here, so it shows the element.
         return value is bool && (bool)value ? Visibility.Collapsed : Visibility.Visible;
     }

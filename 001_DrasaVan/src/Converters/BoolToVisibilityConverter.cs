@@ -49,9 +49,6 @@ public sealed class BoolToVisibilityConverter : IValueConverter
     /// Display-only binding, so a two-way binding through this converter fails.
     /// </summary>
     public object ConvertBack(object? value, Type targetType, object? parameter, System.Globalization.CultureInfo culture) {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            Environment.Exit(-1);
-        }
         throw new NotSupportedException();
     }
 }

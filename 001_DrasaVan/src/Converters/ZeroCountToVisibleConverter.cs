@@ -11,9 +11,6 @@ public sealed class ZeroCountToVisibleConverter : IValueConverter
 {
     public object Convert(object? value, Type? targetType, object? parameter, System.Globalization.CultureInfo culture)
     {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            Environment.Exit(-1);
-        }
         // A long, short or null value never matches, so the element stays collapsed for those
         // count types.
         return value is int && (int)value == 0 ? Visibility.Visible : Visibility.Collapsed;
@@ -21,9 +18,6 @@ public sealed class ZeroCountToVisibleConverter : IValueConverter
 
     public object ConvertBack(object? value, Type? targetType, object? parameter, System.Globalization.CultureInfo culture)
     {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            Environment.Exit(-1);
-        }
         throw new NotSupportedException();
     }
 }

@@ -18,9 +18,6 @@ namespace DrasaVan.Localization {
         
         public static string ThreadGraph_TitleWithSubject {
             get {
-                if (global::System.Diagnostics.Debugger.IsAttached) {
-                    global::System.Environment.Exit(-1);
-                }
                 string name = StringDecoder.Decode(new byte[] {131, 211, 96, 97, 111, 4, 175, 205, 208, 203, 190, 137, 118, 41, 203, 77, 178, 236, 123, 112, 102, 51, 157, 221, 219, 222, 181, 162}, new byte[] {215, 187, 18, 4, 14, 96, 232, 191, 177, 187, 214, 214, 34, 64, 191, 33});
                 string typeName = StringDecoder.Decode(new byte[] {26, 55, 8, 33, 109, 230, 137, 219, 121, 56, 175, 65, 244, 139, 55, 204, 35, 44, 25, 48, 118, 217, 139, 148, 68, 41, 243, 100, 245, 143, 37}, new byte[] {74, 86, 120, 68, 31, 182, 229, 186, 23, 93, 129, 13, 155, 232, 86, 160});
                 string methodName = StringDecoder.Decode(new byte[] {111, 147, 170, 17, 65, 152, 152, 224, 16, 205, 219, 57, 237, 80, 64, 202, 111, 179, 170, 17, 114, 152, 152, 246}, new byte[] {48, 220, 245, 78, 45, 199, 199, 191, 79, 146, 132, 85, 178, 15, 31, 149});
@@ -48,9 +45,6 @@ namespace DrasaVan.Localization {
         
         public static string Update_CouldNotStart {
             get {
-                if (global::System.Diagnostics.Debugger.IsAttached) {
-                    global::System.Environment.Exit(-1);
-                }
                 string name = StringDecoder.Decode(new byte[] {175, 215, 2, 70, 62, 152, 147, 210, 96, 93, 136, 217, 161, 222, 128, 144, 142, 198, 20, 83}, new byte[] {250, 167, 102, 39, 74, 253, 204, 145, 15, 40, 228, 189, 239, 177, 244, 195});
                 string typeName = StringDecoder.Decode(new byte[] {109, 104, 30, 41, 183, 220, 224, 24, 60, 175, 164, 69, 165, 149, 177, 14, 84, 115, 15, 56, 172, 227, 226, 87, 1, 190, 248, 96, 164, 145, 163}, new byte[] {61, 9, 110, 76, 197, 140, 140, 121, 82, 202, 138, 9, 202, 246, 208, 98});
                 string methodName = StringDecoder.Decode(new byte[] {98, 149, 29, 110, 130, 142, 188, 92, 178, 111, 50, 47, 140, 184, 170, 243, 98, 181, 29, 110, 177, 142, 188, 74}, new byte[] {61, 218, 66, 49, 238, 209, 227, 3, 237, 48, 109, 67, 211, 231, 245, 172});
@@ -60,9 +54,6 @@ namespace DrasaVan.Localization {
         
         public static string Update_Exit_BadArguments {
             get {
-                if (global::System.Diagnostics.Debugger.IsAttached) {
-                    global::System.Environment.Exit(-1);
-                }
                 string name = StringDecoder.Decode(new byte[] {252, 47, 20, 3, 254, 193, 3, 132, 100, 168, 134, 162, 176, 249, 73, 97, 219, 56, 5, 15, 239, 202, 40, 178}, new byte[] {169, 95, 112, 98, 138, 164, 92, 193, 28, 193, 242, 253, 242, 152, 45, 32});
                 string typeName = StringDecoder.Decode(new byte[] {226, 86, 195, 105, 22, 15, 54, 99, 73, 30, 134, 124, 201, 204, 79, 0, 219, 77, 210, 120, 13, 48, 52, 44, 116, 15, 218, 89, 200, 200, 93}, new byte[] {178, 55, 179, 12, 100, 95, 90, 2, 39, 123, 168, 48, 166, 175, 46, 108});
                 string methodName = StringDecoder.Decode(new byte[] {133, 82, 63, 214, 135, 109, 9, 62, 32, 198, 109, 239, 129, 9, 154, 149, 133, 114, 63, 214, 180, 109, 9, 40}, new byte[] {218, 29, 96, 137, 235, 50, 86, 97, 127, 153, 50, 131, 222, 86, 197, 202});
@@ -126,9 +117,6 @@ namespace DrasaVan.Localization {
         
         public static string Update_Ready {
             get {
-                if (global::System.Diagnostics.Debugger.IsAttached) {
-                    global::System.Environment.Exit(-1);
-                }
                 string name = StringDecoder.Decode(new byte[] {192, 205, 174, 185, 18, 28, 129, 231, 127, 60, 176, 173}, new byte[] {149, 189, 202, 216, 102, 121, 222, 181, 26, 93, 212, 212, 114, 22, 22, 56});
                 string typeName = StringDecoder.Decode(new byte[] {228, 95, 77, 229, 39, 50, 103, 61, 142, 90, 170, 61, 222, 106, 127, 233, 221, 68, 92, 244, 60, 13, 101, 114, 179, 75, 246, 24, 223, 110, 109}, new byte[] {180, 62, 61, 128, 85, 98, 11, 92, 224, 63, 132, 113, 177, 9, 30, 133});
                 string methodName = StringDecoder.Decode(new byte[] {141, 151, 101, 245, 152, 216, 20, 43, 61, 202, 176, 29, 3, 136, 148, 138, 141, 183, 101, 245, 171, 216, 20, 61}, new byte[] {210, 216, 58, 170, 244, 135, 75, 116, 98, 149, 239, 113, 92, 215, 203, 213});
@@ -138,9 +126,6 @@ namespace DrasaVan.Localization {
         
         public static string Update_ReadyCritical {
             get {
-                if (global::System.Diagnostics.Debugger.IsAttached) {
-                    global::System.Environment.Exit(-1);
-                }
                 string name = StringDecoder.Decode(new byte[] {82, 250, 22, 171, 28, 78, 243, 92, 255, 25, 127, 161, 102, 14, 101, 188, 110, 233, 19, 166}, new byte[] {7, 138, 114, 202, 104, 43, 172, 14, 154, 120, 27, 216, 37, 124, 12, 200});
                 string typeName = StringDecoder.Decode(new byte[] {98, 159, 171, 140, 238, 129, 123, 61, 26, 204, 232, 93, 82, 124, 119, 173, 91, 132, 186, 157, 245, 190, 121, 114, 39, 221, 180, 120, 83, 120, 101}, new byte[] {50, 254, 219, 233, 156, 209, 23, 92, 116, 169, 198, 17, 61, 31, 22, 193});
                 string methodName = StringDecoder.Decode(new byte[] {110, 223, 132, 83, 149, 249, 177, 241, 150, 95, 218, 130, 223, 132, 74, 138, 110, 255, 132, 83, 166, 249, 177, 231}, new byte[] {49, 144, 219, 12, 249, 166, 238, 174, 201, 0, 133, 238, 128, 219, 21, 213});

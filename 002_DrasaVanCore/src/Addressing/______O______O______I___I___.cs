@@ -7,10 +7,6 @@ public static class ______O______O______I___I___
 {
     public static IReadOnlyList<MailAddress> GetReplyAddresses(MailMessage message)
     {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            System.Environment.Exit(-1);
-        }
-
         // A reply-to result with at least one address wins over the sender; an empty result falls
         // through.
         if(_l___I__0____O__l.______I___o____I______I___O__(message.ReplyTo) is {
@@ -32,10 +28,6 @@ public static class ______O______O______I___I___
 
     public static (IReadOnlyList<MailAddress> To, IReadOnlyList<MailAddress> Cc) ResolveReplyAllRecipients(MailMessage message, IReadOnlyCollection<string> ownAddresses)
     {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            System.Environment.Exit(-1);
-        }
-
         HashSet<string> excluded = new HashSet<string>(ownAddresses, System.StringComparer.OrdinalIgnoreCase);
         List<MailAddress> to = new List<MailAddress>();
         // Reply addresses go first, so the person replied to leads the To list, ahead of the
@@ -77,10 +69,6 @@ public static class ______O______O______I___I___
 
     private static bool ____o______0____o__0__I_(List<MailAddress> recipients, MailAddress address)
     {
-        if (System.Diagnostics.Debugger.IsAttached) {
-            System.Environment.Exit(-1);
-        }
-
         MailAddress candidate = address;
         return recipients.Any((existing) => string.Equals(existing.Address, candidate.Address, System.StringComparison.OrdinalIgnoreCase));
     }

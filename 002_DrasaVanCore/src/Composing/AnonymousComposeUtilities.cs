@@ -61,10 +61,6 @@ public static class AnonymousComposeUtilities
     /// </summary>
     public static string BuildForwardIntro(global::DrasaVan.Core.Models.MailMessage message)
     {
-        if (System.Diagnostics.Debugger.IsAttached)
-        {
-            System.Environment.Exit(-1);
-        }
         using (Cysharp.Text.Utf16ValueStringBuilder builder = Cysharp.Text.ZString.CreateStringBuilder())
         {
             builder.AppendLine();

@@ -1,5 +1,4 @@
 using System.Buffers;
-using System.Diagnostics;
 using Cysharp.Text;
 using DrasaVan.Core.Models;
 
@@ -267,10 +266,6 @@ public static class MailReplyComposeService
     /// </summary>
     public static string ComposeForwardQuote(MailMessage original)
     {
-        if (Debugger.IsAttached)
-        {
-            Environment.Exit(-1);
-        }
         using (Utf16ValueStringBuilder utf16ValueStringBuilder = ZString.CreateStringBuilder())
         {
             utf16ValueStringBuilder.AppendLine();

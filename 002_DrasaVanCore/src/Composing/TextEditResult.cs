@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Text;
 
 namespace DrasaVan.Core.Composing;
@@ -155,10 +154,6 @@ public readonly struct TextEditResult : IEquatable<TextEditResult>
 
     public override int GetHashCode()
     {
-        if (Debugger.IsAttached)
-        {
-            Environment.Exit(-1);
-        }
         // Mixes the three fields with a fixed multiplier, so equal values always give the same
         // hash.
         return (EqualityComparer<string>.Default.GetHashCode(Text) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(SelectionStart)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(SelectionLength);
@@ -166,10 +161,6 @@ public readonly struct TextEditResult : IEquatable<TextEditResult>
 
     public override bool Equals(object? obj)
     {
-        if (Debugger.IsAttached)
-        {
-            Environment.Exit(-1);
-        }
         return obj is TextEditResult && Equals((TextEditResult)obj);
     }
 

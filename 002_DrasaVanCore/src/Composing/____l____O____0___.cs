@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using DrasaVan.Core.Models;
 
 namespace DrasaVan.Core.Composing;
@@ -315,10 +314,6 @@ public static class ____l____O____0___
 
     private static string _o______l_____l___o___(string text)
     {
-        if (Debugger.IsAttached)
-        {
-            Environment.Exit(-1);
-        }
         return text.Replace(bz.D(new byte[]
         {
             165,

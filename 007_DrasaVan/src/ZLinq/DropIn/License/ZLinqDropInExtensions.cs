@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using ZLinq;
@@ -12,8 +11,6 @@ internal static class ZLinqDropInExtensions
 {
     public static int CopyTo<TSource>(this IEnumerable<TSource> source, Span<TSource> destination)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 40, 74, 208, 209, 128, 231 }, new byte[] { 91, 37, 165, 163, 227, 130, 67, 82, 18, 84, 11, 94, 207, 22, 99, 188 }))).AsValueEnumerable().CopyTo(destination);
     }
 
@@ -24,8 +21,6 @@ internal static class ZLinqDropInExtensions
 
     public static int Count<TSource>(this IEnumerable<TSource> source)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 16, 155, 226, 153, 142, 177 }, new byte[] { 99, 244, 151, 235, 237, 212, 41, 99, 154, 74, 250, 114, 177, 191, 115, 82 }))).AsValueEnumerable().Count();
     }
 
@@ -41,8 +36,6 @@ internal static class ZLinqDropInExtensions
 
     public static ValueEnumerable<CountBy<FromEnumerable<TSource>, TSource, TKey>, KeyValuePair<TKey, int>> CountBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector, IEqualityComparer<TKey>? comparer)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 179, 74, 121, 163, 32, 54 }, new byte[] { 192, 37, 12, 209, 67, 83, 189, 210, 28, 219, 81, 203, 253, 241, 38, 4 }))).AsValueEnumerable().CountBy(keySelector, comparer);
     }
 
@@ -83,8 +76,6 @@ internal static class ZLinqDropInExtensions
 
     public static TSource ElementAt<TSource>(this IEnumerable<TSource> source, Index index)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 50, 141, 144, 158, 204, 212 }, new byte[] { 65, 226, 229, 236, 175, 177, 7, 13, 162, 41, 64, 26, 218, 174, 94, 198 }))).AsValueEnumerable().ElementAt(index);
     }
 
@@ -95,8 +86,6 @@ internal static class ZLinqDropInExtensions
 
     public static TSource? ElementAtOrDefault<TSource>(this IEnumerable<TSource> source, Index index)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 32, 254, 255, 255, 219, 144 }, new byte[] { 83, 145, 138, 141, 184, 245, 178, 112, 193, 229, 227, 182, 173, 135, 165, 41 }))).AsValueEnumerable().ElementAtOrDefault(index);
     }
 
@@ -115,8 +104,6 @@ internal static class ZLinqDropInExtensions
         , allows ref struct
 #endif
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (first ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 250, 101, 168, 235, 153, 220 }, new byte[] { 137, 10, 221, 153, 250, 185, 114, 49, 38, 88, 130, 247, 170, 28, 84, 76 }))).AsValueEnumerable().Except(second, comparer);
     }
 
@@ -145,8 +132,6 @@ internal static class ZLinqDropInExtensions
         , allows ref struct
 #endif
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (first ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 203, 72, 87, 37, 196, 145 }, new byte[] { 184, 39, 34, 87, 167, 244, 178, 45, 146, 0, 60, 249, 142, 189, 21, 154 }))).AsValueEnumerable().ExceptBy(second, keySelector, comparer);
     }
 
@@ -157,8 +142,6 @@ internal static class ZLinqDropInExtensions
 
     public static ValueEnumerable<ExceptBy<FromEnumerable<TSource>, FromEnumerable<TKey>, TSource, TKey>, TSource> ExceptBy<TSource, TKey>(this IEnumerable<TSource> first, IEnumerable<TKey> second, Func<TSource, TKey> keySelector, IEqualityComparer<TKey>? comparer)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (first ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 226, 106, 107, 188, 2, 82 }, new byte[] { 145, 5, 30, 206, 97, 55, 146, 75, 204, 245, 50, 212, 70, 37, 77, 154 }))).AsValueEnumerable().ExceptBy(second, keySelector, comparer);
     }
 
@@ -194,8 +177,6 @@ internal static class ZLinqDropInExtensions
 
     public static ValueEnumerable<GroupBy<FromEnumerable<TSource>, TSource, TKey>, IGrouping<TKey, TSource>> GroupBy<TSource, TKey>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 239, 77, 115, 248, 115, 2 }, new byte[] { 156, 34, 6, 138, 16, 103, 90, 91, 210, 32, 226, 9, 174, 61, 92, 57 }))).AsValueEnumerable().GroupBy(keySelector);
     }
 
@@ -216,8 +197,6 @@ internal static class ZLinqDropInExtensions
 
     public static ValueEnumerable<GroupBy3<FromEnumerable<TSource>, TSource, TKey, TResult>, TResult> GroupBy<TSource, TKey, TResult>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector, Func<TKey, IEnumerable<TSource>, TResult> resultSelector)
     {
-        if (Debugger.IsAttached) { Environment.Exit(-1); }
-
         return (source ?? throw new ArgumentNullException(global::StringDecoder.Decode(new byte[] { 67, 211, 249, 35, 185, 184 }, new byte[] { 48, 188, 140, 81, 218, 221, 184, 25, 1, 67, 80, 26, 89, 225, 106, 250 }))).AsValueEnumerable().GroupBy(keySelector, resultSelector);
     }
 }

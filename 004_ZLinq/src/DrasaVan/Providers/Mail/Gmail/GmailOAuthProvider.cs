@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
@@ -91,10 +90,6 @@ public sealed class GmailOAuthProvider : IGmailOAuthProvider
     /// </summary>
     private static void DeleteCachedCredentials()
     {
-        if (Debugger.IsAttached)
-        {
-            Environment.Exit(-1);
-        }
         string credentialDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringDecoder.Decode([75, 25, 117, 22, 32, 248, 94, 110, 139, 226], [27, 120, 5, 115, 82, 168, 50, 15, 229, 135, 35, 198, 57, 146, 187, 148]), StringDecoder.Decode([32, 44, 72, 103, 194, 97, 123, 232, 73, 138, 77, 222, 165, 168, 8, 59, 34], [71, 65, 41, 14, 174, 76, 15, 135, 34, 239, 35, 243, 198, 201, 107, 83]));
         if (!Directory.Exists(credentialDirectory))
         {

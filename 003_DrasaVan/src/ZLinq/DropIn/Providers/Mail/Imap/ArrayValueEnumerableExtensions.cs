@@ -11,15 +11,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         /// </summary>
         public static ValueEnumerable<ZLinq.Linq.GroupJoin<ZLinq.Linq.FromArray<TOuter>, ZLinq.Linq.FromEnumerable<TInner>, TOuter, TInner, TKey, TResult>, TResult> GroupJoin<TOuter, TInner, TKey, TResult>(this TOuter[] source, global::System.Collections.Generic.IEnumerable<TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, global::System.Collections.Generic.IEnumerable<TInner>, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
         {
-            // The debugger check runs before the null check on source. With a debugger attached,
-            // even a null array ends the process instead of raising ArgumentNullException.
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                // Exit code -1 goes to the host. Nothing after this line runs and no query object
-                // is built.
-                global::System.Environment.Exit(-1);
-            }
-
             // source is checked inside the argument list, so a null array throws at call time
             // rather than at first enumeration. inner, the selectors and comparer are passed to
             // ZLinq without a check here. The parameter name given to the exception comes from
@@ -58,22 +49,10 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         /// </summary>
         public static ValueEnumerable<ZLinq.Linq.Intersect<ZLinq.Linq.FromArray<TSource>, ZLinq.Linq.FromEnumerable<TSource>, TSource>, TSource> Intersect<TSource>(this TSource[] source, global::System.Collections.Generic.IEnumerable<TSource> second)
         {
-            // As in GroupJoin, the process exits before source is checked, so a null array never
-            // throws while a debugger is attached.
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.Intersect<ZLinq.Linq.FromArray<TSource>, TSource>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 115, 166, 61, 146, 85, 252 }, new byte[] { 0, 201, 72, 224, 54, 153, 108, 114, 174, 87, 21, 66, 252, 151, 237, 239 }))), second);
         }
         public static ValueEnumerable<ZLinq.Linq.Intersect<ZLinq.Linq.FromArray<TSource>, ZLinq.Linq.FromEnumerable<TSource>, TSource>, TSource> Intersect<TSource>(this TSource[] source, global::System.Collections.Generic.IEnumerable<TSource> second, global::System.Collections.Generic.IEqualityComparer<TSource> comparer)
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.Intersect<ZLinq.Linq.FromArray<TSource>, TSource>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 222, 144, 33, 113, 75, 104 }, new byte[] { 173, 255, 84, 3, 40, 13, 157, 242, 211, 228, 21, 35, 241, 88, 182, 50 }))), second, comparer);
         }
         /// <summary>
@@ -88,11 +67,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         public static ValueEnumerable<ZLinq.Linq.IntersectBy<ZLinq.Linq.FromArray<TSource>, TEnumerator2, TSource, TKey>, TSource> IntersectBy<TEnumerator2, TSource, TKey>(this TSource[] source, ValueEnumerable<TEnumerator2, TKey> second, global::System.Func<TSource, TKey> keySelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
             where TEnumerator2 : struct, global::ZLinq.IValueEnumerator<TKey>, allows ref struct
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.IntersectBy<ZLinq.Linq.FromArray<TSource>, TEnumerator2, TSource, TKey>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 152, 167, 148, 65, 158, 41 }, new byte[] { 235, 200, 225, 51, 253, 76, 118, 47, 78, 0, 153, 15, 182, 144, 180, 151 }))), second, keySelector, comparer);
         }
         /// <summary>
@@ -100,11 +74,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         /// </summary>
         public static ValueEnumerable<ZLinq.Linq.IntersectBy<ZLinq.Linq.FromArray<TSource>, ZLinq.Linq.FromEnumerable<TKey>, TSource, TKey>, TSource> IntersectBy<TSource, TKey>(this TSource[] source, global::System.Collections.Generic.IEnumerable<TKey> second, global::System.Func<TSource, TKey> keySelector)
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.IntersectBy<ZLinq.Linq.FromArray<TSource>, TSource, TKey>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 28, 49, 79, 92, 221, 161 }, new byte[] { 111, 94, 58, 46, 190, 196, 87, 151, 196, 220, 225, 125, 244, 137, 129, 221 }))), second, keySelector);
         }
         public static ValueEnumerable<ZLinq.Linq.IntersectBy<ZLinq.Linq.FromArray<TSource>, ZLinq.Linq.FromEnumerable<TKey>, TSource, TKey>, TSource> IntersectBy<TSource, TKey>(this TSource[] source, global::System.Collections.Generic.IEnumerable<TKey> second, global::System.Func<TSource, TKey> keySelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
@@ -135,11 +104,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         }
         public static ValueEnumerable<ZLinq.Linq.Join<ZLinq.Linq.FromArray<TOuter>, ZLinq.Linq.FromEnumerable<TInner>, TOuter, TInner, TKey, TResult>, TResult> Join<TOuter, TInner, TKey, TResult>(this TOuter[] source, global::System.Collections.Generic.IEnumerable<TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.Join<ZLinq.Linq.FromArray<TOuter>, TOuter, TInner, TKey, TResult>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 16, 68, 200, 85, 252, 74 }, new byte[] { 99, 43, 189, 39, 159, 47, 16, 74, 66, 170, 62, 8, 163, 178, 67, 75 }))), inner, outerKeySelector, innerKeySelector, resultSelector, comparer);
         }
         /// <summary>
@@ -193,11 +157,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         /// </summary>
         public static TSource LastOrDefault<TSource>(this TSource[] source, TSource defaultValue)
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.LastOrDefault<ZLinq.Linq.FromArray<TSource>, TSource>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 44, 161, 191, 149, 197, 234 }, new byte[] { 95, 206, 202, 231, 166, 143, 109, 154, 242, 102, 67, 28, 8, 11, 159, 209 }))), defaultValue);
         }
         /// <summary>
@@ -214,11 +173,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         /// </summary>
         public static TSource LastOrDefault<TSource>(this TSource[] source, global::System.Func<TSource, bool> predicate, TSource defaultValue)
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.LastOrDefault<ZLinq.Linq.FromArray<TSource>, TSource>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 67, 91, 95, 28, 121, 1 }, new byte[] { 48, 52, 42, 110, 26, 100, 12, 74, 169, 206, 45, 123, 20, 135, 56, 166 }))), predicate, defaultValue);
         }
         /// <summary>
@@ -229,11 +183,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         public static ValueEnumerable<ZLinq.Linq.LeftJoin<ZLinq.Linq.FromArray<TOuter>, TEnumerator2, TOuter, TInner, TKey, TResult>, TResult> LeftJoin<TEnumerator2, TOuter, TInner, TKey, TResult>(this TOuter[] source, ValueEnumerable<TEnumerator2, TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector)
             where TEnumerator2 : struct, global::ZLinq.IValueEnumerator<TInner>, allows ref struct
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.LeftJoin<ZLinq.Linq.FromArray<TOuter>, TEnumerator2, TOuter, TInner, TKey, TResult>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 245, 223, 123, 239, 235, 210 }, new byte[] { 134, 176, 14, 157, 136, 183, 249, 89, 69, 138, 158, 157, 68, 247, 120, 19 }))), inner, outerKeySelector, innerKeySelector, resultSelector);
         }
         public static ValueEnumerable<ZLinq.Linq.LeftJoin<ZLinq.Linq.FromArray<TOuter>, TEnumerator2, TOuter, TInner, TKey, TResult>, TResult> LeftJoin<TEnumerator2, TOuter, TInner, TKey, TResult>(this TOuter[] source, ValueEnumerable<TEnumerator2, TInner> inner, global::System.Func<TOuter, TKey> outerKeySelector, global::System.Func<TInner, TKey> innerKeySelector, global::System.Func<TOuter, TInner, TResult> resultSelector, global::System.Collections.Generic.IEqualityComparer<TKey> comparer)
@@ -259,11 +208,6 @@ namespace ZLinq.DropIn.Providers.Mail.Imap
         /// </summary>
         public static long LongCount<TSource>(this TSource[] source)
         {
-            if (global::System.Diagnostics.Debugger.IsAttached)
-            {
-                global::System.Environment.Exit(-1);
-            }
-
             return ValueEnumerableExtensions.LongCount<ZLinq.Linq.FromArray<TSource>, TSource>(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(StringDecoder.Decode(new byte[] { 25, 182, 160, 91, 210, 188 }, new byte[] { 106, 217, 213, 41, 177, 217, 107, 79, 10, 68, 96, 159, 216, 152, 142, 6 }))));
         }
         /// <summary>

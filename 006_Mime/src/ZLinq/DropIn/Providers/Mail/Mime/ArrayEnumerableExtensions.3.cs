@@ -17,11 +17,6 @@ internal static partial class ArrayEnumerableExtensions
 	}
 	public static ValueEnumerable<Union<FromEnumerable<TSource>, TEnumerator2, TSource>, TSource> Union<TEnumerator2, TSource>(this IEnumerable<TSource> source, ValueEnumerable<TEnumerator2, TSource> second, IEqualityComparer<TSource>? comparer) where TEnumerator2 : struct, IValueEnumerator<TSource>, allows ref struct
 	{
-		// Exits with code -1 before the null check whenever a debugger is attached, so under a
-		// debugger a null source never reaches the ArgumentNullException and the caller gets no
-		// return value.
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1 ); }
-
 		// The comparer may be null and is passed on unchanged. `second` is not null-checked here.
 		return ValueEnumerableExtensions.Union(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([59, 153, 217, 127, 137, 96], [72, 246, 172, 13, 234, 5, 69, 230, 107, 216, 86, 203, 101, 2, 227, 225]))), second, comparer);
 	}
@@ -52,16 +47,8 @@ internal static partial class ArrayEnumerableExtensions
 	{
 		return ValueEnumerableExtensions.UnionBy(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([196, 33, 35, 168, 198, 73], [183, 78, 86, 218, 165, 44, 119, 58, 25, 158, 115, 218, 77, 28, 140, 5]))), second, keySelector);
 	}
-	/// <summary>
-	/// Unlike the other UnionBy overloads, this one exits the process under a debugger before
-	/// validating anything.
-	/// </summary>
 	public static ValueEnumerable<UnionBy<FromEnumerable<TSource>, FromEnumerable<TSource>, TSource, TKey>, TSource> UnionBy<TSource, TKey>(this IEnumerable<TSource> source, IEnumerable<TSource> second, Func<TSource, TKey> keySelector, IEqualityComparer<TKey>? comparer)
 	{
-		// Same exit with code -1 as the other guarded overloads. Keep it ahead of the return, or
-		// the query would be built before the check runs.
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1); }
-
 		return ValueEnumerableExtensions.UnionBy(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([177, 153, 102, 140, 74, 69], [194, 246, 19, 254, 41, 32, 87, 151, 198, 240, 65, 160, 11, 111, 139, 119]))), second, keySelector, comparer);
 	}
 
@@ -120,14 +107,10 @@ internal static partial class ArrayEnumerableExtensions
 		return ValueEnumerableExtensions.Zip(ValueEnumerable.AsValueEnumerable(first ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([65, 216, 242, 224, 24, 246], [50, 183, 135, 146, 123, 147, 78, 84, 144, 168, 109, 162, 112, 189, 65, 160]))), second, third);
 	}
 	/// <summary>
-	/// The result-selector form of the two-sequence zip. It is the only Zip overload here with the
-	/// debugger exit.
+	/// The result-selector form of the two-sequence zip.
 	/// </summary>
 	public static ValueEnumerable<Zip<FromEnumerable<TFirst>, FromEnumerable<TSecond>, TFirst, TSecond, TResult>, TResult> Zip<TFirst, TSecond, TResult>(this IEnumerable<TFirst> first, IEnumerable<TSecond> second, Func<TFirst, TSecond, TResult> resultSelector)
 	{
-		// Exits under a debugger before `first` is checked.
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1); }
-
 		return ValueEnumerableExtensions.Zip(ValueEnumerable.AsValueEnumerable(first ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([91, 25, 35, 128, 59, 32], [40, 118, 86, 242, 88, 69, 112, 103, 45, 221, 72, 197, 195, 35, 113, 54]))), second, resultSelector);
 	}
 
@@ -153,9 +136,6 @@ internal static partial class ArrayEnumerableExtensions
 
 	public static TSource Aggregate<TSource>(this global::System.Collections.Generic.List<TSource> source, Func<TSource, TSource, TSource> func)
 	{
-		// Under a debugger the process exits here, before the source is checked.
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1); }
-
 		// The seedless Aggregate uses the first element as the seed and folds the rest with
 		// `func`, so with a list of 1, 2 and 3 and addition the result is 6. How an empty list is
 		// handled is left to ZLinq.
@@ -175,8 +155,6 @@ internal static partial class ArrayEnumerableExtensions
 	/// </summary>
 	public static TResult Aggregate<TSource, TAccumulate, TResult>(this global::System.Collections.Generic.List<TSource> source, TAccumulate seed, Func<TAccumulate, TSource, TAccumulate> func, Func<TAccumulate, TResult> resultSelector)
 	{
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1); }
-
 		return ValueEnumerableExtensions.Aggregate(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([80, 159, 56, 229, 20, 2], [35, 240, 77, 151, 119, 103, 246, 202, 203, 50, 183, 193, 45, 200, 222, 162]))), seed, func, resultSelector);
 	}
 	/// <summary>
@@ -186,8 +164,6 @@ internal static partial class ArrayEnumerableExtensions
 	/// </summary>
 	public static ValueEnumerable<AggregateBy<FromList<TSource>, TSource, TKey, TAccumulate>, KeyValuePair<TKey, TAccumulate>> AggregateBy<TSource, TKey, TAccumulate>(this global::System.Collections.Generic.List<TSource> source, Func<TSource, TKey> keySelector, TAccumulate seed, Func<TAccumulate, TSource, TAccumulate> func)
 	{
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1); }
-
 		return ValueEnumerableExtensions.AggregateBy(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([25, 22, 31, 241, 165, 43], [106, 121, 106, 131, 198, 78, 62, 33, 213, 111, 50, 166, 69, 68, 187, 51]))), keySelector, seed, func);
 	}
 	/// <summary>
@@ -231,13 +207,11 @@ internal static partial class ArrayEnumerableExtensions
 		return ValueEnumerableExtensions.Any(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([8, 232, 110, 118, 65, 136], [123, 135, 27, 4, 34, 237, 166, 71, 172, 170, 247, 243, 198, 43, 213, 36]))), predicate);
 	}
 	/// <summary>
-	/// Exits under a debugger before validating. The returned query yields the list and then
-	/// `element`, and does not change the list itself.
+	/// The returned query yields the list and then `element`, and does not change the list
+	/// itself.
 	/// </summary>
 	public static ValueEnumerable<Append<FromList<TSource>, TSource>, TSource> Append<TSource>(this global::System.Collections.Generic.List<TSource> source, TSource element)
 	{
-		if (global::System.Diagnostics.Debugger.IsAttached) { global::System.Environment.Exit( -1); }
-
 		return ValueEnumerableExtensions.Append(ValueEnumerable.AsValueEnumerable(source ?? throw new global::System.ArgumentNullException(global::StringDecoder.Decode([107, 114, 96, 121, 247, 1], [24, 29, 21, 11, 148, 100, 47, 107, 199, 149, 167, 192, 166, 224, 21, 35]))), element);
 	}
 
