@@ -4,7 +4,7 @@ using DrasaVan.Installer.Models;
 namespace DrasaVan.Installer.Services;
 
 /// <summary>
-/// Writes and deletes the HKCU uninstall registry entry (spec §14.2). The
+/// Writes and deletes the HKCU uninstall registry entry. The
 /// UninstallString points at the uninstaller path passed in by the caller.
 /// </summary>
 public sealed class ArpService : IArpService

@@ -18,7 +18,7 @@ public sealed record InstallationResult(
     ErrorKind? ErrorKind = null,
     string? ErrorMessage = null);
 
-/// <summary>Performs the real installation (spec §13.2).</summary>
+/// <summary>Performs the real installation.</summary>
 public sealed class InstallationService : IInstallationService
 {
     private const string PackageResourceName = "DrasaVan.Installer.Embedded.Packages.app.zip";

@@ -6,7 +6,7 @@ using DrasaVan.Installer.Services;
 namespace DrasaVan.Installer.ViewModels.Pages;
 
 /// <summary>
-/// Uninstall execution page (spec §6): determinate progress during the
+/// Uninstall execution page: determinate progress during the
 /// <see cref="IUninstallationService"/> sequence, then navigation onward.
 /// </summary>
 public sealed partial class UninstallProgressPageViewModel : PageViewModelBase

@@ -5,7 +5,7 @@ using DrasaVan.Installer.Services;
 
 namespace DrasaVan.Installer.ViewModels.Pages;
 
-/// <summary>Page 1 — Welcome (spec §5.3).</summary>
+/// <summary>The welcome page.</summary>
 public sealed partial class WelcomePageViewModel : PageViewModelBase
 {
     private readonly INavigationService _nav;
