@@ -72,7 +72,7 @@ internal static class Program
                 or, in PowerShell:  Start-Process DrasaVanSetup.exe -ArgumentList '--silent' -Wait
                 """);
             // Plain --help exits 0; a usage error exits 2, matching the documented exit codes.
-            return options.UsageError is null ? 0 : 2;
+            return options.UsageError is null ? ExitCode.Success : ExitCode.BadArguments;
         }
 
         if (options.Silent)
@@ -93,9 +93,9 @@ internal static class Program
                 InstallerLog.Error(ex.ToString());
                 // An unexpected exception is reported as exit code 1 at the Extract step, so the
                 // app-side update record gets a result even when the runner itself threw.
-                SilentRunner.WriteUpdateResult(options, 1,
+                SilentRunner.WriteUpdateResult(options, ExitCode.Unexpected,
                     Licensing.Updates.UpdateStep.Extract, null, null);
-                return 1;
+                return ExitCode.Unexpected;
             }
             finally
             {

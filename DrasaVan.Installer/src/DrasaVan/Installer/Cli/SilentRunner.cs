@@ -113,8 +113,8 @@ internal static class SilentRunner
         if (!TryResolveLicense(options, license, context, out string? licenseError))
         {
             ConsoleOutput.WriteError(licenseError!);
-            WriteUpdateResult(options, 3, UpdateStep.License, replacedVersion);
-            return 3;
+            WriteUpdateResult(options, ExitCode.LicenseRejected, UpdateStep.License, replacedVersion);
+            return ExitCode.LicenseRejected;
         }
 
         InstallationResult result = await services.GetRequiredService<IInstallationService>()
@@ -123,10 +123,10 @@ internal static class SilentRunner
         if (result.Success)
         {
             ConsoleOutput.Write($"Installed {result.Manifest?.Version} in {result.Manifest?.InstallRoot}");
-            WriteUpdateResult(options, 0, UpdateStep.Done, replacedVersion, result.Manifest?.Version);
+            WriteUpdateResult(options, ExitCode.Success, UpdateStep.Done, replacedVersion, result.Manifest?.Version);
             if (options.Relaunch)
                 TryRelaunch(result.Manifest);
-            return 0;
+            return ExitCode.Success;
         }
 
         // Any install failure is reported at the Swap step, with the exit code derived from the
@@ -211,7 +211,7 @@ internal static class SilentRunner
         if (uninstall.ReadManifest() is null)
         {
             ConsoleOutput.WriteError(Loc.S("Uninstall_NotInstalled"));
-            return 1;
+            return ExitCode.Unexpected;
         }
 
         // The service takes "keep", so --remove-user-data is inverted.
@@ -229,7 +229,7 @@ internal static class SilentRunner
         foreach (string path in result.LeftBehind ?? Array.Empty<string>())
             ConsoleOutput.Write($"left behind: {path}");
 
-        return 0;
+        return ExitCode.Success;
     }
 
     private static string? ResolveRecordedLanguage(IServiceProvider services)
