@@ -39,19 +39,19 @@ public sealed record UpdateResult(
         {
             // A null path means the default location, so the writer and the later reader agree on
             // one file.
-            string defaultPath = path ?? DefaultPath();
-            string directoryName = Path.GetDirectoryName(defaultPath);
+            string resultPath = path ?? DefaultPath();
+            string directoryName = Path.GetDirectoryName(resultPath);
             if (!string.IsNullOrEmpty(directoryName))
             {
                 // The directory is created first because writing the file fails if its folder is
                 // missing.
                 Directory.CreateDirectory(directoryName);
             }
-            string text = defaultPath + StringDecoder.Decode(new byte[]{236, 192, 118, 71}, new byte[]{194, 180, 27, 55, 98, 50, 233, 103, 210, 147, 20, 74, 197, 245, 224, 207});
-            File.WriteAllText(text, JsonSerializer.Serialize(this, Options));
+            string tempPath = resultPath + StringDecoder.Decode(new byte[]{236, 192, 118, 71}, new byte[]{194, 180, 27, 55, 98, 50, 233, 103, 210, 147, 20, 74, 197, 245, 224, 207});
+            File.WriteAllText(tempPath, JsonSerializer.Serialize(this, Options));
             // Moving the temporary file over the target means a reader sees either the old file or
             // the whole new one, never a half-written one.
-            File.Move(text, defaultPath, overwrite: true);
+            File.Move(tempPath, resultPath, overwrite: true);
             return true;
         }
         catch
@@ -64,13 +64,13 @@ public sealed record UpdateResult(
 	{
         try
         {
-            string defaultPath = path ?? DefaultPath();
-            if (!File.Exists(defaultPath))
+            string resultPath = path ?? DefaultPath();
+            if (!File.Exists(resultPath))
             {
                 return null;
             }
             // A missing file, unreadable JSON and any IO error all come back as null.
-            return JsonSerializer.Deserialize<UpdateResult>(File.ReadAllText(defaultPath), Options);
+            return JsonSerializer.Deserialize<UpdateResult>(File.ReadAllText(resultPath), Options);
         }
         catch
         {
@@ -82,10 +82,10 @@ public sealed record UpdateResult(
 	{
         try
         {
-            string defaultPath = path ?? DefaultPath();
-            if (File.Exists(defaultPath))
+            string resultPath = path ?? DefaultPath();
+            if (File.Exists(resultPath))
             {
-                File.Delete(defaultPath);
+                File.Delete(resultPath);
             }
         }
         catch
