@@ -10,7 +10,7 @@ using DrasaVan.Licensing.Updates;
 namespace DrasaVan.Installer.Cli;
 
 /// <summary>
-/// Console twin of <see cref="InstallerViewModel"/>: install, update or uninstall with no window. Built
+/// Console twin of <see cref="ViewModels.InstallerShellViewModel"/>: install, update or uninstall with no window. Built
 /// to run unattended, so every unrecoverable condition ends in a non-zero exit code rather
 /// than a dialog nobody can see.
 /// </summary>
@@ -214,7 +214,7 @@ internal static class SilentRunner
             return ExitCode.Unexpected;
         }
 
-        // The service takes "keep", so --remove-user-data is inverted.
+        // The service takes "keep", so --remove-data is inverted.
         UninstallationResult result = await uninstall.UninstallAsync(!options.RemoveUserData, progress, CancellationToken.None);
 
         if (!result.Success)
