@@ -112,17 +112,17 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
     {
         await EnsureConnectedAsync(cancellationToken);
         var uid = UniqueId.Parse(messageId);
-        var folder5 = await imapClient.GetFolderAsync(folderId, cancellationToken);
+        var folder = await imapClient.GetFolderAsync(folderId, cancellationToken);
         // Read-only access is enough to download a message and does not change its flags on the
         // server.
-        await folder5.OpenAsync(FolderAccess.ReadOnly, cancellationToken);
-        var message2 = await folder5.GetMessageAsync(uid, cancellationToken);
+        await folder.OpenAsync(FolderAccess.ReadOnly, cancellationToken);
+        var message = await folder.GetMessageAsync(uid, cancellationToken);
 
-        var body = ComposeBody(message2);
+        var body = ComposeBody(message);
 
         var attachments = new List<MailAttachment>();
         if (loadAttachments)
-            foreach (var entity in message2.BodyParts)
+            foreach (var entity in message.BodyParts)
             {
                 if (entity is not MimePart currentPart || !currentPart.IsAttachment)
                     continue;
@@ -143,19 +143,19 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         {
             Id = messageId,
             FolderId = folderId,
-            Subject = message2.Subject,
+            Subject = message.Subject,
             HtmlBody = body.Html,
             TextBody = body.PlainText,
-            Date = message2.Date,
+            Date = message.Date,
             IsRead = false,
             From = new MailAddress
             {
-                Name = message2.From.FirstOrDefault()?.Name,
-                Address = message2.From.Mailboxes.FirstOrDefault()?.Address ?? string.Empty
+                Name = message.From.FirstOrDefault()?.Name,
+                Address = message.From.Mailboxes.FirstOrDefault()?.Address ?? string.Empty
             },
-            To = message2.To.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
+            To = message.To.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
                 .ToList(),
-            Cc = message2.Cc.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
+            Cc = message.Cc.Mailboxes.Select(m => new MailAddress { Name = m.Name, Address = m.Address })
                 .ToList(),
             Attachments = attachments
         };
@@ -196,21 +196,21 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         await EnsureConnectedAsync(cancellationToken);
         // An id that is not a valid UID returns quietly, and nothing is flagged or deleted.
         if (!UniqueId.TryParse(messageId, out var uid)) return;
-        var folder4 = await imapClient.GetFolderAsync(folderId, cancellationToken);
-        await folder4.OpenAsync(FolderAccess.ReadWrite, cancellationToken);
+        var folder = await imapClient.GetFolderAsync(folderId, cancellationToken);
+        await folder.OpenAsync(FolderAccess.ReadWrite, cancellationToken);
         // Passing true for silent asks the server not to send back the updated flags.
-        await folder4.AddFlagsAsync(uid, MessageFlags.Deleted, true, cancellationToken);
+        await folder.AddFlagsAsync(uid, MessageFlags.Deleted, true, cancellationToken);
         try
         {
             // Expunges only this UID, which needs the server's UIDPLUS extension; without it
             // MailKit throws NotSupportedException.
-            await folder4.ExpungeAsync([uid], cancellationToken);
+            await folder.ExpungeAsync([uid], cancellationToken);
         }
         catch (NotSupportedException)
         {
             // Without UIDPLUS, a plain expunge removes every message flagged Deleted in the
             // folder, not only this one.
-            await folder4.ExpungeAsync(cancellationToken);
+            await folder.ExpungeAsync(cancellationToken);
         }
     }
 }
