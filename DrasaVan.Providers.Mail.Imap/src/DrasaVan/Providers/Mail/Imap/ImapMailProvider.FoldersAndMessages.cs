@@ -166,7 +166,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         try
         {
             // Give the concurrent sync cycle a moment before each attempt.
-            for (var AwaitState = 0; AwaitState < 6; AwaitState++)
+            for (var attempt = 0; attempt < 6; attempt++)
             {
                 // Waits before every attempt, including the first. Six attempts five seconds apart
                 // give a window of about 30 seconds.
