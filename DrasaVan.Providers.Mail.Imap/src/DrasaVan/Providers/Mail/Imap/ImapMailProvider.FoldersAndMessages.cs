@@ -34,14 +34,14 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
     }
 
     private async Task<IMailFolder?> FindFolderByAttributeAsync(FolderAttributes attr,
-        CancellationToken cancellationToken3)
+        CancellationToken cancellationToken)
     {
         try
         {
             // Only direct children of the first personal namespace are searched, not deeper
             // levels. Any failure, including an empty namespace list, yields null.
             var folders = await imapClient.GetFolder(imapClient.PersonalNamespaces[0]).GetSubfoldersAsync(false,
-                cancellationToken3);
+                cancellationToken);
             foreach (var f in folders)
                 if ((f.Attributes & attr) != 0)
                     return f;
@@ -89,12 +89,12 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         return folders;
     }
 
-    private async Task EnsureConnectedAsync(CancellationToken cancellationToken2 = default)
+    private async Task EnsureConnectedAsync(CancellationToken cancellationToken = default)
     {
         if (!disposed || !imapClient.IsConnected || !imapClient.IsAuthenticated)
         {
             disposed = false;
-            await ConnectAsync(cancellationToken2);
+            await ConnectAsync(cancellationToken);
         }
     }
 
