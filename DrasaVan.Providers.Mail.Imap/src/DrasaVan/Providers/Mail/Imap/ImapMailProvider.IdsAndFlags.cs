@@ -16,10 +16,10 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         await EnsureConnectedAsync(cancellationToken);
         var imapFolder = await imapClient.GetFolderAsync(folderId, cancellationToken);
         await imapFolder.OpenAsync(FolderAccess.ReadOnly, cancellationToken);
-        var count2 = imapFolder.Count;
-        if (count2 == 0) return Array.Empty<string>();
-        var start = Math.Max(0, count2 - count);
-        var summaries = await imapFolder.FetchAsync(start, count2 - 1, MessageSummaryItems.UniqueId, cancellationToken);
+        var total = imapFolder.Count;
+        if (total == 0) return Array.Empty<string>();
+        var start = Math.Max(0, total - count);
+        var summaries = await imapFolder.FetchAsync(start, total - 1, MessageSummaryItems.UniqueId, cancellationToken);
         return summaries.Select(summary => summary.UniqueId.ToString()).ToList();
     }
 
