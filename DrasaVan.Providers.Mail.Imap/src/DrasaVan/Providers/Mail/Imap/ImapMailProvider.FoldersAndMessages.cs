@@ -91,19 +91,19 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
 
     private async Task EnsureConnectedAsync(CancellationToken cancellationToken = default)
     {
-        if (!disposed || !imapClient.IsConnected || !imapClient.IsAuthenticated)
+        if (!isSignedIn || !imapClient.IsConnected || !imapClient.IsAuthenticated)
         {
-            disposed = false;
+            isSignedIn = false;
             await ConnectAsync(cancellationToken);
         }
     }
 
     public async Task DisconnectAsync(CancellationToken cancellationToken = default)
     {
-        if (disposed)
+        if (isSignedIn)
         {
             await imapClient.DisconnectAsync(true, cancellationToken);
-            disposed = false;
+            isSignedIn = false;
         }
     }
 

@@ -17,8 +17,8 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
     /// <summary>Guards <see cref="trackedIds"/>, the Message-Ids whose Sent copy is being deduplicated.</summary>
     private readonly object syncLock = new();
     private readonly HashSet<string> trackedIds = new(StringComparer.Ordinal);
-    /// <summary>True while the client is connected and signed in, despite its name.</summary>
-    private bool disposed;
+    /// <summary>True while the client is connected and signed in.</summary>
+    private bool isSignedIn;
 
     public ImapMailProvider(MailAccount account, ISecretProtector secretProtector, IOAuthTokenProvider? oauthTokenProvider = null)
     {
@@ -63,11 +63,11 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
     /// </summary>
     public async Task ConnectAsync(CancellationToken cancellationToken = default)
     {
-        if (disposed && imapClient.IsConnected && imapClient.IsAuthenticated)
+        if (isSignedIn && imapClient.IsConnected && imapClient.IsAuthenticated)
         {
             return;
         }
-        disposed = false;
+        isSignedIn = false;
         // A connected but unauthenticated or stale session is closed first, so ConnectAsync is not
         // called on a client that is already connected.
         if (imapClient.IsConnected)
@@ -89,7 +89,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
             throw;
         }
         // Marks the session as connected and signed in; DisposeAsync clears it again.
-        disposed = true;
+        isSignedIn = true;
     }
 
     public async Task MoveMessageAsync(string folderId, string messageId, string destFolderId, CancellationToken cancellationToken = default)
