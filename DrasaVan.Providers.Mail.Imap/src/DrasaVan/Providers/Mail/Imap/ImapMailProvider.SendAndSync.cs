@@ -79,7 +79,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         // UIDNEXT is "the next UID that will be assigned". Subtract 1 to get the
         // actual top of mailbox. 0 means the server didn't advertise UIDNEXT
         // (rare; fall back to the cached value so the sync is a no-op).
-        uint currentHighestUid = folder.UidNext.HasValue ? (uint)folder.UidNext.Value.Id : 0u;
+        uint currentHighestUid = folder.UidNext.HasValue ? folder.UidNext.Value.Id : 0u;
         // Example: UIDNEXT 501 gives a top of 500; with no UIDNEXT the cached value keeps the tail
         // fetch empty.
         uint mailboxTopUid = currentHighestUid > 0 ? currentHighestUid - 1 : cachedHighestUid;
