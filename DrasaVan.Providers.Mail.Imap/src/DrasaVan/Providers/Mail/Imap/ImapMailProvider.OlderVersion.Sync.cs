@@ -116,13 +116,13 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
         (string Subject, string From) key = default;
         foreach (var summary in summaries)
         {
-            if ((summary.Envelope?.MessageId ?? al.D(new byte[0], new byte[] { 175, 138, 71, 246, 1, 13, 137, 5, 44, 107, 38, 142, 121, 101, 199, 85 })) != messageId)
+            if ((summary.Envelope?.MessageId ?? StringDecoder.Decode(new byte[0], new byte[] { 175, 138, 71, 246, 1, 13, 137, 5, 44, 107, 38, 142, 121, 101, 199, 85 })) != messageId)
                 continue;
 
             match = summary;
             key = (
-                summary.Envelope?.Subject ?? al.D(new byte[0], new byte[] { 125, 158, 233, 245, 238, 237, 194, 23, 176, 13, 0, 153, 134, 61, 149, 41 }),
-                summary.Envelope?.From?.Mailboxes.FirstOrDefault()?.Address ?? al.D(new byte[0], new byte[] { 185, 193, 79, 128, 174, 35, 92, 8, 51, 220, 24, 176, 194, 3, 241, 251 }));
+                summary.Envelope?.Subject ?? StringDecoder.Decode(new byte[0], new byte[] { 125, 158, 233, 245, 238, 237, 194, 23, 176, 13, 0, 153, 134, 61, 149, 41 }),
+                summary.Envelope?.From?.Mailboxes.FirstOrDefault()?.Address ?? StringDecoder.Decode(new byte[0], new byte[] { 185, 193, 79, 128, 174, 35, 92, 8, 51, 220, 24, 176, 194, 3, 241, 251 }));
             break;
         }
 
