@@ -9,7 +9,7 @@ using DrasaVan.Localization;
 namespace DrasaVan.ViewModels;
 
 /// <summary>
-/// The members the built design takes from the other design (MainWindowViewModel.3.cs, out of the
+/// The members the built design takes from the other design (MainWindowViewModel.SingleAccountDesign.cs, out of the
 /// build) and those its pieces call but none declares: the start, the folder load and sync, the
 /// reading pane and the command states.
 /// </summary>
