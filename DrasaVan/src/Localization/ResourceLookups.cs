@@ -2,7 +2,7 @@ using System.Resources;
 
 namespace DrasaVan.Resources;
 
-/// <summary>The lookup of Strings.2.cs.</summary>
+/// <summary>The lookup of Strings.MenuViewPreviewTemplates.cs.</summary>
 public static class Strings
 {
     public static string Get(string name) => Localization.Strings.ResourceManager.GetString(name)!;

@@ -10,7 +10,7 @@ namespace DrasaVan.Localization;
 /// </summary>
 public static partial class Strings
 {
-    /// <summary>Set by the static constructor (Strings.2.Designer.cs) under a hidden base name.</summary>
+    /// <summary>Set by the static constructor (Strings.ThreadGraphUpdate.Designer.cs) under a hidden base name.</summary>
     private static readonly ResourceManager _resourceManager;
 
     /// <summary>Strings.resx, in the current UI language.</summary>
