@@ -115,25 +115,25 @@ public sealed class ThreadGraphCell : FrameworkElement
     {
         // A surface that is missing or is not a SolidColorBrush falls back to a dark grey, so the
         // dark palette is chosen and the outline takes that grey.
-        Color c_laneL = (SurfaceBrush as SolidColorBrush)?.Color ?? Color.FromRgb(35, 35, 35);
+        Color surface = (SurfaceBrush as SolidColorBrush)?.Color ?? Color.FromRgb(35, 35, 35);
         // Rec. 601 luma weighting scaled to 0..1; above the midpoint counts as a light background
         // and picks the light-surface palette. For example, pure white gives 1.0 and RGB 35,35,35
         // gives about 0.137.
-        bool isLightSurface = Luminance(c_laneL) > 0.5;
+        bool isLightSurface = Luminance(surface) > 0.5;
         // The dot outline is stroked in the surface colour so each dot is set apart from the lane
         // lines crossing it.
-        Pen outline = CreatePen(c_laneL, 2.0);
+        Pen outline = CreatePen(surface, 2.0);
         // Without a solid accent brush the seed ring falls back to whichever of black or white
         // contrasts with the surface.
-        Color c_accent = (AccentBrush as SolidColorBrush)?.Color
+        Color accent = (AccentBrush as SolidColorBrush)?.Color
                          ?? (isLightSurface ? Colors.Black : Colors.White);
 
         if (!isLightSurface)
         {
-            return new LanePalette(DarkSurfacePens, DarkSurfaceBrushes, outline, CreatePen(c_accent, 1.5));
+            return new LanePalette(DarkSurfacePens, DarkSurfaceBrushes, outline, CreatePen(accent, 1.5));
         }
 
-        return new LanePalette(LightSurfacePens, LightSurfaceBrushes, outline, CreatePen(c_accent, 1.5));
+        return new LanePalette(LightSurfacePens, LightSurfaceBrushes, outline, CreatePen(accent, 1.5));
     }
 
     private static double Luminance(Color color)
@@ -145,20 +145,20 @@ public sealed class ThreadGraphCell : FrameworkElement
     {
         // Brushes and pens are frozen so that they can be shared across every cell and skip change
         // tracking during rendering.
-        SolidColorBrush c = new SolidColorBrush(color);
-        c.Freeze();
-        Pen c2 = new Pen(c, thickness) { StartLineCap = PenLineCap.Round, EndLineCap = PenLineCap.Round };
-        c2.Freeze();
-        return c2;
+        SolidColorBrush brush = new SolidColorBrush(color);
+        brush.Freeze();
+        Pen pen = new Pen(brush, thickness) { StartLineCap = PenLineCap.Round, EndLineCap = PenLineCap.Round };
+        pen.Freeze();
+        return pen;
     }
 
     private static Pen CreatePen(string color, double thickness)
     {
-        SolidColorBrush c = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color));
-        c.Freeze();
-        Pen c2 = new Pen(c, thickness) { StartLineCap = PenLineCap.Round, EndLineCap = PenLineCap.Round };
-        c2.Freeze();
-        return c2;
+        SolidColorBrush brush = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color));
+        brush.Freeze();
+        Pen pen = new Pen(brush, thickness) { StartLineCap = PenLineCap.Round, EndLineCap = PenLineCap.Round };
+        pen.Freeze();
+        return pen;
     }
 
     private static double LaneX(int lane)
@@ -173,82 +173,82 @@ public sealed class ThreadGraphCell : FrameworkElement
 
     protected override void OnRender(DrawingContext drawingContext)
     {
-        ThreadGraphRowViewModel? c_graphRow = Row;
-        if (c_graphRow == null)
+        ThreadGraphRowViewModel? row = Row;
+        if (row == null)
         {
             return;
         }
 
-        double c_height = ActualHeight;
+        double height = ActualHeight;
         // A row with no height yet, such as one before layout, draws nothing.
-        if (c_height <= 0)
+        if (height <= 0)
         {
             return;
         }
 
-        double c_mid = c_height / 2.0;
-        LanePalette c_palette = BuildPalette();
+        double mid = height / 2.0;
+        LanePalette palette = BuildPalette();
         // Records, for each lane that curves into this row's node, the y where its branch begins,
         // so that lane's vertical bar stops there instead of running on to the middle of the row.
         Dictionary<int, double> lineBottomByThisLane = new Dictionary<int, double>();
         // Curves are drawn and their start heights stored before any vertical bars, because the
         // bars below read those heights. A lane equal to the node's own lane gets no curve.
-        foreach (int c_mergingLane in c_graphRow.MergingLanes)
+        foreach (int mergingLane in row.MergingLanes)
         {
-            if (c_mergingLane != c_graphRow.Lane)
+            if (mergingLane != row.Lane)
             {
-                BranchCurve c_branchCurve = ThreadGraphGeometry.Branch(LaneX(c_mergingLane), LaneX(c_graphRow.Lane), c_mid, 14.0);
+                BranchCurve branchCurve = ThreadGraphGeometry.Branch(LaneX(mergingLane), LaneX(row.Lane), mid, 14.0);
                 // A later duplicate of the same merging lane overwrites the earlier entry, but it
                 // is the same curve, so the result is unchanged.
-                lineBottomByThisLane[c_mergingLane] = c_branchCurve.Start.Y;
-                DrawCurve(drawingContext, c_branchCurve, c_palette.PenFor(c_mergingLane));
+                lineBottomByThisLane[mergingLane] = branchCurve.Start.Y;
+                DrawCurve(drawingContext, branchCurve, palette.PenFor(mergingLane));
             }
         }
 
         // A negative parent lane means no parent connector; a parent on the node's own lane is
         // joined by the plain vertical bar instead.
-        if (c_graphRow.ParentLane >= 0 && c_graphRow.ParentLane != c_graphRow.Lane)
+        if (row.ParentLane >= 0 && row.ParentLane != row.Lane)
         {
-            DrawParentConnector(drawingContext, c_graphRow.ParentLane, c_graphRow.Lane, c_mid, c_palette);
+            DrawParentConnector(drawingContext, row.ParentLane, row.Lane, mid, palette);
         }
 
         // Incoming bars run from the top edge to the row's middle, or to where a merge curve
         // begins, so that they meet the bars drawn in the row above.
-        foreach (int c_lane in c_graphRow.LanesBefore)
+        foreach (int lane in row.LanesBefore)
         {
-            double c_to = (lineBottomByThisLane.TryGetValue(c_lane, out double merge) ? merge : c_mid);
-            drawingContext.DrawLine(c_palette.PenFor(c_lane), new Point(LaneX(c_lane), 0.0), new Point(LaneX(c_lane), c_to));
+            double bottom = (lineBottomByThisLane.TryGetValue(lane, out double merge) ? merge : mid);
+            drawingContext.DrawLine(palette.PenFor(lane), new Point(LaneX(lane), 0.0), new Point(LaneX(lane), bottom));
         }
 
         // Outgoing bars run from the middle to the bottom edge, so that they meet the row below.
-        foreach (int c_lane2 in c_graphRow.LanesAfter)
+        foreach (int lane in row.LanesAfter)
         {
-            drawingContext.DrawLine(c_palette.PenFor(c_lane2), new Point(LaneX(c_lane2), c_mid), new Point(LaneX(c_lane2), c_height));
+            drawingContext.DrawLine(palette.PenFor(lane), new Point(LaneX(lane), mid), new Point(LaneX(lane), height));
         }
 
         // The node is drawn last so that it sits on top of every line and curve that meets it.
-        DrawNode(drawingContext, c_graphRow, c_mid, c_palette);
+        DrawNode(drawingContext, row, mid, palette);
     }
 
     private static void DrawCurve(DrawingContext drawingContext, BranchCurve curve, Pen pen)
     {
-        StreamGeometry c = new StreamGeometry();
-        using (StreamGeometryContext c2 = c.Open())
+        StreamGeometry geometry = new StreamGeometry();
+        using (StreamGeometryContext context = geometry.Open())
         {
-            c2.BeginFigure(ToPoint(curve.Start), isFilled: false, isClosed: false);
-            c2.BezierTo(ToPoint(curve.Control1), ToPoint(curve.Control2), ToPoint(curve.End), isStroked: true, isSmoothJoin: false);
+            context.BeginFigure(ToPoint(curve.Start), isFilled: false, isClosed: false);
+            context.BezierTo(ToPoint(curve.Control1), ToPoint(curve.Control2), ToPoint(curve.End), isStroked: true, isSmoothJoin: false);
         }
         // Frozen geometry costs less to render, since it is never changed after being built.
-        c.Freeze();
-        drawingContext.DrawGeometry(null, pen, c);
+        geometry.Freeze();
+        drawingContext.DrawGeometry(null, pen, geometry);
     }
 
     private static void DrawParentConnector(DrawingContext drawingContext, int parentLane, int lane, double mid, LanePalette palette)
     {
-        BranchCurve c = ThreadGraphGeometry.Branch(LaneX(parentLane), LaneX(lane), mid, 14.0);
+        BranchCurve curve = ThreadGraphGeometry.Branch(LaneX(parentLane), LaneX(lane), mid, 14.0);
         // The connector takes the child lane's colour, unlike merge curves, which take the colour
         // of the lane they leave.
-        DrawCurve(drawingContext, c, palette.PenFor(lane));
+        DrawCurve(drawingContext, curve, palette.PenFor(lane));
     }
 
     private static void DrawNode(DrawingContext drawingContext, ThreadGraphRowViewModel row, double mid, LanePalette palette)
