@@ -18,7 +18,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     /// Loads one account's folder statistics without forcing a refresh; the folder list is changed
     /// only on the dispatcher thread, and any failure is shown in the status line.
     /// </summary>
-    private async Task loadCurrentStartsAtStartup(AccountViewModel account)
+    private async Task LoadCachedFoldersAsync(AccountViewModel account)
     {
         try
         {
@@ -52,7 +52,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
     }
 
-    private async Task UpdateSectorAsync()
+    private async Task ReloadSelectedFolderAsync()
     {
         // While a search is active the selected folder is left as it is.
         if (IsSearchActive) return;
@@ -63,7 +63,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     }
 
 
-    private async Task resyncMissedMessagesIfNeededAsync()
+    private async Task ResyncMissedMessagesAsync()
     {
         IEnumerable<(AccountViewModel, string)> pairs;
         if (SelectedFolder is not { } fvm)
@@ -82,13 +82,13 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
         StatusText = Strings.Main_Status_LookingForMissed;
         int total = 0;
-        foreach (var (account, folderStr) in pairs)
+        foreach (var (account, folderId) in pairs)
         {
             try
             {
                 // Each folder is checked with a limit of 200, and one failing folder doesn't stop
                 // the others; its error can be overwritten by the final status.
-                var n = await ScanFolderAsync(account, folderStr, 200);
+                var n = await ScanFolderAsync(account, folderId, 200);
                 total += n;
             }
             catch (Exception ex)
@@ -111,14 +111,14 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
     }
 
-    private async Task resetPagerAndReloadAsync()
+    private async Task ResetPagerAndReloadAsync()
     {
         if (_pager is null) return;
         _pager.Reset();
-        await reloadPageAsync();
+        await ReloadPageAsync();
     }
 
-    private async Task loadAllMails(CancellationToken ct)
+    private async Task LoadAllMailsAsync(CancellationToken ct)
     {
         await Task.WhenAll(Accounts
             .Where(_ => !_.IsAggregate)

@@ -276,7 +276,7 @@ public partial class MainWindowViewModel
         }
     }
 
-    private async Task reloadPageAsync()
+    private async Task ReloadPageAsync()
     {
         if (_pager is not null)
         {
@@ -428,7 +428,7 @@ public partial class MainWindowViewModel
 
     /// <summary>Looks for messages of the open folder that the cache missed.</summary>
     [RelayCommand]
-    private Task ResyncFolder() => resyncMissedMessagesIfNeededAsync();
+    private Task ResyncFolder() => ResyncMissedMessagesAsync();
 
     /// <summary>Fills in missing headers and recovers the messages the cache missed, for every account.</summary>
     [RelayCommand]
