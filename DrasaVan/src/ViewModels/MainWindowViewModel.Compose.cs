@@ -31,10 +31,10 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             }
             else
             {
-                IReadOnlyList<string> archiveEntries = AttachmentWarnings(mailAttachment);
+                IReadOnlyList<string> warnings = AttachmentWarnings(mailAttachment);
                 // Dismissing the prompt without a choice returns no action, and nothing further
                 // happens.
-                if (_dialogs.PromptAttachmentAction(mailAttachment.FileName, mailAttachment.ContentType, mailAttachment.Size, archiveEntries) is DrasaVan.Views.AttachmentAction attachmentAction)
+                if (_dialogs.PromptAttachmentAction(mailAttachment.FileName, mailAttachment.ContentType, mailAttachment.Size, warnings) is DrasaVan.Views.AttachmentAction attachmentAction)
                 {
                     switch (attachmentAction)
                     {

@@ -85,7 +85,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // Running count of imported messages, reported in progress, cancel and error texts.
         var total = 0;
         IsImportingHistory = true;
-        var defaultDone = Strings.Main_Status_ImportNothing;
+        var finalStatus = Strings.Main_Status_ImportNothing;
 
         try
         {
@@ -149,22 +149,22 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                 }
             }
 
-            defaultDone = total > 0 ? ZString.Format(Strings.Main_Status_ImportDone, total) : Strings.Main_Status_ImportNothing;
+            finalStatus = total > 0 ? ZString.Format(Strings.Main_Status_ImportDone, total) : Strings.Main_Status_ImportNothing;
         }
         catch (OperationCanceledException)
         {
-            defaultDone = ZString.Format(Strings.Main_Status_ImportCancelled, total);
+            finalStatus = ZString.Format(Strings.Main_Status_ImportCancelled, total);
         }
         catch (Exception ex)
         {
-            defaultDone = ZString.Format(Strings.Main_Error_Import, ex.Message, total);
+            finalStatus = ZString.Format(Strings.Main_Error_Import, ex.Message, total);
         }
         finally
         {
             // Runs on success, cancellation and error alike, so the busy flag is always cleared
             // and a final status shown.
             IsImportingHistory = false;
-            StatusText = defaultDone;
+            StatusText = finalStatus;
         }
     }
 

@@ -105,23 +105,23 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     {
         var results = await Task.WhenAll(items.Select(async src =>
         {
-            int index;
+            int marked;
             try
             {
-                index = await src.account.UseProviderAsync(p => p.MarkAllAsync(src.folderId, isRead));
+                marked = await src.account.UseProviderAsync(p => p.MarkAllAsync(src.folderId, isRead));
             }
             catch
             {
                 // A server failure excludes the source from every later local update, so the UI
                 // only reflects folders the server actually changed.
-                return (src, index: 0, ok: false);
+                return (src, marked: 0, ok: false);
             }
             try
             {
                 await _cache.UpdateAllFlagsAsync(src.account.Account.Id, src.folderId, isRead);
             }
             catch { /* local-only update; failure here doesn't affect server state */ }
-            return (src, index, ok: true);
+            return (src, marked, ok: true);
         }));
 
         var succeeded = results.Where(r => r.ok).Select(r => r.src).ToList();
@@ -136,12 +136,12 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         }
 
         var folders = Accounts.Where(a => !a.IsAggregate).SelectMany(a => a.Folders, (a, f) => (a, f.Folder));
-        foreach (var s in folders)
+        foreach (var entry in folders)
         {
             // Unread counts are only zeroed when marking read; marking unread leaves counts
             // untouched since the real number is not known here.
-            if (isRead && succeeded.Any(t => t.account.Account.Id == s.Item1.Account.Id && t.folderId == s.Item2.Id))
-                s.Item2.UnreadCount = 0;
+            if (isRead && succeeded.Any(t => t.account.Account.Id == entry.Item1.Account.Id && t.folderId == entry.Item2.Id))
+                entry.Item2.UnreadCount = 0;
         }
     }
 
@@ -153,10 +153,10 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             // matching entry is removed, including duplicates.
             for (int i = Messages.Count - 1; i >= 0; i--)
             {
-                var w = Messages[i];
-                if (w.SourceAccount?.Account.Id == accountId
-                    && w.Message.FolderId == folderId
-                    && w.Message.Id == messageId)
+                var vm = Messages[i];
+                if (vm.SourceAccount?.Account.Id == accountId
+                    && vm.Message.FolderId == folderId
+                    && vm.Message.Id == messageId)
                 {
                     Messages.RemoveAt(i);
                 }
