@@ -322,11 +322,11 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                 // Each source can return its own hits, so the merged list is sorted newest first
                 // and then cut to 200; with three sources giving 150 each, the 200 newest of the
                 // 450 are kept.
-                list = results.SelectMany(r => r).OrderByDescending(r => r.Item1.Date).Take(200).ToList();
+                list = results.SelectMany(r => r).OrderByDescending(r => r.Item1.Date).Take(SearchResultLimit).ToList();
             }
             else
             {
-                IReadOnlyList<MailMessage> messages = await _cache.SearchMessagesAsync(folder.Account.Account.Id, folder.Folder.Id, text, 200);
+                IReadOnlyList<MailMessage> messages = await _cache.SearchMessagesAsync(folder.Account.Account.Id, folder.Folder.Id, text, SearchResultLimit);
                 // The store already limits a single folder to 200 hits, so only the newest-first
                 // sort is applied here.
                 list = messages.Select(message => (message, folder.Account)).OrderByDescending(r => r.Item1.Date).ToList();

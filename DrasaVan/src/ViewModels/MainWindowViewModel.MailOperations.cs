@@ -252,13 +252,13 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
             {
                 // Each source folder is capped at 200 hits independently, so the merged result can
                 // exceed 200.
-                var found = await _cache.SearchMessagesAsync(src.Item1.Account.Id, src.Item2.Id, q, 200);
+                var found = await _cache.SearchMessagesAsync(src.Item1.Account.Id, src.Item2.Id, q, SearchResultLimit);
                 return found.Select(m => (m, src.Item1));
             }));
             return merged.SelectMany(r => r);
         }
 
-        var matches = await _cache.SearchMessagesAsync(folder.Account.Account.Id, folder.Folder.Id, q, 200);
+        var matches = await _cache.SearchMessagesAsync(folder.Account.Account.Id, folder.Folder.Id, q, SearchResultLimit);
         return matches.Select(m => (m, folder.Account));
     }
 
