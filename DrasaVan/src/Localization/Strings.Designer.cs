@@ -5,155 +5,133 @@ namespace DrasaVan.Localization {
     public static partial class Strings {
         public static string License_Status_GraceLeft {
             get {
-                object obj = GetString(nameof(License_Status_GraceLeft));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_GraceLeft));
             }
         }
         
         public static string License_Status_Licensed {
             get {
-                object obj = GetString(nameof(License_Status_Licensed));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_Licensed));
             }
         }
         
         public static string License_Status_None {
             get {
-                object obj = GetString(nameof(License_Status_None));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_None));
             }
         }
         
         public static string License_Status_NoneDetail {
             get {
-                object obj = GetString(nameof(License_Status_NoneDetail));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_NoneDetail));
             }
         }
         
         public static string License_Status_NotFetching {
             get {
-                object obj = GetString(nameof(License_Status_NotFetching));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_NotFetching));
             }
         }
         
         public static string License_Status_RenewsOn {
             get {
-                object obj = GetString(nameof(License_Status_RenewsOn));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_RenewsOn));
             }
         }
         
         public static string License_Status_Trial {
             get {
-                object obj = GetString(nameof(License_Status_Trial));
-                return ((string)(obj));
+                return (string)GetString(nameof(License_Status_Trial));
             }
         }
         
         public static string MailList_Risk_AuthFail {
             get {
-                object obj = GetString(nameof(MailList_Risk_AuthFail));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_AuthFail));
             }
         }
         
         public static string MailList_Risk_DangerousAttachment {
             get {
-                object obj = GetString(nameof(MailList_Risk_DangerousAttachment));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_DangerousAttachment));
             }
         }
         
         public static string MailList_Risk_DisplayNameMismatch {
             get {
-                object obj = GetString(nameof(MailList_Risk_DisplayNameMismatch));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_DisplayNameMismatch));
             }
         }
         
         public static string MailList_Risk_DoubleExtensionAttachment {
             get {
-                object obj = GetString(nameof(MailList_Risk_DoubleExtensionAttachment));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_DoubleExtensionAttachment));
             }
         }
         
         public static string MailList_Risk_Header {
             get {
-                object obj = GetString(nameof(MailList_Risk_Header));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_Header));
             }
         }
         
         public static string MailList_Risk_HomoglyphDomain {
             get {
-                object obj = GetString(nameof(MailList_Risk_HomoglyphDomain));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_HomoglyphDomain));
             }
         }
         
         public static string MailList_Risk_LinkTextHrefMismatch {
             get {
-                object obj = GetString(nameof(MailList_Risk_LinkTextHrefMismatch));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_LinkTextHrefMismatch));
             }
         }
         
         public static string MailList_Risk_MacroOfficeAttachment {
             get {
-                object obj = GetString(nameof(MailList_Risk_MacroOfficeAttachment));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_MacroOfficeAttachment));
             }
         }
         
         public static string MailList_Risk_PunycodeDomain {
             get {
-                object obj = GetString(nameof(MailList_Risk_PunycodeDomain));
-                return ((string)(obj));
+                return (string)GetString(nameof(MailList_Risk_PunycodeDomain));
             }
         }
         
         public static string Main_Confirm_DeleteForever {
             get {
-                object obj = GetString(nameof(Main_Confirm_DeleteForever));
-                return ((string)(obj));
+                return (string)GetString(nameof(Main_Confirm_DeleteForever));
             }
         }
         
         public static string Main_Confirm_DeleteNoTrash {
             get {
-                object obj = GetString(nameof(Main_Confirm_DeleteNoTrash));
-                return ((string)(obj));
+                return (string)GetString(nameof(Main_Confirm_DeleteNoTrash));
             }
         }
         
         public static string Main_Confirm_DeleteTitle {
             get {
-                object obj = GetString(nameof(Main_Confirm_DeleteTitle));
-                return ((string)(obj));
+                return (string)GetString(nameof(Main_Confirm_DeleteTitle));
             }
         }
         
         public static string Main_Error_Attachments {
             get {
-                object obj = GetString(nameof(Main_Error_Attachments));
-                return ((string)(obj));
+                return (string)GetString(nameof(Main_Error_Attachments));
             }
         }
         
         public static string Main_Error_BulkMark {
             get {
-                object obj = GetString(nameof(Main_Error_BulkMark));
-                return ((string)(obj));
+                return (string)GetString(nameof(Main_Error_BulkMark));
             }
         }
         
         public static string Main_Error_BulkMarkPartial {
             get {
-                object obj = GetString(nameof(Main_Error_BulkMarkPartial));
-                return ((string)(obj));
+                return (string)GetString(nameof(Main_Error_BulkMarkPartial));
             }
         }
     }
