@@ -106,9 +106,9 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
                 }
                 // Also scan custom/unmatched folders.
                 IEnumerable<MailFolder> customFolders = folders.Where(f => f.Kind == MailFolderKind.Custom);
-                foreach (MailFolder cf in customFolders)
+                foreach (MailFolder customFolder in customFolders)
                 {
-                    inserted += await this.ScanFolderAsync(account, cf.Id, 5000);
+                    inserted += await this.ScanFolderAsync(account, customFolder.Id, 5000);
                 }
             }
             catch

@@ -74,7 +74,7 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
         // only itself.
         if (fvm is AggregateFolderViewModel agg)
         {
-            pairs = agg.MergableFolders.Select(_ => (_.Item1, _.Item2.Id)).ToList();
+            pairs = agg.MergableFolders.Select(source => (source.Item1, source.Item2.Id)).ToList();
         }
         else
         {
@@ -121,8 +121,8 @@ public partial class MainWindowViewModel : ObservableObject, IDisposable
     private async Task LoadAllMailsAsync(CancellationToken ct)
     {
         await Task.WhenAll(Accounts
-            .Where(_ => !_.IsAggregate)
+            .Where(account => !account.IsAggregate)
             .ToList()
-            .Select(_ => LoadMailsAsync(_, ct)));
+            .Select(account => LoadMailsAsync(account, ct)));
     }
 }
