@@ -9,7 +9,7 @@ using DrasaVan.Localization;
 namespace DrasaVan.ViewModels;
 
 /// <summary>
-/// The members the built design takes from the other design (MainWindowViewModel.3.cs, out of the
+/// The members the built design takes from the other design (MainWindowViewModel.SingleAccountDesign.cs, out of the
 /// build) and those its pieces call but none declares: the start, the folder load and sync, the
 /// reading pane and the command states.
 /// </summary>
@@ -276,7 +276,7 @@ public partial class MainWindowViewModel
         }
     }
 
-    private async Task reloadPageAsync()
+    private async Task ReloadPageAsync()
     {
         if (_pager is not null)
         {
@@ -428,7 +428,7 @@ public partial class MainWindowViewModel
 
     /// <summary>Looks for messages of the open folder that the cache missed.</summary>
     [RelayCommand]
-    private Task ResyncFolder() => resyncMissedMessagesIfNeededAsync();
+    private Task ResyncFolder() => ResyncMissedMessagesAsync();
 
     /// <summary>Fills in missing headers and recovers the messages the cache missed, for every account.</summary>
     [RelayCommand]
