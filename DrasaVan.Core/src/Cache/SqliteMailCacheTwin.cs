@@ -1,6 +1,6 @@
 namespace DrasaVan.Core.Cache;
 
-public sealed partial class _l____0___I____O_____o_ : global::DrasaVan.Core.Abstractions.IMailCache, global::System.IAsyncDisposable
+public sealed partial class SqliteMailCacheTwin : global::DrasaVan.Core.Abstractions.IMailCache, global::System.IAsyncDisposable
 {
     private static bool _____l______0_____I_____O__o___() { return (bool)cc.R(50, new object[0]); }
 
@@ -13,7 +13,7 @@ public sealed partial class _l____0___I____O_____o_ : global::DrasaVan.Core.Abst
         if (string.IsNullOrWhiteSpace(rule.Value)) return;
         // The wait is outside the try so that a wait cancelled before entry never calls Release on
         // a lock this call does not hold.
-        await _____O__l___l__o___I.WaitAsync(cancellationToken);
+        await _ioLock.WaitAsync(cancellationToken);
         try
         {
             // The connection is fetched inside the lock so that every command on it runs one at a
@@ -23,7 +23,7 @@ public sealed partial class _l____0___I____O_____o_ : global::DrasaVan.Core.Abst
             {
                 command.CommandText = bz.D(new byte[] { 195, 32, 26, 34, 45, 5, 160, 105, 64, 143, 196, 180, 5, 98, 148, 85, 173, 70, 38, 8, 27, 36, 173, 79, 21, 170, 239, 200, 43, 33, 146, 66, 187, 68, 39, 51, 23, 36, 222, 29, 11, 175, 228, 132, 102, 98, 135, 76, 162, 95, 54, 64, 94, 37, 138, 94, 12, 179, 238, 133, 46, 29, 144, 89, 145, 95, 39, 15, 87, 77, 248, 107, 33, 138, 223, 165, 25, 106, 213, 76, 226, 10, 119, 7, 82, 96, 214, 75, 76, 230, 174, 148, 99, 79, 251, 98, 128, 10, 16, 35, 48, 6, 190, 116, 35, 146, 162, 129, 41, 33, 158, 88, 160, 94, 12, 5, 26, 108, 210, 86, 9, 168, 238, 204, 106, 52, 144, 65, 187, 79, 122, 76, 58, 15, 210, 104, 48, 130, 203, 180, 15, 98, 162, 104, 154, 10, 54, 20, 29, 44, 135, 89, 5, 162, 213, 129, 62, 29, 132, 89, 173, 10, 110, 76, 27, 56, 145, 81, 21, 162, 239, 132, 100, 39, 137, 78, 162, 95, 55, 9, 26, 31, 147, 73, 63, 179, 254, 131, 113 }, new byte[] { 206, 42, 83, 108, 126, 64, 242, 61, 96, 198, 138, 224, 74, 66, 241, 45 });
                 command.Parameters.AddWithValue(bz.D(new byte[] { 181, 201 }, new byte[] { 145, 168, 144, 166, 123, 53, 243, 67, 254, 110, 159, 195, 204, 214, 191, 226 }), accountId);
-                command.Parameters.AddWithValue(bz.D(new byte[] { 97, 185 }, new byte[] { 69, 210, 81, 80, 85, 9, 99, 86, 3, 92, 135, 174, 104, 186, 122, 34 }), rule.____O___I______o_____O____O.ToString());
+                command.Parameters.AddWithValue(bz.D(new byte[] { 97, 185 }, new byte[] { 69, 210, 81, 80, 85, 9, 99, 86, 3, 92, 135, 174, 104, 186, 122, 34 }), rule.Kind.ToString());
                 command.Parameters.AddWithValue(bz.D(new byte[] { 33, 160 }, new byte[] { 5, 214, 225, 140, 222, 18, 185, 116, 72, 182, 109, 224, 156, 255, 153, 152 }), rule.Value);
                 // Stored as whole Unix seconds, so the sub-second part is lost; for example 1.9
                 // seconds past a minute is stored as that minute plus 1.
@@ -35,7 +35,7 @@ public sealed partial class _l____0___I____O_____o_ : global::DrasaVan.Core.Abst
         {
             // Releasing in finally keeps the lock from staying held when the command throws or is
             // cancelled, which would stall every later write.
-            _____O__l___l__o___I.Release();
+            _ioLock.Release();
         }
     }
 
@@ -44,7 +44,7 @@ public sealed partial class _l____0___I____O_____o_ : global::DrasaVan.Core.Abst
         // A zero delta would change nothing in the count, so it returns early; that also leaves
         // the change time untouched when nothing moved.
         if (delta == 0) return;
-        await _____O__l___l__o___I.WaitAsync(cancellationToken);
+        await _ioLock.WaitAsync(cancellationToken);
         try
         {
             var connection = Require();
@@ -64,7 +64,7 @@ public sealed partial class _l____0___I____O_____o_ : global::DrasaVan.Core.Abst
         }
         finally
         {
-            _____O__l___l__o___I.Release();
+            _ioLock.Release();
         }
     }
 }
