@@ -3,13 +3,13 @@ using System.Linq;
 using DrasaVan.Core.Models;
 namespace DrasaVan.Core.Addressing;
 
-public static class ______O______O______I___I___
+public static class ReplyRecipientResolver
 {
     public static IReadOnlyList<MailAddress> GetReplyAddresses(MailMessage message)
     {
         // A reply-to result with at least one address wins over the sender; an empty result falls
         // through.
-        if(_l___I__0____O__l.______I___o____I______I___O__(message.ReplyTo) is {
+        if(RecipientNormalizer.NormalizeRecipients(message.ReplyTo) is {
             Count: > 0
         } replyTo) {
             return replyTo;
@@ -42,7 +42,7 @@ public static class ______O______O______I___I___
         {
             // A Cc address already present in To is dropped, ignoring case. For example, To "a@x"
             // and Cc "A@X" yields no Cc entry.
-            if (!____o______0____o__0__I_(to, mailAddress))
+            if (!ContainsAddress(to, mailAddress))
             {
                 AddRecipient(cc, mailAddress, excluded);
             }
@@ -67,7 +67,7 @@ public static class ______O______O______I___I___
         recipients.Add(address);
     }
 
-    private static bool ____o______0____o__0__I_(List<MailAddress> recipients, MailAddress address)
+    private static bool ContainsAddress(List<MailAddress> recipients, MailAddress address)
     {
         MailAddress candidate = address;
         return recipients.Any((existing) => string.Equals(existing.Address, candidate.Address, System.StringComparison.OrdinalIgnoreCase));
