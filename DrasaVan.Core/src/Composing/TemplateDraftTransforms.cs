@@ -2,7 +2,7 @@ using DrasaVan.Core.Models;
 
 namespace DrasaVan.Core.Composing;
 
-public static class ____l____O____0___
+public static class TemplateDraftTransforms
 {
     /// <summary>
     /// Replaces the current selection with the transformed template and collapses the selection
@@ -312,7 +312,7 @@ public static class ____l____O____0___
         return mailDraft;
     }
 
-    private static string _o______l_____l___o___(string text)
+    private static string NormalizeLineEndings(string text)
     {
         return text.Replace(bz.D(new byte[]
         {
