@@ -46,7 +46,7 @@ public static class AnonymousComposeUtilities
             builder.AppendLine();
             // Splitting on '\n' and trimming '\r' handles both LF and CRLF bodies without leaving
             // a stray CR. An empty body still gives one quoted empty line.
-            foreach (string line in ___l_____I__0___O_____l__._O____O__I__I_(message).Split('\n', System.StringSplitOptions.None))
+            foreach (string line in MailTextNormalizer.NormalizeToLf(message).Split('\n', System.StringSplitOptions.None))
             {
                 builder.Append(bt.D(new byte[] { 174, 184 }, new byte[] { 144, 152, 139, 110, 162, 25, 251, 121, 226, 59, 164, 249, 221, 112, 22, 226 }));
                 builder.AppendLine(line.TrimEnd('\r'));
@@ -85,7 +85,7 @@ public static class AnonymousComposeUtilities
                 builder.AppendLine();
             }
             builder.AppendLine();
-            builder.Append(___l_____I__0___O_____l__._O____O__I__I_(message));
+            builder.Append(MailTextNormalizer.NormalizeToLf(message));
             return builder.ToString();
         }
     }
