@@ -18,7 +18,7 @@ public static class TemplateDraftTransforms
         // has a string to work on.
         if (text == null)
         {
-            text = bz.D(new byte[0], new byte[]
+            text = StringDecoder.Decode(new byte[0], new byte[]
             {
                 148,
                 85,
@@ -39,7 +39,7 @@ public static class TemplateDraftTransforms
             });
         }
         string? text2;
-        text2 = (string)ca.I(bz.D(new byte[]
+        text2 = (string)ca.I(StringDecoder.Decode(new byte[]
         {
             24,
             47,
@@ -103,7 +103,7 @@ public static class TemplateDraftTransforms
             217,
             131,
             132
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             117,
             229,
@@ -150,7 +150,7 @@ public static class TemplateDraftTransforms
             typeof(string)
         }, null, new object[]
         {
-            (template != null) ? template : bz.D(new byte[0], new byte[]
+            (template != null) ? template : StringDecoder.Decode(new byte[0], new byte[]
             {
                 29,
                 246,
@@ -198,7 +198,7 @@ public static class TemplateDraftTransforms
         int num = 0;
         string body = template.Body;
         array[num] = body;
-        mailDraft.TextBody = (string)ca.I(bz.D(new byte[]
+        mailDraft.TextBody = (string)ca.I(StringDecoder.Decode(new byte[]
         {
             148,
             29,
@@ -262,7 +262,7 @@ public static class TemplateDraftTransforms
             58,
             52,
             129
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             94,
             31,
@@ -314,7 +314,7 @@ public static class TemplateDraftTransforms
 
     private static string NormalizeLineEndings(string text)
     {
-        return text.Replace(bz.D(new byte[]
+        return text.Replace(StringDecoder.Decode(new byte[]
         {
             165,
             24
@@ -336,7 +336,7 @@ public static class TemplateDraftTransforms
             57,
             77,
             98
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             147
         }, new byte[]
@@ -357,7 +357,7 @@ public static class TemplateDraftTransforms
             11,
             7,
             207
-        })).Replace(bz.D(new byte[]
+        })).Replace(StringDecoder.Decode(new byte[]
         {
             254
         }, new byte[]
@@ -378,7 +378,7 @@ public static class TemplateDraftTransforms
             251,
             61,
             62
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             144
         }, new byte[]
@@ -399,7 +399,7 @@ public static class TemplateDraftTransforms
             11,
             130,
             117
-        })).Replace(bz.D(new byte[]
+        })).Replace(StringDecoder.Decode(new byte[]
         {
             214
         }, new byte[]
