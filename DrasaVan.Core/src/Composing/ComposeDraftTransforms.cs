@@ -14,13 +14,13 @@ public static class ComposeDraftTransforms
             text = System.String.Empty;
         }
         string normalized = NormalizeLineEndings(replacement ?? System.String.Empty);
-        int num = System.Math.Clamp(start, 0, text.Length);
-        int num2 = System.Math.Clamp(length, 0, text.Length - num);
-        string arg2 = text.Substring(0, num) + normalized + text.Substring(num + num2);
+        int clampedStart = System.Math.Clamp(start, 0, text.Length);
+        int clampedLength = System.Math.Clamp(length, 0, text.Length - clampedStart);
+        string newText = text.Substring(0, clampedStart) + normalized + text.Substring(clampedStart + clampedLength);
         // The caret is placed just after the inserted text, measured after line endings are
         // normalized.
-        int arg3 = num + normalized.Length;
-        return new TextEditResult(arg2, arg3, 0);
+        int caret = clampedStart + normalized.Length;
+        return new TextEditResult(newText, caret, 0);
     }
 
     public static global::DrasaVan.Core.Models.MailDraft CreateDraftFromTemplate(global::DrasaVan.Core.Models.MailTemplate template)

@@ -225,10 +225,10 @@ public static class MailReplyComposeService
             utf16ValueStringBuilder.AppendLine();
             // The body is normalised to LF and split on '\n' alone. An empty body gives one empty
             // element, so the quote still gets one prefixed line.
-            string[] array = MailTextNormalizer.NormalizeToLf(original).Split('\n', StringSplitOptions.None);
-            for (int i = 0; i < array.Length; i++)
+            string[] lines = MailTextNormalizer.NormalizeToLf(original).Split('\n', StringSplitOptions.None);
+            for (int i = 0; i < lines.Length; i++)
             {
-                string text = array[i];
+                string line = lines[i];
                 utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
                 {
                     228,
@@ -254,7 +254,7 @@ public static class MailReplyComposeService
                 }));
                 // Any stray '\r' left at a line end is trimmed before AppendLine adds the platform
                 // newline. Without this, a quoted line could end in a doubled line break.
-                utf16ValueStringBuilder.AppendLine(text.TrimEnd('\r'));
+                utf16ValueStringBuilder.AppendLine(line.TrimEnd('\r'));
             }
             return utf16ValueStringBuilder.ToString();
         }
@@ -572,10 +572,10 @@ public static class MailReplyComposeService
         // The original's id goes at the end of the chain. Distinct keeps the first occurrence and
         // ignores case, so an id already in the list stays where it was and is not added twice.
         // For example, [a, b] with id B gives [a, b].
-        List<string> item2 = Enumerable.ToList<string>(Enumerable.Distinct<string>(Enumerable.Concat<string>(original.References, new string[]
+        List<string> references = Enumerable.ToList<string>(Enumerable.Distinct<string>(Enumerable.Concat<string>(original.References, new string[]
         {
             messageId
         }), StringComparer.OrdinalIgnoreCase));
-        return (messageId, item2);
+        return (messageId, references);
     }
 }
