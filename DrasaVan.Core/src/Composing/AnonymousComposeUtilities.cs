@@ -104,7 +104,7 @@ public static class AnonymousComposeUtilities
 
         // The id is appended last, and duplicates are dropped case-insensitively, keeping the
         // first spelling and position. Example: references [a, B] with id b give [a, B].
-        System.Collections.Generic.List<string> item = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Concat(message.References, [referenceId]), System.StringComparer.OrdinalIgnoreCase));
-        return (referenceId, item);
+        System.Collections.Generic.List<string> mergedReferences = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Concat(message.References, [referenceId]), System.StringComparer.OrdinalIgnoreCase));
+        return (referenceId, mergedReferences);
     }
 }

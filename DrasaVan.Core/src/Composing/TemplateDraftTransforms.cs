@@ -38,8 +38,8 @@ public static class TemplateDraftTransforms
                 3
             });
         }
-        string? text2;
-        text2 = (string)ca.I(StringDecoder.Decode(new byte[]
+        string? insertedTemplate;
+        insertedTemplate = (string)ca.I(StringDecoder.Decode(new byte[]
         {
             24,
             47,
@@ -173,14 +173,14 @@ public static class TemplateDraftTransforms
         // Out-of-range selections are clamped, never rejected. For example, with text length 10,
         // start 12 becomes 10, and then any length becomes 0, so the template is appended at the
         // end.
-        int num = Math.Clamp(selectionStart, 0, text.Length);
+        int start = Math.Clamp(selectionStart, 0, text.Length);
         // The length is capped at what remains after the start. With length 10, start 4 and length
         // 20, only 6 characters are replaced.
-        int num2 = Math.Clamp(selectionLength, 0, text.Length - num);
+        int length = Math.Clamp(selectionLength, 0, text.Length - start);
         // The new caret sits right after the inserted text, and the selection length is 0.
         return new TextEditResult(
-            text.Substring(0, num) + text2 + text.Substring(num + num2),
-            num + text2.Length,
+            text.Substring(0, start) + insertedTemplate + text.Substring(start + length),
+            start + insertedTemplate.Length,
             0);
     }
 
@@ -194,10 +194,10 @@ public static class TemplateDraftTransforms
         {
             Subject = template.Subject
         };
-        object[] array = new object[1];
-        int num = 0;
+        object[] arguments = new object[1];
+        int index = 0;
         string body = template.Body;
-        array[num] = body;
+        arguments[index] = body;
         mailDraft.TextBody = (string)ca.I(StringDecoder.Decode(new byte[]
         {
             148,
@@ -307,7 +307,7 @@ public static class TemplateDraftTransforms
         }), new Type[]
         {
             typeof(string)
-        }, null, array);
+        }, null, arguments);
         mailDraft.BodyFormat = template.BodyFormat;
         return mailDraft;
     }
