@@ -40,10 +40,10 @@ public static class MailThreadGraph
     /// <paramref name="reverseDisplayOrder"/> the newest come first.
     /// </summary>
     public static ThreadGraphLayout Build(IEnumerable<MailThreadNode> threadNodes, bool reverseDisplayOrder = false) {
-        // Despite its name, this returns the oldest-first order in which every reply follows its
+        // This returns the oldest-first order in which every reply follows its
         // parent; the reverse view flips this list afterwards.
         List<MailThreadNode> ordered =
-            ReverseDisplayOrder(threadNodes);
+            OrderRepliesAfterParents(threadNodes);
         if (ordered.Count == 0) {
             return ThreadGraphLayout.Empty;
         }
@@ -183,7 +183,7 @@ public static class MailThreadGraph
         };
     }
 
-    private static List<MailThreadNode> ReverseDisplayOrder(
+    private static List<MailThreadNode> OrderRepliesAfterParents(
         IEnumerable<MailThreadNode> roots
     ) {
         Dictionary<MailThreadNode, DateTimeOffset> effective = [];
