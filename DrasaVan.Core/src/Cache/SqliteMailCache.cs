@@ -92,7 +92,7 @@ public sealed partial class SqliteMailCache : Abstractions.IMailCache, IAsyncDis
                 pathParam.Value = folder.FullPath ?? StringDecoder.Decode(
                     new byte[0],
                     new byte[] { 89, 246, 41, 200, 216, 207, 129, 76, 61, 47, 21, 244, 245, 244, 251, 238 });
-                kindParam.Value = (long)(int)folder.Kind;
+                kindParam.Value = (long)folder.Kind;
                 unreadParam.Value = (long)folder.UnreadCount;
                 totalParam.Value = (long)folder.TotalCount;
                 updatedParam.Value = now;
