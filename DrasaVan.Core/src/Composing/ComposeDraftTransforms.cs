@@ -41,10 +41,9 @@ public static class ComposeDraftTransforms
 
     public static System.Collections.Generic.IEnumerable<global::DrasaVan.Core.Models.MailTemplate> GetCompatibleTemplates(System.Collections.Generic.IEnumerable<global::DrasaVan.Core.Models.MailTemplate> templates, DrasaVan.Core.Models.MailBodyFormat bodyFormat)
     {
-        DrasaVan.Core.Models.MailBodyFormat format = bodyFormat;
         // Plain-text templates are always kept. Other formats are kept only when the target format
         // is Markdown.
         return System.Linq.Enumerable.Where<DrasaVan.Core.Models.MailTemplate>(templates, template => template.BodyFormat == DrasaVan.Core.Models.MailBodyFormat.PlainText
-            || format == DrasaVan.Core.Models.MailBodyFormat.Markdown);
+            || bodyFormat == DrasaVan.Core.Models.MailBodyFormat.Markdown);
     }
 }
