@@ -158,15 +158,15 @@ public static class MailReplyComposeService
     /// </summary>
     public static string ComposeReplyQuote(MailMessage original)
     {
-        using (Utf16ValueStringBuilder utf16ValueStringBuilder = ZString.CreateStringBuilder())
+        using (Utf16ValueStringBuilder builder = ZString.CreateStringBuilder())
         {
             // The two leading blank lines leave room above the quote for the user's own reply
             // text.
-            utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendLine();
+            builder.AppendLine();
+            builder.AppendLine();
             // The date is turned into local time first, so the header shows the reader's clock
             // rather than the sender's offset.
-            utf16ValueStringBuilder.AppendFormat<DateTime, MailAddress>(StringDecoder.Decode(new byte[]
+            builder.AppendFormat<DateTime, MailAddress>(StringDecoder.Decode(new byte[]
             {
                 166,
                 121,
@@ -222,14 +222,14 @@ public static class MailReplyComposeService
                 43,
                 31
             }), original.Date.LocalDateTime, original.From);
-            utf16ValueStringBuilder.AppendLine();
+            builder.AppendLine();
             // The body is normalised to LF and split on '\n' alone. An empty body gives one empty
             // element, so the quote still gets one prefixed line.
             string[] lines = MailTextNormalizer.NormalizeToLf(original).Split('\n', StringSplitOptions.None);
             for (int i = 0; i < lines.Length; i++)
             {
                 string line = lines[i];
-                utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
+                builder.Append(StringDecoder.Decode(new byte[]
                 {
                     228,
                     138
@@ -254,9 +254,9 @@ public static class MailReplyComposeService
                 }));
                 // Any stray '\r' left at a line end is trimmed before AppendLine adds the platform
                 // newline. Without this, a quoted line could end in a doubled line break.
-                utf16ValueStringBuilder.AppendLine(line.TrimEnd('\r'));
+                builder.AppendLine(line.TrimEnd('\r'));
             }
-            return utf16ValueStringBuilder.ToString();
+            return builder.ToString();
         }
     }
 
@@ -266,11 +266,11 @@ public static class MailReplyComposeService
     /// </summary>
     public static string ComposeForwardQuote(MailMessage original)
     {
-        using (Utf16ValueStringBuilder utf16ValueStringBuilder = ZString.CreateStringBuilder())
+        using (Utf16ValueStringBuilder builder = ZString.CreateStringBuilder())
         {
-            utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendLine(StringDecoder.Decode(new byte[]
+            builder.AppendLine();
+            builder.AppendLine();
+            builder.AppendLine(StringDecoder.Decode(new byte[]
             {
                 63,
                 183,
@@ -330,7 +330,7 @@ public static class MailReplyComposeService
                 136,
                 96
             }));
-            utf16ValueStringBuilder.AppendFormat<MailAddress>(StringDecoder.Decode(new byte[]
+            builder.AppendFormat<MailAddress>(StringDecoder.Decode(new byte[]
             {
                 7,
                 92,
@@ -360,8 +360,8 @@ public static class MailReplyComposeService
                 113,
                 79
             }), original.From);
-            utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendFormat<DateTime>(StringDecoder.Decode(new byte[]
+            builder.AppendLine();
+            builder.AppendFormat<DateTime>(StringDecoder.Decode(new byte[]
             {
                 85,
                 219,
@@ -408,8 +408,8 @@ public static class MailReplyComposeService
                 77,
                 168
             }), original.Date.LocalDateTime);
-            utf16ValueStringBuilder.AppendLine();
-            utf16ValueStringBuilder.AppendFormat<string>(StringDecoder.Decode(new byte[]
+            builder.AppendLine();
+            builder.AppendFormat<string>(StringDecoder.Decode(new byte[]
             {
                 199,
                 93,
@@ -442,12 +442,12 @@ public static class MailReplyComposeService
                 106,
                 56
             }), original.Subject);
-            utf16ValueStringBuilder.AppendLine();
+            builder.AppendLine();
             // The To and Cc lines are written only when the list has entries, so empty lists add
             // no bare label.
             if (original.To.Count > 0)
             {
-                utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
+                builder.Append(StringDecoder.Decode(new byte[]
                 {
                     41,
                     12,
@@ -472,7 +472,7 @@ public static class MailReplyComposeService
                     154,
                     182
                 }));
-                utf16ValueStringBuilder.AppendJoin<string>(StringDecoder.Decode(new byte[]
+                builder.AppendJoin<string>(StringDecoder.Decode(new byte[]
                 {
                     75,
                     44
@@ -495,11 +495,11 @@ public static class MailReplyComposeService
                     214,
                     42
                 }), Enumerable.Select<MailAddress, string>(original.To, (MailAddress address) => address.ToString()));
-                utf16ValueStringBuilder.AppendLine();
+                builder.AppendLine();
             }
             if (original.Cc.Count > 0)
             {
-                utf16ValueStringBuilder.Append(StringDecoder.Decode(new byte[]
+                builder.Append(StringDecoder.Decode(new byte[]
                 {
                     158,
                     119,
@@ -524,7 +524,7 @@ public static class MailReplyComposeService
                     41,
                     40
                 }));
-                utf16ValueStringBuilder.AppendJoin<string>(StringDecoder.Decode(new byte[]
+                builder.AppendJoin<string>(StringDecoder.Decode(new byte[]
                 {
                     209,
                     45
@@ -547,13 +547,13 @@ public static class MailReplyComposeService
                     90,
                     12
                 }), Enumerable.Select<MailAddress, string>(original.Cc, (MailAddress address) => address.ToString()));
-                utf16ValueStringBuilder.AppendLine();
+                builder.AppendLine();
             }
             // One blank line separates the header block from the body.
-            utf16ValueStringBuilder.AppendLine();
+            builder.AppendLine();
             // Unlike a reply, the body is copied unquoted, with only its line endings normalised.
-            utf16ValueStringBuilder.Append(MailTextNormalizer.NormalizeToLf(original));
-            return utf16ValueStringBuilder.ToString();
+            builder.Append(MailTextNormalizer.NormalizeToLf(original));
+            return builder.ToString();
         }
     }
 
