@@ -2,7 +2,7 @@ using DrasaVan.Core.Models;
 
 namespace DrasaVan.Core.Composing;
 
-public static class ____l____O____0___
+public static class TemplateDraftTransforms
 {
     /// <summary>
     /// Replaces the current selection with the transformed template and collapses the selection
@@ -18,7 +18,7 @@ public static class ____l____O____0___
         // has a string to work on.
         if (text == null)
         {
-            text = bz.D(new byte[0], new byte[]
+            text = StringDecoder.Decode(new byte[0], new byte[]
             {
                 148,
                 85,
@@ -38,8 +38,8 @@ public static class ____l____O____0___
                 3
             });
         }
-        string? text2;
-        text2 = (string)ca.I(bz.D(new byte[]
+        string? insertedTemplate;
+        insertedTemplate = (string)ca.I(StringDecoder.Decode(new byte[]
         {
             24,
             47,
@@ -103,7 +103,7 @@ public static class ____l____O____0___
             217,
             131,
             132
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             117,
             229,
@@ -150,7 +150,7 @@ public static class ____l____O____0___
             typeof(string)
         }, null, new object[]
         {
-            (template != null) ? template : bz.D(new byte[0], new byte[]
+            (template != null) ? template : StringDecoder.Decode(new byte[0], new byte[]
             {
                 29,
                 246,
@@ -173,14 +173,14 @@ public static class ____l____O____0___
         // Out-of-range selections are clamped, never rejected. For example, with text length 10,
         // start 12 becomes 10, and then any length becomes 0, so the template is appended at the
         // end.
-        int num = Math.Clamp(selectionStart, 0, text.Length);
+        int start = Math.Clamp(selectionStart, 0, text.Length);
         // The length is capped at what remains after the start. With length 10, start 4 and length
         // 20, only 6 characters are replaced.
-        int num2 = Math.Clamp(selectionLength, 0, text.Length - num);
+        int length = Math.Clamp(selectionLength, 0, text.Length - start);
         // The new caret sits right after the inserted text, and the selection length is 0.
         return new TextEditResult(
-            text.Substring(0, num) + text2 + text.Substring(num + num2),
-            num + text2.Length,
+            text.Substring(0, start) + insertedTemplate + text.Substring(start + length),
+            start + insertedTemplate.Length,
             0);
     }
 
@@ -194,11 +194,11 @@ public static class ____l____O____0___
         {
             Subject = template.Subject
         };
-        object[] array = new object[1];
-        int num = 0;
+        object[] arguments = new object[1];
+        int index = 0;
         string body = template.Body;
-        array[num] = body;
-        mailDraft.TextBody = (string)ca.I(bz.D(new byte[]
+        arguments[index] = body;
+        mailDraft.TextBody = (string)ca.I(StringDecoder.Decode(new byte[]
         {
             148,
             29,
@@ -262,7 +262,7 @@ public static class ____l____O____0___
             58,
             52,
             129
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             94,
             31,
@@ -307,14 +307,14 @@ public static class ____l____O____0___
         }), new Type[]
         {
             typeof(string)
-        }, null, array);
+        }, null, arguments);
         mailDraft.BodyFormat = template.BodyFormat;
         return mailDraft;
     }
 
-    private static string _o______l_____l___o___(string text)
+    private static string NormalizeLineEndings(string text)
     {
-        return text.Replace(bz.D(new byte[]
+        return text.Replace(StringDecoder.Decode(new byte[]
         {
             165,
             24
@@ -336,7 +336,7 @@ public static class ____l____O____0___
             57,
             77,
             98
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             147
         }, new byte[]
@@ -357,7 +357,7 @@ public static class ____l____O____0___
             11,
             7,
             207
-        })).Replace(bz.D(new byte[]
+        })).Replace(StringDecoder.Decode(new byte[]
         {
             254
         }, new byte[]
@@ -378,7 +378,7 @@ public static class ____l____O____0___
             251,
             61,
             62
-        }), bz.D(new byte[]
+        }), StringDecoder.Decode(new byte[]
         {
             144
         }, new byte[]
@@ -399,7 +399,7 @@ public static class ____l____O____0___
             11,
             130,
             117
-        })).Replace(bz.D(new byte[]
+        })).Replace(StringDecoder.Decode(new byte[]
         {
             214
         }, new byte[]
