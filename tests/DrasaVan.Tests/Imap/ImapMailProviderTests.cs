@@ -39,6 +39,8 @@ public sealed class ImapMailProviderTests(MailServerFixture server) : IDisposabl
         await server.DeliverAsync(user, Message("one"), MessageFlags.Seen);
         await server.DeliverAsync(user, Message("two"));
         await using var provider = Create(user);
+        await using (var unconnected = (ImapMailProvider)Create(user))
+            Assert.Contains(await unconnected.ListAllFoldersAsync(default), f => f.FullName == "INBOX");
 
         await provider.ConnectAsync();
         var folders = await provider.GetFoldersAsync();

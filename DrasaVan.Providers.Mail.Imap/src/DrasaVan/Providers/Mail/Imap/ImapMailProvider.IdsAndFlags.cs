@@ -38,6 +38,7 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
 
     public async Task<IList<IMailFolder>> ListAllFoldersAsync(CancellationToken cancellationToken)
     {
+        await EnsureConnectedAsync(cancellationToken);
         return await imapClient.GetFoldersAsync(imapClient.PersonalNamespaces[0], false, cancellationToken);
     }
 
