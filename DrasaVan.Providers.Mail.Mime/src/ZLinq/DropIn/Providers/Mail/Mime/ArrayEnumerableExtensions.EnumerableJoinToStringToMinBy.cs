@@ -376,7 +376,7 @@ internal static partial class ArrayEnumerableExtensions
 
     public static TSource MinByKeyComparer<TSource>(this IEnumerable<TSource> source)
     {
-        return ValueEnumerableExtensions.Max<FromEnumerable<TSource>, TSource>(
+        return ValueEnumerableExtensions.Min<FromEnumerable<TSource>, TSource>(
             ValueEnumerable.AsValueEnumerable<TSource>(source ?? throw new ArgumentNullException(nameof(source)))
         );
     }
