@@ -6,6 +6,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.Logging;
 using DrasaVan.Core.Abstractions;
+using DrasaVan.Core.Composing;
 using DrasaVan.Core.Models;
 using DrasaVan.Core.Serialization;
 using DrasaVan.Models;
@@ -512,7 +513,13 @@ Depending on the number of emails, this may take some time.") != MessageBoxResul
                 return;
             }
             var forwardMessage = await _provider.GetAsync(folder.Id, target.Id);
-            ComposeNewCommand.Execute(null);
+            _composeWindowService.Show(new ComposeMailViewModel
+            {
+                Account = _account,
+                Provider = _provider,
+                Subject = MailReplyComposeService.EnsureForwardSubjectPrefix(forwardMessage.Subject),
+                Body = MailReplyComposeService.ComposeForwardQuote(forwardMessage),
+            }, _account, _provider);
             return;
         }
     }
