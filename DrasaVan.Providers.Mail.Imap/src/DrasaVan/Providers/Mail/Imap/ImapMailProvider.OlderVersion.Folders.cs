@@ -89,6 +89,9 @@ public sealed partial class ImapMailProvider : IMailProvider, IAsyncDisposable
 
         var source = await _client.GetFolderAsync(folderId, cancellationToken);
         await source.OpenAsync(FolderAccess.ReadWrite, cancellationToken);
+        // The message is copied to the archive folder first; without one the copy throws and the
+        // source is left as it is.
+        await source.CopyToAsync(uid, await FindFolderAsync(FolderAttributes.Archive, cancellationToken), cancellationToken);
         // The message is only flagged here. Nothing is removed until the expunge below runs.
         await source.AddFlagsAsync(uid, MessageFlags.Deleted, silent: true, cancellationToken);
         try
